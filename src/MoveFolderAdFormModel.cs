@@ -1,0 +1,96 @@
+using System;
+using System.Diagnostics.CodeAnalysis;
+using System.Drawing;
+using System.Runtime.InteropServices;
+
+namespace VMMAP
+{
+    /// <summary>
+    /// MoveFolderAdForm モデル
+    /// </summary>
+    public class MoveFolderAdFormModel
+    {
+        public const int AutoOkTimerInterval = 600000;   // 10分
+        public const string Shell32Path = @"C:\Windows\System32\Shell32.dll";  // 情報アイコン取得元
+
+        #region プロパティ
+
+        //********** フォーム要素
+        //Title Text
+        public string Title { get; set; } = "";
+
+        //Label Text;
+        public string Message { get; set; } = "";
+
+        [DllImport("shell32.dll", CharSet = CharSet.Auto)]
+        private static extern int ExtractIconEx([MarshalAs(UnmanagedType.LPTStr)] string file, int index, out IntPtr largeIconHandle, out IntPtr smallIconHandle, int icons);
+
+        [DllImport("User32.dll")]
+        private static extern bool DestroyIcon(IntPtr hIcon);
+
+        #endregion プロパティ
+        #region Methods
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        public MoveFolderAdFormModel()
+        {
+        }
+
+        /// <summary>
+        /// 情報アイコンを返す
+        /// </summary>
+        /// <returns></returns>
+        public System.Drawing.Image GetQuestionIcon(Size pictureSize)
+        {
+            Image information = this.GetIconImage(277);
+            if (information == null)
+            {
+                var image = new Bitmap(pictureSize.Width, pictureSize.Height);
+                var graphicsObject = Graphics.FromImage(image);
+                graphicsObject.DrawIcon(SystemIcons.Information, 0, 0);
+                graphicsObject.Dispose();
+
+                information = image;
+            }
+
+            return information;
+        }
+        private Image GetIconImage(int iconIndex)
+        {
+            // Shell32.dllからアイコンを取得する
+            Icon icon = GetIconFromExeDll(Shell32Path, iconIndex, true);
+            if (icon != null)
+            {
+                return icon.ToBitmap();
+            }
+
+            return null;
+        }
+
+        private static Icon GetIconFromExeDll(string path, int iconIndex, bool iconSize)
+        {
+            try
+            {
+                var icon = new Icon[2];
+                var largeIconHandle = IntPtr.Zero;
+                var smallIconHandle = IntPtr.Zero;
+
+                ExtractIconEx(path, iconIndex, out largeIconHandle, out smallIconHandle, 1);
+                icon[0] = (Icon)Icon.FromHandle(largeIconHandle).Clone();
+                icon[1] = (Icon)Icon.FromHandle(smallIconHandle).Clone();
+                DestroyIcon(largeIconHandle);
+                DestroyIcon(smallIconHandle);
+
+                return iconSize ? icon[0] : icon[1];
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+        }
+
+        #endregion Methods
+    }
+}
