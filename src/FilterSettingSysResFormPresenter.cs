@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using ControlLibrary;
 
 namespace VMMAP
 {

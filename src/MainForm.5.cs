@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using ArxOne.Ftp;
 
 using VMMAP.Models;
-using VMMAP.Presenters;
 using VMMAP.Properties;
 
 namespace VMMAP

@@ -589,7 +589,7 @@ namespace VMMAP
 			string newPath = orgPath;
 			// A trailing backslash is dropped, so "D:\Data\" becomes "D:\Data". For a root like
 			// "C:\", GetDirectoryName returns null and the path is kept as it was.
-			bool isEquals = newPath.EndsWith( '\\' ); // 末尾が区切り文字か
+			bool isEquals = newPath.EndsWith( "\\" ); // 末尾が区切り文字か
 			if (isEquals)
 			{
 				string folderPath = Path.GetDirectoryName( newPath ) ?? string.Empty;
@@ -1418,7 +1418,6 @@ namespace VMMAP
 			// These calls must come before the first form is created;
 			// SetCompatibleTextRenderingDefault throws once a window exists.
 			Application.SetCompatibleTextRenderingDefault(false);
-			Application.SetHighDpiMode(HighDpiMode.SystemAware);
 		}
 	}
 	#endregion

@@ -1279,5 +1279,15 @@ namespace VMMAP.Comm
                 return -1;
             }
         }
+
+        /// <summary>FTP処理結果コード（LoginFormModel の結果値と一致させる）</summary>
+        public static class eFTP_RESULT
+        {
+            public const int Success = 0;
+            public const int PermitError = 1;
+            public const int LoginError_ErrorCode = 2;
+            public const int LoginError_NotLogin = 3;
+            public const int StatusError_Timeout = -100;
+        }
     }
 }

@@ -394,7 +394,7 @@ namespace VMMAP.Models
                         {
                             // A move never overwrites; an existing target must be deleted first,
                             // which only happens after the user has agreed.
-                            File.Move(src, out_fil, false);
+                            File.Move(src, out_fil);
                         }
                         catch
                         {
@@ -450,7 +450,7 @@ namespace VMMAP.Models
                                 }
                                 try
                                 {
-                                    File.Move(src, out_fil, false);
+                                    File.Move(src, out_fil);
                                 }
                                 catch
                                 {
@@ -490,7 +490,7 @@ namespace VMMAP.Models
                                 }
                                 try
                                 {
-                                    File.Move(src, out_fil, false);
+                                    File.Move(src, out_fil);
                                 }
                                 catch
                                 {
@@ -669,7 +669,7 @@ namespace VMMAP.Models
                     // 移動
                     try
                     {
-                        File.Move(tmpDstInf, tmpOutInf, false);
+                        File.Move(tmpDstInf, tmpOutInf);
                     }
                     catch
                     {
@@ -696,7 +696,7 @@ namespace VMMAP.Models
                     // 移動
                     try
                     {
-                        File.Move(tmpDstDat, tmpOutDat, false);
+                        File.Move(tmpDstDat, tmpOutDat);
                     }
                     catch
                     {
@@ -723,7 +723,7 @@ namespace VMMAP.Models
                     // 移動
                     try
                     {
-                        File.Move(tmpDstWav, tmpOutWav, false);
+                        File.Move(tmpDstWav, tmpOutWav);
                     }
                     catch
                     {

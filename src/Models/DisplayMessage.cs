@@ -98,7 +98,7 @@ namespace VMMAP.Models
             return msgAllCount;
         }
 
-        public void SetStatusMessage(ref DataGridView gridV, ref ToolStripStatusLabel statusLabel, string nodeText, bool update, string message = "")
+        public void SetStatusMessage(ref DataGridView gridV, ref ToolStripStatusLabel statusLabel, string nodeText, bool update = false, string message = "")
         {
             if (update)
             {

@@ -1,0 +1,264 @@
+using VMMAP.Controls;
+using VMMAP.Library;
+using VMMAP.Models;
+using VMMAP.Properties;
+
+namespace VMMAP
+{
+    public partial class MainForm : Form
+    {
+        //ダウンロード後にフォルダ移動を提案するファイル数の上限
+        private const int MaxFolderMoveCount = 20000;
+
+        //選択中ノードの親の名称・ノードの名称
+        private string ParentText = "";
+        private string NodeText = "";
+
+        //一覧に表示中の情報の種類
+        private RecordingInformationType RecordingInformationListFlag = RecordingInformationType.None;
+
+        //一覧の再作成中（列の表示位置の変更を保存しない）
+        private bool ColumnDisplayIndexChanging = false;
+
+        //起動時のダウンロードフォルダ設定中
+        private bool ComboBoxDownloadFolderInitial = true;
+
+        //一覧のソート情報（-1:ソートなし）
+        private int DataGeidViewOldSortColumnIndex = -1;
+        private SortOrder DataGeidViewOldSortOrder = SortOrder.None;
+
+        //ダウンロードフォルダのピン止め
+        private bool DownloadFolderPinnedFlag = false;
+        private int DownloadFolderPinnedIndex = -1;
+
+        //表示フィルタ（録音メッセージ）
+        private bool FilterSettingFlag = false;
+        private FilterSettingFormModel FilterFindInfo = null;
+        private FilterSettingFormModel FilterNowFindInfo = null;
+        private FilterSettingFormModel FilterEditFindInfo = null;
+
+        //表示フィルタ（システム応答メッセージ）
+        private FilterSettingSysResFormModel FilterFindInfoS = null;
+        private FilterSettingSysResFormModel FilterNowFindInfoS = null;
+        private FilterSettingSysResFormModel FilterEditFindInfoS = null;
+
+        //一覧の右クリックメニューのコピー先・移動先（Tagに操作の種類）
+        private List<ToolStripMenuItem> ContextCopyMoveMenuList = new List<ToolStripMenuItem>();
+
+        //アイコンの説明
+        private RecordInformationTooltip recordInformationTooltip = new RecordInformationTooltip();
+
+        /// <summary>
+        /// 画面表示済み（一覧の読み込みは表示後に行う）
+        /// </summary>
+        public bool AfterFormShown { get; set; } = false;
+
+        public MainForm()
+        {
+            InitializeComponent();
+
+            DisplayMessage.Instance.ParentForm = this;
+
+            ContextRcCopyExtensionBox.Tag = DisplayMessage.CopyMoveOperationType.ContextCopyNaisen;
+            ContextRcCopyAnsweringMachineBox.Tag = DisplayMessage.CopyMoveOperationType.ContextCopyRusuroku;
+            ContextRcMoveExtensionBox.Tag = DisplayMessage.CopyMoveOperationType.ContextMoveNaisen;
+            ContextRcMoveAnsweringMachineBox.Tag = DisplayMessage.CopyMoveOperationType.ContextMoveRusuroku;
+            ContextCopyMoveMenuList.Add(ContextRcCopyExtensionBox);
+            ContextCopyMoveMenuList.Add(ContextRcCopyAnsweringMachineBox);
+            ContextCopyMoveMenuList.Add(ContextRcMoveExtensionBox);
+            ContextCopyMoveMenuList.Add(ContextRcMoveAnsweringMachineBox);
+
+            SetContextMenuRecInfo();
+
+            recordInformationTooltip.SetTooltipControl(DataGridViewVoiceDataList);
+
+            //前回のウィンドウ位置・サイズ
+            var window = VmmApIniFileData.instance().window;
+            if (window.left != window.invalid && window.top != window.invalid && window.right > window.left && window.bottom > window.top)
+            {
+                StartPosition = FormStartPosition.Manual;
+                Bounds = new Rectangle(window.left, window.top, window.right - window.left, window.bottom - window.top);
+            }
+
+            Shown += MainForm_Shown;
+            FormClosed += MainForm_FormClosed;
+            DataGridViewVoiceDataList.SelectionChanged += DataGridViewVoiceDataList_SelectionChanged;
+            DataGridViewVoiceDataList.ColumnHeaderMouseClick += DataGridViewVoiceDataList_ColumnHeaderMouseClick;
+            DataGridViewVoiceDataList.ColumnWidthChanged += DataGridViewVoiceDataList_ColumnWidthChanged;
+            DataGridViewVoiceDataList.ColumnDisplayIndexChanged += DataGridViewVoiceDataList_ColumnDisplayIndexChanged;
+            ToolStripButtonSelectDownloadFolder.Click += (sender, e) => SelectDownloaFolder();
+            ToolStripButtonPinned.Click += ContextDownloadFolder_Click;
+            ToolStripButtonUpdateDisplayDsp.Click += (sender, e) => UpdateCurrentViewByAd();
+        }
+
+        private void MainForm_Shown(object sender, EventArgs e)
+        {
+            AfterFormShown = true;
+            SetInitFolderData();
+            ChangeCopyMoveMenu();
+            SetMenuEnabled();
+        }
+
+        private void MainForm_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            //ウィンドウ位置・サイズを保存
+            Rectangle bounds = WindowState == FormWindowState.Normal ? Bounds : RestoreBounds;
+            var window = VmmApIniFileData.instance().window;
+            window.left = bounds.Left;
+            window.top = bounds.Top;
+            window.right = bounds.Right;
+            window.bottom = bounds.Bottom;
+
+            FormClosedProcess();
+        }
+
+        private void DataGridViewVoiceDataList_SelectionChanged(object sender, EventArgs e)
+        {
+            SetMenuEnabled();
+        }
+
+        private void DataGridViewVoiceDataList_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            if (RecordingInformationListFlag == RecordingInformationType.RecordingMessage)
+            {
+                DataGeidViewSortRows(e.ColumnIndex, true);
+            }
+        }
+
+        private void DataGridViewVoiceDataList_ColumnWidthChanged(object sender, DataGridViewColumnEventArgs e)
+        {
+            if (!ColumnDisplayIndexChanging)
+            {
+                DisplayMessage.Instance.SaveColumnWidth(ref DataGridViewVoiceDataList, RecordingInformationListFlag == RecordingInformationType.SystemResponseMessage, true);
+            }
+        }
+
+        private void DataGridViewVoiceDataList_ColumnDisplayIndexChanged(object sender, DataGridViewColumnEventArgs e)
+        {
+            throw new NotImplementedException("Start-up: VMMAP opens its main window and browses the download folder on the PC");
+        }
+
+        /// <summary>
+        /// カスタムボックスのノードを追加する（PCで作成した内線・留守録のフォルダ）
+        /// </summary>
+        internal static void SetTreeViewCustomBox(ref TreeNode customBoxNode)
+        {
+            foreach (string folder in GetCustomBoxFolders(1).Concat(GetCustomBoxFolders(2)))
+            {
+                string name = Path.GetFileName(folder);
+                customBoxNode.Nodes.Add(new TreeNode(name) { Name = name });
+            }
+        }
+
+        /// <summary>
+        /// カスタムボックスのフォルダ一覧（1:内線BOX用 2:留守録BOX用）
+        /// </summary>
+        private static List<string> GetCustomBoxFolders(int boxKind)
+        {
+            var folders = new List<string>();
+            string parent = Path.Combine(CommonData.Instance.CurrentFolder ?? "", boxKind == 1 ? ResourceString.NaisenFolderName : ResourceString.RusurokuFolderName);
+            Utility.Instance.GetAllFolderFromFolder(ref folders, parent);
+            var fileManager = new FileManager();
+            return folders.Where(folder => fileManager.IsPcMakeFolder(folder) == 1).ToList();
+        }
+
+        /// <summary>
+        /// カスタムボックス削除メニューの作成（1:内線BOX用 2:留守録BOX用）。削除できるボックスがなければ無効にする
+        /// </summary>
+        private void SetDeleteContextMenu(int boxKind, ref ToolStripMenuItem item)
+        {
+            if (item == null)
+            {
+                return;
+            }
+            item.DropDownItems.Clear();
+            foreach (string folder in GetCustomBoxFolders(boxKind))
+            {
+                var boxItem = new ToolStripMenuItem(Path.GetFileName(folder)) { Tag = boxKind };
+                boxItem.Click += DeleteCustomBoxMenu_Click;
+                item.DropDownItems.Add(boxItem);
+            }
+            item.Enabled = item.DropDownItems.Count > 0;
+        }
+
+        /// <summary>
+        /// カスタムボックス削除メニューの更新
+        /// </summary>
+        private void ChangeDeleteContextMenu()
+        {
+            if (TreeViewSelectBox.ContextMenuStrip?.Items["DeleteCustomBox"] is ToolStripMenuItem itemBoxDelete)
+            {
+                ToolStripMenuItem forExtensionBox = itemBoxDelete.DropDownItems["ForExtensionBox"] as ToolStripMenuItem;
+                ToolStripMenuItem forAnsweringMachineBox = itemBoxDelete.DropDownItems["ForAnsweringMachineBox"] as ToolStripMenuItem;
+                SetDeleteContextMenu(1, ref forExtensionBox);
+                SetDeleteContextMenu(2, ref forAnsweringMachineBox);
+            }
+        }
+
+        private void DeleteCustomBoxMenu_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("Boxes: rename, custom boxes, custom views, import extension box names, move the downloaded data");
+        }
+
+        private void ContextMenuStripMenu_CreateExtMenuClick(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("Boxes: rename, custom boxes, custom views, import extension box names, move the downloaded data");
+        }
+
+        private void ContextMenuStripMenu_CreateAnsMenuClick(object sender, EventArgs e)
+        {
+            throw new NotImplementedException("Boxes: rename, custom boxes, custom views, import extension box names, move the downloaded data");
+        }
+
+        /// <summary>
+        /// メニュー項目とその下位項目の有効・無効を設定する
+        /// </summary>
+        private void SetEnabledToolStripItem(ToolStripItem item, bool enabled)
+        {
+            item.Enabled = enabled;
+            if (item is ToolStripDropDownItem dropDownItem)
+            {
+                foreach (ToolStripItem child in dropDownItem.DropDownItems)
+                {
+                    SetEnabledToolStripItem(child, enabled);
+                }
+            }
+        }
+
+        /// <summary>
+        /// 右クリックメニュー項目とその下位項目の有効・無効を設定する
+        /// </summary>
+        private void SetEnabledToolStripMenuItem(ToolStripItem item, bool enabled)
+        {
+            if (item != null)
+            {
+                SetEnabledToolStripItem(item, enabled);
+            }
+        }
+
+        private void MenuFileCopy_Click(object sender, EventArgs e)
+        {
+            RunCopyMessage(true, ((ToolStripItem)sender).Tag);
+        }
+
+        private void MenuFileMove_Click(object sender, EventArgs e)
+        {
+            RunCopyMessage(false, ((ToolStripItem)sender).Tag);
+        }
+
+        private void RunLogin(bool download)
+        {
+            throw new NotImplementedException("Log in to the voice-mail unit and out again, through a stand-in unit on this machine");
+        }
+
+        private void RunLogout()
+        {
+            throw new NotImplementedException("Log in to the voice-mail unit and out again, through a stand-in unit on this machine");
+        }
+
+        private void UpdateLoginView()
+        {
+            throw new NotImplementedException("Log in to the voice-mail unit and out again, through a stand-in unit on this machine");
+        }
+    }
+}
