@@ -25,9 +25,6 @@ namespace VMMAP
             // and is visible.
             int informationListFirstIndex = DataGridViewVoiceDataList.FirstDisplayedScrollingRowIndex;
 
-            //画面更新時の記録情報一覧のソート情報を保存
-            DataGeidViewOldSortOrder = DataGridViewVoiceDataList.SortOrder;
-
             //記録情報一覧で情報変更前に選択した行を記憶する
             List<string> selectList = new List<string>();
             List<string> selectListS = new List<string>();

@@ -359,7 +359,7 @@ namespace VMMAP
             {
                 return;
             }
-            if (dgvColumn.SortMode != DataGridViewColumnSortMode.Automatic)
+            if (dgvColumn.SortMode == DataGridViewColumnSortMode.NotSortable)
             {
                 return;
             }
@@ -377,7 +377,7 @@ namespace VMMAP
                 if (orderToggle)
                 {
                     direction =
-                        (DataGridViewVoiceDataList.SortOrder == SortOrder.Descending) ?
+                        (DataGeidViewOldSortOrder == SortOrder.Descending) ?
                             ListSortDirection.Ascending : ListSortDirection.Descending;
                 }
                 else
@@ -396,9 +396,9 @@ namespace VMMAP
             }                       
 
             //他の列のソートグリフを消去
-            if (dgvColumn.SortMode == DataGridViewColumnSortMode.Automatic && DataGridViewVoiceDataList.SortedColumn!= null && !DataGridViewVoiceDataList.SortedColumn.Equals(dgvColumn))
+            if (DataGeidViewOldSortColumnIndex >= 0 && DataGeidViewOldSortColumnIndex != cindex && DataGeidViewOldSortColumnIndex < DataGridViewVoiceDataList.Columns.Count)
             {
-                DataGridViewVoiceDataList.SortedColumn.HeaderCell.SortGlyphDirection = SortOrder.None;
+                DataGridViewVoiceDataList.Columns[DataGeidViewOldSortColumnIndex].HeaderCell.SortGlyphDirection = SortOrder.None;
             }
 
             SortOrder settingSortGlyphOrder;
@@ -444,7 +444,7 @@ namespace VMMAP
             dv.Sort = gridvDispParam;
 
             //矢印グリフ再描画
-            if (dgvColumn.SortMode == DataGridViewColumnSortMode.Automatic)
+            if (dgvColumn.SortMode != DataGridViewColumnSortMode.NotSortable)
             {
                 dgvColumn.HeaderCell.SortGlyphDirection = settingSortGlyphOrder;           
             }
@@ -476,6 +476,7 @@ namespace VMMAP
             // The column is stored only after a successful sort. The next call uses it to decide
             // whether this is the same column.
             DataGeidViewOldSortColumnIndex = cindex;
+            DataGeidViewOldSortOrder = settingSortGlyphOrder;
 
             //マーク付け・再生のソートの場合上を表示する
             if (orderToggle)

@@ -86,6 +86,8 @@ namespace VMMAP
             DataGridViewVoiceDataList.ColumnHeaderMouseClick += DataGridViewVoiceDataList_ColumnHeaderMouseClick;
             DataGridViewVoiceDataList.ColumnWidthChanged += DataGridViewVoiceDataList_ColumnWidthChanged;
             DataGridViewVoiceDataList.ColumnDisplayIndexChanged += DataGridViewVoiceDataList_ColumnDisplayIndexChanged;
+            DataGridViewVoiceDataList.DataSourceChanged += DataGridViewVoiceDataList_DataSourceChanged;
+            DataGridViewVoiceDataList.CellFormatting += DataGridViewVoiceDataList_CellFormatting;
             ToolStripButtonSelectDownloadFolder.Click += (sender, e) => SelectDownloaFolder();
             ToolStripButtonPinned.Click += ContextDownloadFolder_Click;
             ToolStripButtonUpdateDisplayDsp.Click += (sender, e) => UpdateCurrentViewByAd();
@@ -133,9 +135,71 @@ namespace VMMAP
             }
         }
 
+        /// <summary>
+        /// 一覧の列を表の全列から順に作る。Monoは byte[] の列（画像）を自動生成しないため、
+        /// 列の位置がずれないように、表の列と一致しないときは全列を作り直して再バインドする
+        /// </summary>
+        private void DataGridViewVoiceDataList_DataSourceChanged(object sender, EventArgs e)
+        {
+            var grid = DataGridViewVoiceDataList;
+            if (gridColumnsRebinding || !(grid.DataSource is System.Data.DataTable table)
+                || table.Columns.Cast<System.Data.DataColumn>().Select(c => c.ColumnName).SequenceEqual(grid.Columns.Cast<DataGridViewColumn>().Select(c => c.DataPropertyName)))
+            {
+                return;
+            }
+            gridColumnsRebinding = true;
+            grid.DataSource = null;
+            grid.Columns.Clear();
+            foreach (System.Data.DataColumn dataColumn in table.Columns)
+            {
+                DataGridViewColumn column = dataColumn.DataType == typeof(byte[]) ? new DataGridViewImageColumn() : new DataGridViewTextBoxColumn();
+                column.Name = dataColumn.ColumnName;
+                column.DataPropertyName = dataColumn.ColumnName;
+                column.HeaderText = dataColumn.ColumnName;
+                column.ValueType = dataColumn.DataType;
+                grid.Columns.Add(column);
+            }
+            grid.DataSource = table;
+            gridColumnsRebinding = false;
+        }
+
+        private bool gridColumnsRebinding = false;
+
+        /// <summary>
+        /// 画像なし（DBNull）の画像セルは空で表示する（Monoは DBNull を画像に変換できず、null には×印を描く）
+        /// </summary>
+        private void DataGridViewVoiceDataList_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            if ((e.Value == null || e.Value == DBNull.Value) && DataGridViewVoiceDataList.Columns[e.ColumnIndex] is DataGridViewImageColumn)
+            {
+                e.Value = emptyCellImage;
+                e.FormattingApplied = true;
+            }
+        }
+
+        private readonly Bitmap emptyCellImage = new Bitmap(1, 1);
+
+        /// <summary>
+        /// 列の表示順の変更を保存する（表示する列の順と表示しない列）
+        /// </summary>
         private void DataGridViewVoiceDataList_ColumnDisplayIndexChanged(object sender, DataGridViewColumnEventArgs e)
         {
-            throw new NotImplementedException("Start-up: VMMAP opens its main window and browses the download folder on the PC");
+            if (ColumnDisplayIndexChanging || RecordingInformationListFlag != RecordingInformationType.RecordingMessage)
+            {
+                return;
+            }
+            var columns = DataGridViewVoiceDataList.Columns.Cast<DataGridViewColumn>().Where(c => c.Index < VmmApIniFileData.DISP_INFO.COLUM_NUM_MAX).OrderBy(c => c.DisplayIndex).ToList();
+            var disp = VmmApIniFileData.instance().disp;
+            disp.colum = columns.Where(c => c.Visible).Select(c => DisplayMessage.ConvHeaderToIni(c.HeaderText)).ToList();
+            disp.delColum = columns.Where(c => !c.Visible).Select(c => DisplayMessage.ConvHeaderToIni(c.HeaderText)).ToList();
+            while (disp.colum.Count < VmmApIniFileData.DISP_INFO.COLUM_NUM_MAX)
+            {
+                disp.colum.Add(string.Empty);
+            }
+            while (disp.delColum.Count < VmmApIniFileData.DISP_INFO.COLUM_NUM_MAX)
+            {
+                disp.delColum.Add(string.Empty);
+            }
         }
 
         /// <summary>

@@ -406,7 +406,7 @@ namespace VMMAP
             // 
             this.ToolStripButtonPinned.Image = global::VMMAP.Properties.ResourceImage.Unpin;
             this.ToolStripButtonPinned.Name = "ToolStripButtonPinned";
-            this.ToolStripButtonPinned.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.ToolStripButtonPinned.Text = "ピン止め";
             this.ToolStripButtonPinned.ToolTipText = global::VMMAP.Properties.ResourceString.SetThisFolderAsDefault;
             // 
             // ToolStripSeparatorFolder1

@@ -1349,7 +1349,7 @@ namespace VMMAP
 
 
 			Utility.initializeCodePagesEncodingProvider();
-			string t = Application.StartupPath + "VMMAP.ini";
+			string t = Path.Combine(Application.StartupPath, "VMMAP.ini");
 			VmmApIniFileData.instance().SetIniFileName(t);
 			// Settings are read once, before any form exists, and written back once after the main
 			// form closes.

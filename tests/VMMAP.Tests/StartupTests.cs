@@ -1,0 +1,71 @@
+using System.Reflection;
+using VMMAP.Library;
+using VMMAP.Models;
+
+namespace VMMAP.Tests;
+
+public class StartupTests
+{
+    private static T Field<T>(object target, string name) =>
+        (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
+
+    private static string CreateDownloadFolder()
+    {
+        string folder = TestEnvironment.NewFolder("download");
+        string box01 = Path.Combine(folder, "rusuroku", "01");
+        TestEnvironment.AddMessage(box01, "20240115103000_Mon_01_00001", "01", "0312345678", "2024/01/15 10:30:00");
+        TestEnvironment.AddMessage(box01, "20240116090500_Tue_01_00002", "01", "0451112222", "2024/01/16 09:05:00", down: 1, played: 1);
+        TestEnvironment.AddMessage(box01, "20240117080000_Wed_01_00003", "01", "0229990000", "2024/01/17 08:00:00", down: 0);
+        new FileManager().WriteBoxName(box01, "営業");
+        TestEnvironment.AddMessage(Path.Combine(folder, "naisen", "101"), "20240115110000_Mon_101_0001", "101", "201", "2024/01/15 11:00:00");
+        Directory.CreateDirectory(Path.Combine(folder, "outou"));
+        return folder;
+    }
+
+    [Fact]
+    public void StartListsTheSavedBoxSortsAndSavesOnClose()
+    {
+        var ini = TestEnvironment.Ini();
+        string folder = CreateDownloadFolder();
+        ini.disp.selFolder[0] = folder;
+        ini.folder.folder = Path.GetDirectoryName(folder);
+        ini.disp.boxKind = "留守録ボックス";
+        ini.disp.boxName = "R01(営業)";
+
+        using var form = new MainForm();
+        form.Show();
+        TestEnvironment.PumpUntil(() => form.AfterFormShown);
+
+        var tree = Field<TreeView>(form, "TreeViewSelectBox");
+        var grid = Field<DataGridView>(form, "DataGridViewVoiceDataList");
+        Assert.Equal(folder, CommonData.Instance.CurrentFolder);
+        Assert.Equal(new[] { "R01(営業)" }, tree.Nodes["留守録ボックス"].Nodes.Cast<TreeNode>().Select(n => n.Text));
+        Assert.Equal(new[] { "101" }, tree.Nodes["内線ボックス"].Nodes.Cast<TreeNode>().Select(n => n.Text));
+        Assert.Equal("R01(営業)", tree.SelectedNode.Text);
+        Assert.Equal(3, grid.Rows.Count);
+        Assert.Contains("メッセージ数: 3", Field<ToolStripStatusLabel>(form, "ToolStripStatusLabelGuidance").Text);
+
+        // Header clicks sort by partner number, ascending then descending.
+        var click = form.GetType().GetMethod("DataGridViewVoiceDataList_ColumnHeaderMouseClick", BindingFlags.NonPublic | BindingFlags.Instance);
+        int column = grid.Columns["PartnerNumber"].Index;
+        string[] Numbers() => grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["PartnerNumber"].Value).ToArray();
+        click.Invoke(form, new object[] { grid, new DataGridViewCellMouseEventArgs(column, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
+        Assert.Equal(new[] { "0229990000", "0312345678", "0451112222" }, Numbers());
+        click.Invoke(form, new object[] { grid, new DataGridViewCellMouseEventArgs(column, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
+        Assert.Equal(new[] { "0451112222", "0312345678", "0229990000" }, Numbers());
+        click.Invoke(form, new object[] { grid, new DataGridViewCellMouseEventArgs(column, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
+        Assert.Equal(new[] { "0229990000", "0312345678", "0451112222" }, Numbers());
+
+        // Choosing the extension box lists its message; closing keeps the box and the window.
+        var changing = form.GetType().GetField("TreeViewSelectBoxChanging", BindingFlags.NonPublic | BindingFlags.Instance);
+        changing.SetValue(form, true);
+        tree.SelectedNode = tree.Nodes["内線ボックス"].Nodes["101"];
+        changing.SetValue(form, false);
+        form.GetType().GetMethod("TreeViewSelectBox_AfterSelect", BindingFlags.NonPublic | BindingFlags.Instance)
+            .Invoke(form, new object[] { tree, new TreeViewEventArgs(tree.SelectedNode, TreeViewAction.ByMouse) });
+        Assert.Equal("201", (string)grid.Rows.Cast<DataGridViewRow>().Single().Cells["PartnerNumber"].Value);
+        form.Close();
+        Assert.Equal("101", ini.disp.boxName);
+        Assert.Equal(form.Bounds.Right, ini.window.right);
+    }
+}
