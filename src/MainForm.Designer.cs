@@ -235,12 +235,14 @@ namespace VMMAP
             // 
             this.ToolStripMenuItemMark.Name = "ToolStripMenuItemMark";
             this.ToolStripMenuItemMark.Text = global::VMMAP.Properties.ResourceString.Mark;
+            this.ToolStripMenuItemMark.Click += new System.EventHandler(this.Mark_Click);
             // 
             // ToolStripMenuItemSaveMessage
             // 
             this.ToolStripMenuItemSaveMessage.Image = global::VMMAP.Properties.ResourceImage.Save;
             this.ToolStripMenuItemSaveMessage.Name = "ToolStripMenuItemSaveMessage";
             this.ToolStripMenuItemSaveMessage.Text = global::VMMAP.Properties.ResourceString.SaveMessage;
+            this.ToolStripMenuItemSaveMessage.Click += new System.EventHandler(this.SaveMessage_Click);
             // 
             // ToolStripMenuItemCopy
             // 
@@ -310,6 +312,7 @@ namespace VMMAP
             this.ToolStripMenuItemPlay.Image = global::VMMAP.Properties.ResourceImage.Play;
             this.ToolStripMenuItemPlay.Name = "ToolStripMenuItemPlay";
             this.ToolStripMenuItemPlay.Text = global::VMMAP.Properties.ResourceString.Play;
+            this.ToolStripMenuItemPlay.Click += new System.EventHandler(this.Play_Click);
             // 
             // ToolStripSeparatorRec1
             // 
@@ -336,12 +339,14 @@ namespace VMMAP
             this.ToolStripMenuItemProperty.Image = global::VMMAP.Properties.ResourceImage.ModifyProperty;
             this.ToolStripMenuItemProperty.Name = "ToolStripMenuItemProperty";
             this.ToolStripMenuItemProperty.Text = global::VMMAP.Properties.ResourceString.Property;
+            this.ToolStripMenuItemProperty.Click += new System.EventHandler(this.Property_Click);
             // 
             // ToolStripMenuItemExportList
             // 
             this.ToolStripMenuItemExportList.Image = global::VMMAP.Properties.ResourceImage.Output;
             this.ToolStripMenuItemExportList.Name = "ToolStripMenuItemExportList";
             this.ToolStripMenuItemExportList.Text = global::VMMAP.Properties.ResourceString.ExportList;
+            this.ToolStripMenuItemExportList.Click += new System.EventHandler(this.ExportList_Click);
             // 
             // ToolStripMenuItemDisplayFilter
             // 
@@ -512,12 +517,14 @@ namespace VMMAP
             // 
             this.ToolStripButtonMarkOp.Name = "ToolStripButtonMarkOp";
             this.ToolStripButtonMarkOp.Text = global::VMMAP.Properties.ResourceString.Mark;
+            this.ToolStripButtonMarkOp.Click += new System.EventHandler(this.Mark_Click);
             // 
             // ToolStripButtonSaveMessageOp
             // 
             this.ToolStripButtonSaveMessageOp.Image = global::VMMAP.Properties.ResourceImage.Save;
             this.ToolStripButtonSaveMessageOp.Name = "ToolStripButtonSaveMessageOp";
             this.ToolStripButtonSaveMessageOp.Text = global::VMMAP.Properties.ResourceString.SaveMessage;
+            this.ToolStripButtonSaveMessageOp.Click += new System.EventHandler(this.SaveMessage_Click);
             // 
             // ToolStripDropDownButtonCopyOp
             // 
@@ -587,6 +594,7 @@ namespace VMMAP
             this.ToolStripButtonPlayOp.Image = global::VMMAP.Properties.ResourceImage.Play;
             this.ToolStripButtonPlayOp.Name = "ToolStripButtonPlayOp";
             this.ToolStripButtonPlayOp.Text = global::VMMAP.Properties.ResourceString.Play;
+            this.ToolStripButtonPlayOp.Click += new System.EventHandler(this.Play_Click);
             // 
             // ToolStripSeparatorOp1
             // 
@@ -613,12 +621,14 @@ namespace VMMAP
             this.ToolStripButtonPropertyOp.Image = global::VMMAP.Properties.ResourceImage.ModifyProperty;
             this.ToolStripButtonPropertyOp.Name = "ToolStripButtonPropertyOp";
             this.ToolStripButtonPropertyOp.Text = global::VMMAP.Properties.ResourceString.Property;
+            this.ToolStripButtonPropertyOp.Click += new System.EventHandler(this.Property_Click);
             // 
             // ToolStripButtonExportListOp
             // 
             this.ToolStripButtonExportListOp.Image = global::VMMAP.Properties.ResourceImage.Output;
             this.ToolStripButtonExportListOp.Name = "ToolStripButtonExportListOp";
             this.ToolStripButtonExportListOp.Text = global::VMMAP.Properties.ResourceString.ExportList;
+            this.ToolStripButtonExportListOp.Click += new System.EventHandler(this.ExportList_Click);
             // 
             // ToolStripSeparatorOp3
             // 
@@ -731,6 +741,7 @@ namespace VMMAP
             this.DataGridViewVoiceDataList.ShowCellToolTips = false;
             this.DataGridViewVoiceDataList.Size = new System.Drawing.Size(776, 468);
             this.DataGridViewVoiceDataList.TabIndex = 2;
+            this.DataGridViewVoiceDataList.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.DataGridViewVoiceDataList_CellDoubleClick);
             // 
             // ContextRecordingInformationRc
             // 
@@ -754,6 +765,7 @@ namespace VMMAP
             // 
             this.ContextRcMark.Name = "ContextRcMark";
             this.ContextRcMark.Text = global::VMMAP.Properties.ResourceString.Mark;
+            this.ContextRcMark.Click += new System.EventHandler(this.Mark_Click);
             // 
             // ContextRcSeparator1
             // 
@@ -764,6 +776,7 @@ namespace VMMAP
             this.ContextRcPlay.Image = global::VMMAP.Properties.ResourceImage.Play;
             this.ContextRcPlay.Name = "ContextRcPlay";
             this.ContextRcPlay.Text = global::VMMAP.Properties.ResourceString.Play;
+            this.ContextRcPlay.Click += new System.EventHandler(this.Play_Click);
             // 
             // ContextRcOperation
             // 
@@ -846,6 +859,7 @@ namespace VMMAP
             this.ContextRcSaveMessage.Image = global::VMMAP.Properties.ResourceImage.Save;
             this.ContextRcSaveMessage.Name = "ContextRcSaveMessage";
             this.ContextRcSaveMessage.Text = global::VMMAP.Properties.ResourceString.SaveMessage;
+            this.ContextRcSaveMessage.Click += new System.EventHandler(this.SaveMessage_Click);
             // 
             // ContextRcSeparator3
             // 
@@ -856,6 +870,7 @@ namespace VMMAP
             this.ContextRcProperty.Image = global::VMMAP.Properties.ResourceImage.ModifyProperty;
             this.ContextRcProperty.Name = "ContextRcProperty";
             this.ContextRcProperty.Text = global::VMMAP.Properties.ResourceString.Property;
+            this.ContextRcProperty.Click += new System.EventHandler(this.Property_Click);
             // 
             // ContextRcSeparator4
             // 
@@ -866,6 +881,7 @@ namespace VMMAP
             this.ContextRcExportList.Image = global::VMMAP.Properties.ResourceImage.Output;
             this.ContextRcExportList.Name = "ContextRcExportList";
             this.ContextRcExportList.Text = global::VMMAP.Properties.ResourceString.ExportList;
+            this.ContextRcExportList.Click += new System.EventHandler(this.ExportList_Click);
             // 
             // ContextRcSeparator5
             // 
@@ -900,6 +916,7 @@ namespace VMMAP
             // 
             this.ContextSrMark.Name = "ContextSrMark";
             this.ContextSrMark.Text = global::VMMAP.Properties.ResourceString.Mark;
+            this.ContextSrMark.Click += new System.EventHandler(this.Mark_Click);
             // 
             // ContextSrSeparator1
             // 
@@ -910,6 +927,7 @@ namespace VMMAP
             this.ContextSrPlay.Image = global::VMMAP.Properties.ResourceImage.Play;
             this.ContextSrPlay.Name = "ContextSrPlay";
             this.ContextSrPlay.Text = global::VMMAP.Properties.ResourceString.Play;
+            this.ContextSrPlay.Click += new System.EventHandler(this.Play_Click);
             // 
             // ContextSrErase
             // 
@@ -955,12 +973,14 @@ namespace VMMAP
             this.ContextSrProperty.Image = global::VMMAP.Properties.ResourceImage.ModifyProperty;
             this.ContextSrProperty.Name = "ContextSrProperty";
             this.ContextSrProperty.Text = global::VMMAP.Properties.ResourceString.Property;
+            this.ContextSrProperty.Click += new System.EventHandler(this.Property_Click);
             // 
             // ContextSrSaveMessage
             // 
             this.ContextSrSaveMessage.Image = global::VMMAP.Properties.ResourceImage.Save;
             this.ContextSrSaveMessage.Name = "ContextSrSaveMessage";
             this.ContextSrSaveMessage.Text = global::VMMAP.Properties.ResourceString.SaveMessage;
+            this.ContextSrSaveMessage.Click += new System.EventHandler(this.SaveMessage_Click);
             // 
             // ContextSrSeparator4
             // 
@@ -971,6 +991,7 @@ namespace VMMAP
             this.ContextSrExportList.Image = global::VMMAP.Properties.ResourceImage.Output;
             this.ContextSrExportList.Name = "ContextSrExportList";
             this.ContextSrExportList.Text = global::VMMAP.Properties.ResourceString.ExportList;
+            this.ContextSrExportList.Click += new System.EventHandler(this.ExportList_Click);
             // 
             // ContextSrAddMessage
             // 

@@ -1,3 +1,6 @@
+using System.Text;
+using VMMAP.Properties;
+
 namespace VMMAP.Library
 {
     /// <summary>
@@ -30,19 +33,123 @@ namespace VMMAP.Library
             }
         }
 
+        //
+        // 出力の実行状態
         public bool IsRunning { get; set; }
+        //
+        // 出力の中断指示
         public bool CancelInstruction { get; set; }
+        //
+        // 出力する行数
         public int ExportCsvTotalCount { get; set; }
+        //
+        // 出力済みの行数
         public int ExportCsvCurrentCount { get; set; }
+        //
+        // 出力結果（true=完了）
+        public bool ExportResult { get; set; }
 
+        /// <summary>
+        /// CSV出力の開始（表示する列を表示順に、見出し行と1行ずつの情報を書く）
+        /// </summary>
+        /// <param name="path">出力ファイルのパス</param>
+        /// <param name="rows">出力する行（表示中の行）</param>
+        /// <param name="columns">一覧の列（表示順）</param>
         public void ExportCsv(string path, List<DataGridViewRow> rows, IEnumerable<CsvColumn> columns)
         {
-            throw new NotImplementedException("Work on downloaded messages: mark, play, properties, save to a folder, copy and move to other boxes, export the list");
+            this.CancelInstruction = false;
+            this.ExportResult = false;
+            this.ExportCsvTotalCount = rows.Count;
+            this.ExportCsvCurrentCount = 0;
+            this.IsRunning = true;
+            // 出力処理を並列処理で実行する
+            Task.Run(() =>
+            {
+                try
+                {
+                    ExportResult = WriteCsv(path, rows, columns.Where(c => c.Visible).ToList());
+                }
+                catch
+                {
+                    ExportResult = false;
+                }
+                finally
+                {
+                    IsRunning = false;
+                }
+            });
         }
 
+        /// <summary>
+        /// CSVファイルの書き込み（Shift-JIS、CRLF）
+        /// </summary>
+        private bool WriteCsv(string path, List<DataGridViewRow> rows, List<CsvColumn> columns)
+        {
+            using (var writer = new StreamWriter(path, false, Encoding.GetEncoding(932)))
+            {
+                writer.NewLine = "\r\n";
+                writer.WriteLine(string.Join(",", columns.Select(c => CsvField(c.Text))));
+                foreach (DataGridViewRow row in rows)
+                {
+                    if (this.CancelInstruction)
+                    {
+                        break;
+                    }
+                    writer.WriteLine(string.Join(",", columns.Select(c => CsvField(CellText(row.Cells[c.Name].Value)))));
+                    ExportCsvCurrentCount++;
+                }
+            }
+            // 中断した場合は途中までのファイルを残さない
+            if (this.CancelInstruction)
+            {
+                File.Delete(path);
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// セルの値を文字列にする。画像の列（取込・再生・保護）と、空白1文字で設定を表すマークの列は、設定ありを"1"にする
+        /// </summary>
+        private static string CellText(object value)
+        {
+            if (value is string text)
+            {
+                return text == " " ? "1" : text;
+            }
+            return (value == null || value == DBNull.Value) ? "" : "1";
+        }
+
+        /// <summary>
+        /// カンマ・ダブルクォート・改行を含む値はダブルクォートで囲む
+        /// </summary>
+        private static string CsvField(string text)
+        {
+            if (text.IndexOfAny(new[] { ',', '"', '\r', '\n' }) >= 0)
+            {
+                return "\"" + text.Replace("\"", "\"\"") + "\"";
+            }
+            return text;
+        }
+
+        /// <summary>
+        /// 出力結果の表示（中断した場合は表示しない）
+        /// </summary>
+        /// <param name="owner">メッセージボックスの親フォーム</param>
         public void ShowResultDisplay(Form owner)
         {
-            throw new NotImplementedException("Work on downloaded messages: mark, play, properties, save to a folder, copy and move to other boxes, export the list");
+            if (this.CancelInstruction)
+            {
+                return;
+            }
+            if (this.ExportResult)
+            {
+                MessageBoxEx.Show(owner, ResourceString.ExportListCsv_ExportCompleteText, ResourceString.ExportListCsv_ExportCompleteTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+            else
+            {
+                MessageBoxEx.Show(owner, ResourceString.ExportListCsv_ErrorExport, ResourceString.ExportListCsv_ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
         }
     }
 }
