@@ -1,3 +1,4 @@
+using VMMAP.Comm;
 using VMMAP.Controls;
 using VMMAP.Library;
 using VMMAP.Models;
@@ -98,7 +99,7 @@ namespace VMMAP
             AfterFormShown = true;
             SetInitFolderData();
             ChangeCopyMoveMenu();
-            SetMenuEnabled();
+            UpdateLoginView();
         }
 
         private void MainForm_FormClosed(object sender, FormClosedEventArgs e)
@@ -310,19 +311,49 @@ namespace VMMAP
             RunCopyMessage(false, ((ToolStripItem)sender).Tag);
         }
 
+        /// <summary>
+        /// ログイン画面を表示して本体にログインする
+        /// </summary>
+        /// <param name="download">ダウンロードの前のログイン</param>
         private void RunLogin(bool download)
         {
-            throw new NotImplementedException("Log in to the voice-mail unit and out again, through a stand-in unit on this machine");
+            using (var loginForm = new LoginForm())
+            {
+                loginForm.ShowDialog(this);
+            }
+            UpdateLoginView();
         }
 
+        /// <summary>
+        /// 本体からログアウトする
+        /// </summary>
         private void RunLogout()
         {
-            throw new NotImplementedException("Log in to the voice-mail unit and out again, through a stand-in unit on this machine");
+            FtpManager.instance().FtpLogout(true);
+            CommonData.Instance.LoginStatus = false;
+            UpdateLoginView();
         }
 
-        private void UpdateLoginView()
+        /// <summary>
+        /// ログイン状態の表示とメニューの更新
+        /// </summary>
+        internal void UpdateLoginView()
         {
-            throw new NotImplementedException("Log in to the voice-mail unit and out again, through a stand-in unit on this machine");
+            ToolStripStatusLabelLogin.Text = CommonData.Instance.LoginStatus ? ResourceString.LoginStatus : ResourceString.LogoutStatus;
+            ToolStripMenuItemLogin.Text = CommonData.Instance.LoginStatus ? ResourceString.Logout : ResourceString.Login;
+            SetMenuEnabled();
+        }
+
+        private void ToolStripMenuItemLogin_Click(object sender, EventArgs e)
+        {
+            if (CommonData.Instance.LoginStatus)
+            {
+                RunLogout();
+            }
+            else
+            {
+                RunLogin(false);
+            }
         }
     }
 }

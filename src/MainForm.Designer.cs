@@ -31,10 +31,13 @@ namespace VMMAP
             this.ContextRecordingInformationSr = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.StatusStripMain = new System.Windows.Forms.StatusStrip();
             this.ToolStripStatusLabelGuidance = new System.Windows.Forms.ToolStripStatusLabel();
+            this.ToolStripStatusLabelLogin = new System.Windows.Forms.ToolStripStatusLabel();
             this.FolderBrowserDialogCommon = new System.Windows.Forms.FolderBrowserDialog();
             this.OpenFileDialogCommon = new System.Windows.Forms.OpenFileDialog();
             this.SaveFileDialogCommon = new System.Windows.Forms.SaveFileDialog();
             this.ToolStripMenuItemFile = new System.Windows.Forms.ToolStripMenuItem();
+            this.ToolStripMenuItemLogin = new System.Windows.Forms.ToolStripMenuItem();
+            this.ToolStripSeparatorFile0 = new System.Windows.Forms.ToolStripSeparator();
             this.ToolStripMenuItemMoveDataFromDownload = new System.Windows.Forms.ToolStripMenuItem();
             this.ToolStripMenuItemImportExtensionBoxName = new System.Windows.Forms.ToolStripMenuItem();
             this.ToolStripSeparatorFile1 = new System.Windows.Forms.ToolStripSeparator();
@@ -174,12 +177,24 @@ namespace VMMAP
             // ToolStripMenuItemFile
             // 
             this.ToolStripMenuItemFile.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.ToolStripMenuItemLogin,
+            this.ToolStripSeparatorFile0,
             this.ToolStripMenuItemMoveDataFromDownload,
             this.ToolStripMenuItemImportExtensionBoxName,
             this.ToolStripSeparatorFile1,
             this.ToolStripMenuItemUpdateApplication});
             this.ToolStripMenuItemFile.Name = "ToolStripMenuItemFile";
             this.ToolStripMenuItemFile.Text = "ファイル(&F)";
+            // 
+            // ToolStripMenuItemLogin
+            // 
+            this.ToolStripMenuItemLogin.Name = "ToolStripMenuItemLogin";
+            this.ToolStripMenuItemLogin.Text = global::VMMAP.Properties.ResourceString.Login;
+            this.ToolStripMenuItemLogin.Click += new System.EventHandler(this.ToolStripMenuItemLogin_Click);
+            // 
+            // ToolStripSeparatorFile0
+            // 
+            this.ToolStripSeparatorFile0.Name = "ToolStripSeparatorFile0";
             // 
             // ToolStripMenuItemMoveDataFromDownload
             // 
@@ -987,7 +1002,8 @@ namespace VMMAP
             // StatusStripMain
             // 
             this.StatusStripMain.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.ToolStripStatusLabelGuidance});
+            this.ToolStripStatusLabelGuidance,
+            this.ToolStripStatusLabelLogin});
             this.StatusStripMain.Location = new System.Drawing.Point(0, 578);
             this.StatusStripMain.Name = "StatusStripMain";
             this.StatusStripMain.Size = new System.Drawing.Size(1000, 22);
@@ -996,9 +1012,15 @@ namespace VMMAP
             // ToolStripStatusLabelGuidance
             // 
             this.ToolStripStatusLabelGuidance.Name = "ToolStripStatusLabelGuidance";
-            this.ToolStripStatusLabelGuidance.Size = new System.Drawing.Size(985, 17);
+            this.ToolStripStatusLabelGuidance.Size = new System.Drawing.Size(905, 17);
             this.ToolStripStatusLabelGuidance.Spring = true;
             this.ToolStripStatusLabelGuidance.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            // 
+            // ToolStripStatusLabelLogin
+            // 
+            this.ToolStripStatusLabelLogin.Name = "ToolStripStatusLabelLogin";
+            this.ToolStripStatusLabelLogin.Size = new System.Drawing.Size(80, 17);
+            this.ToolStripStatusLabelLogin.Text = global::VMMAP.Properties.ResourceString.LogoutStatus;
             // 
             // OpenFileDialogCommon
             // 
@@ -1065,10 +1087,13 @@ namespace VMMAP
         private System.Windows.Forms.ContextMenuStrip ContextRecordingInformationSr;
         private System.Windows.Forms.StatusStrip StatusStripMain;
         private System.Windows.Forms.ToolStripStatusLabel ToolStripStatusLabelGuidance;
+        private System.Windows.Forms.ToolStripStatusLabel ToolStripStatusLabelLogin;
         private System.Windows.Forms.FolderBrowserDialog FolderBrowserDialogCommon;
         private System.Windows.Forms.OpenFileDialog OpenFileDialogCommon;
         private System.Windows.Forms.SaveFileDialog SaveFileDialogCommon;
         private System.Windows.Forms.ToolStripMenuItem ToolStripMenuItemFile;
+        private System.Windows.Forms.ToolStripMenuItem ToolStripMenuItemLogin;
+        private System.Windows.Forms.ToolStripSeparator ToolStripSeparatorFile0;
         private System.Windows.Forms.ToolStripMenuItem ToolStripMenuItemMoveDataFromDownload;
         private System.Windows.Forms.ToolStripMenuItem ToolStripMenuItemImportExtensionBoxName;
         private System.Windows.Forms.ToolStripSeparator ToolStripSeparatorFile1;

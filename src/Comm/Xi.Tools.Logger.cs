@@ -32,7 +32,7 @@ namespace VMMAP.Comm
             // new file named after the current second, e.g. VMMAP_20240101_120000.log.
             Records.Clear();
             _loggingIndex = 0;
-            _filePath = ".\\DataLog\\VMMAP_" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".log";
+            _filePath = Path.Combine(".", "DataLog", "VMMAP_" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".log");
         }
 
         /// <summary>
