@@ -199,6 +199,7 @@ namespace VMMAP
             // 
             this.ToolStripMenuItemUpdateApplication.Name = "ToolStripMenuItemUpdateApplication";
             this.ToolStripMenuItemUpdateApplication.Text = "アプリケーションの更新";
+            this.ToolStripMenuItemUpdateApplication.Click += new System.EventHandler(this.ToolStripMenuItemUpdateApplication_Click);
             // 
             // ToolStripMenuItemDownload
             // 

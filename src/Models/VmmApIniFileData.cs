@@ -104,6 +104,9 @@ namespace VMMAP.Models
         public const string szFileVersion = "FILE_VER";
         public const string szAssemblyVersion = "ASSEMBLY_VER";
 
+        public const string szUpdateSection = "UPDATE";
+        public const string szUrlEntry = "URL";
+
         public LOGIN_INFO login;
         public DISP_INFO disp;
         public EXPORT_INFO export;
@@ -119,6 +122,7 @@ namespace VMMAP.Models
         public DEBUG_INFO debug;
         public WAVSAVE_INFO wav;
         public VERSION_INFO ver;
+        public UPDATE_INFO update;
 
         public class DEBUG_INFO
         {
@@ -166,6 +170,25 @@ namespace VMMAP.Models
                 {
                     ini.SetIniValue(szVersionSection, szAssemblyVersion, asmVer.ToString());
                 }
+            }
+        }
+        public class UPDATE_INFO
+        {
+            public string url;      // 更新用インストーラの配布元アドレス
+            VmmApIniFileData ini;
+
+            public UPDATE_INFO(VmmApIniFileData ini)
+            {
+                this.ini = ini;
+                this.url = string.Empty;
+            }
+            public void readIniFile()
+            {
+                url = ini.GetIniValue(szUpdateSection, szUrlEntry, string.Empty);
+            }
+            public void writeIniFile()
+            {
+                ini.SetIniValue(szUpdateSection, szUrlEntry, url);
             }
         }
         public class LOGIN_INFO
@@ -792,6 +815,7 @@ namespace VMMAP.Models
             debug = new DEBUG_INFO(this);
             wav = new WAVSAVE_INFO(this);
             ver = new VERSION_INFO(this);
+            update = new UPDATE_INFO(this);
         }
 
         string iniFileName;
@@ -856,6 +880,7 @@ namespace VMMAP.Models
             debug.readIniFile();
             wav.readIniFile();
             ver.readIniFile();
+            update.readIniFile();
             if (isVersion1000)
             {
                 convV1iniToV2ini();
@@ -879,6 +904,7 @@ namespace VMMAP.Models
             naisen.writeIniFile();
             wav.writeIniFile();
             ver.writeIniFile();
+            update.writeIniFile();
         }
 
         public string GetIniValue(string section, string key, string def)
