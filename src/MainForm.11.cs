@@ -17,9 +17,12 @@ namespace VMMAP
                 MessageBox.Show("インストーラのダウンロードに失敗しました。", ResourceString.Error, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
-            // ボタンのない通知を表示したままインストーラを起動して終了する
-            new InstallMsgDlg().Show(this);
-            Application.DoEvents();
+            // ボタンのない通知を2秒間表示してからインストーラを起動して終了する
+            using (var dlg = new InstallMsgDlg())
+            {
+                dlg.Shown += async (s, a) => { await Task.Delay(2000); dlg.Close(); };
+                dlg.ShowDialog(this);
+            }
             Process.Start(new ProcessStartInfo(path) { UseShellExecute = true });
             Close();
         }
