@@ -227,6 +227,7 @@ namespace VMMAP
             // 
             this.ToolStripMenuItemVoiceMessage.Image = global::VMMAP.Properties.ResourceImage.Download;
             this.ToolStripMenuItemVoiceMessage.Name = "ToolStripMenuItemVoiceMessage";
+            this.ToolStripMenuItemVoiceMessage.Click += new System.EventHandler(this.DownloadVoiceMessage_Click);
             this.ToolStripMenuItemVoiceMessage.Text = global::VMMAP.Properties.ResourceString.DownloadVoiceMessage;
             // 
             // ToolStripMenuItemRecordingInformation
@@ -443,6 +444,7 @@ namespace VMMAP
             // ToolStripMenuItemSelectBoxFld
             // 
             this.ToolStripMenuItemSelectBoxFld.Name = "ToolStripMenuItemSelectBoxFld";
+            this.ToolStripMenuItemSelectBoxFld.Click += new System.EventHandler(this.ToolStripMenuItemSelectBoxFld_Click);
             this.ToolStripMenuItemSelectBoxFld.Text = "ボックスを選択...";
             // 
             // ToolStripMenuItemAllBoxFld
@@ -456,21 +458,25 @@ namespace VMMAP
             // ToolStripMenuItemAllBoxInfoOnlyFld
             // 
             this.ToolStripMenuItemAllBoxInfoOnlyFld.Name = "ToolStripMenuItemAllBoxInfoOnlyFld";
+            this.ToolStripMenuItemAllBoxInfoOnlyFld.Click += new System.EventHandler(this.DownloadInformationOnly_Click);
             this.ToolStripMenuItemAllBoxInfoOnlyFld.Text = "録音情報のみ";
             // 
             // ToolStripMenuItemAllBoxInfoAndVoiceFld
             // 
             this.ToolStripMenuItemAllBoxInfoAndVoiceFld.Name = "ToolStripMenuItemAllBoxInfoAndVoiceFld";
+            this.ToolStripMenuItemAllBoxInfoAndVoiceFld.Click += new System.EventHandler(this.DownloadInformationAndVoice_Click);
             this.ToolStripMenuItemAllBoxInfoAndVoiceFld.Text = "録音情報と音声";
             // 
             // ToolStripMenuItemSystemResponseMessageFld
             // 
             this.ToolStripMenuItemSystemResponseMessageFld.Name = "ToolStripMenuItemSystemResponseMessageFld";
+            this.ToolStripMenuItemSystemResponseMessageFld.Click += new System.EventHandler(this.DownloadSystemResponseMessage_Click);
             this.ToolStripMenuItemSystemResponseMessageFld.Text = global::VMMAP.Properties.ResourceString.SystemResponseMessage;
             // 
             // ToolStripMenuItemVoiceMessageFld
             // 
             this.ToolStripMenuItemVoiceMessageFld.Name = "ToolStripMenuItemVoiceMessageFld";
+            this.ToolStripMenuItemVoiceMessageFld.Click += new System.EventHandler(this.DownloadVoiceMessage_Click);
             this.ToolStripMenuItemVoiceMessageFld.Text = global::VMMAP.Properties.ResourceString.DownloadVoiceMessage;
             // 
             // ComboBoxDownloadFolder
@@ -891,6 +897,7 @@ namespace VMMAP
             // 
             this.ContextRcDownloadVoiceMessage.Image = global::VMMAP.Properties.ResourceImage.Download;
             this.ContextRcDownloadVoiceMessage.Name = "ContextRcDownloadVoiceMessage";
+            this.ContextRcDownloadVoiceMessage.Click += new System.EventHandler(this.DownloadVoiceMessage_Click);
             this.ContextRcDownloadVoiceMessage.Text = global::VMMAP.Properties.ResourceString.DownloadVoiceMessage;
             // 
             // ContextRecordingInformationSr
@@ -998,6 +1005,7 @@ namespace VMMAP
             // 
             this.ContextSrDownload.Image = global::VMMAP.Properties.ResourceImage.Download;
             this.ContextSrDownload.Name = "ContextSrDownload";
+            this.ContextSrDownload.Click += new System.EventHandler(this.DownloadSystemResponseMessage_Click);
             this.ContextSrDownload.Text = global::VMMAP.Properties.ResourceString.Download;
             // 
             // StatusStripMain

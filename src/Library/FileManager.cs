@@ -7,6 +7,10 @@ namespace VMMAP.Library
     /// </summary>
     internal class FileManager
     {
+        private static int coFileCount = new Random().Next(10000);
+        private static readonly System.Text.Encoding ShiftJis = System.Text.Encoding.GetEncoding(932);
+        private readonly Dictionary<string, string> bakFolders = new Dictionary<string, string>();
+        private const string DataExtension = ".vmdat";
         private const string InfFileName = "inf.ini";
         private const string InfSection = "INF";
         private const string InfoExtension = ".vminf";
@@ -188,24 +192,220 @@ namespace VMMAP.Library
             throw new NotImplementedException("Various settings, automatic backup, always-download and the playback volume");
         }
 
+        /// <summary>
+        /// ダウンロード要求（co ファイル）を作成する。1行に1つのファイル名（Shift-JIS）
+        /// </summary>
+        /// <param name="pathApp">作成するフォルダ</param>
+        /// <param name="fileNames">要求するメッセージのファイル名</param>
+        /// <param name="dat">true:音声（.vmdat）と録音情報 false:録音情報（.vminf）のみ</param>
+        /// <returns>作成したファイルのパス、失敗時は空文字</returns>
+        /// <remarks>ファイル名の末尾5文字（拡張子）は要求ごとに変え、本体の応答ファイルの取得に使う</remarks>
         public string CreateCoFile(string pathApp, List<string> fileNames, bool dat)
         {
-            throw new NotImplementedException("Download messages from the unit into the download folder");
+            try
+            {
+                coFileCount = (coFileCount + 1) % 10000;
+                string cofile = Path.Combine(pathApp, DateTime.Now.ToString("yyyyMMddHHmmssfff") + ".c" + coFileCount.ToString("0000"));
+                var lines = fileNames.Select(name => Path.ChangeExtension(name, dat ? DataExtension : InfoExtension));
+                File.WriteAllText(cofile, string.Join("\r\n", lines) + "\r\n", ShiftJis);
+                return cofile;
+            }
+            catch (Exception)
+            {
+                return string.Empty;
+            }
         }
 
+        /// <summary>
+        /// 本体の応答（co ファイル）を録音情報と音声ファイルにする
+        /// </summary>
+        /// <remarks>
+        /// 応答は要求したファイルごとに「名前\t長さ\r\n」とその内容（.vmdat の前にその .vminf）、
+        /// 本体にないファイルは長さ -1、最後に「END\r\n」。
+        /// 本体の .vminf は「項目=値」の行（Shift-JIS）で、PCの録音情報（FileStatusInfo）に変換する。
+        /// </remarks>
+        /// <param name="pathApp">保存先フォルダ</param>
+        /// <param name="cofile">応答ファイル</param>
+        /// <param name="resultFileNames">保存した録音情報ファイル</param>
+        /// <param name="dat">音声を含む</param>
+        /// <param name="outou">システム応答メッセージ</param>
+        /// <param name="bak">バックアップ（保存先はSetListの指定）</param>
+        /// <returns>保存したメッセージ数、-1:保存エラー、-4:容量不足</returns>
         public int ReadCoFile(string pathApp, string cofile, ref List<string> resultFileNames, bool dat = false, bool outou = false, bool bak = false)
         {
-            throw new NotImplementedException("Download messages from the unit into the download folder");
+            byte[] response;
+            try
+            {
+                response = File.ReadAllBytes(cofile);
+            }
+            catch (Exception)
+            {
+                return -1;
+            }
+            var infos = new Dictionary<string, (FileStatusInfo info, bool played)>();
+            int count = 0;
+            int pos = 0;
+            while (pos < response.Length)
+            {
+                int lineEnd = IndexOfCrLf(response, pos);
+                if (lineEnd < 0)
+                {
+                    break;
+                }
+                string[] header = ShiftJis.GetString(response, pos, lineEnd - pos).Split('\t');
+                pos = lineEnd + 2;
+                if (header.Length < 2 || !int.TryParse(header[1], out int length))
+                {
+                    break;
+                }
+                if (length < 0)
+                {
+                    continue;
+                }
+                string name = Path.GetFileName(header[0]);
+                string folder = bak && bakFolders.TryGetValue(Path.ChangeExtension(name, DataExtension), out string bakFolder) ? bakFolder : pathApp;
+                string infoPath = Path.Combine(folder, Path.ChangeExtension(name, InfoExtension));
+                try
+                {
+                    if (!Utility.CheckDiskFreeSpace(folder, (ulong)length + 4096))
+                    {
+                        return -4;
+                    }
+                    if (Path.GetExtension(name) == InfoExtension)
+                    {
+                        if (outou)
+                        {
+                            DeleteOtherOutouFiles(folder, Path.GetFileNameWithoutExtension(name));
+                        }
+                        infos[infoPath] = ToFileStatusInfo(ShiftJis.GetString(response, pos, length), infoPath, outou);
+                        resultFileNames?.Add(infoPath);
+                        count++;
+                    }
+                    else if (infos.ContainsKey(infoPath))
+                    {
+                        using (var voice = new FileStream(Path.ChangeExtension(infoPath, VoiceExtension), FileMode.Create))
+                        {
+                            voice.Write(response, pos, length);
+                        }
+                        // 音声あり（1:本体で再生済み 2:本体で未再生）
+                        infos[infoPath].info.file_info.sts_nDown = (byte)(infos[infoPath].played ? 1 : 2);
+                    }
+                    else
+                    {
+                        pos += length;
+                        continue;
+                    }
+                    File.WriteAllBytes(infoPath, infos[infoPath].info.file_info.getDataBytes());
+                }
+                catch (IOException)
+                {
+                    return -1;
+                }
+                catch (UnauthorizedAccessException)
+                {
+                    return -1;
+                }
+                pos += length;
+            }
+            return count;
         }
 
+        /// <summary>
+        /// バックアップで保存するファイル（.vmdat の名前）とその保存先フォルダ
+        /// </summary>
         public void SetList(List<string> fileNames, List<string> destFolders)
         {
-            throw new NotImplementedException("Download messages from the unit into the download folder");
+            bakFolders.Clear();
+            for (int i = 0; i < fileNames.Count && i < destFolders.Count; i++)
+            {
+                bakFolders[Path.GetFileName(fileNames[i])] = destFolders[i];
+            }
         }
 
+        /// <summary>
+        /// システム応答メッセージがダウンロード済みか（名前の日時は名前の変更で変わるため、末尾10文字で照合する）
+        /// </summary>
+        /// <returns>0:ダウンロード済み -1:フォルダにアクセスできない 1:未ダウンロード</returns>
         public int OutouFileSerch(string pathApp, string fileName, ref string returnPath)
         {
-            throw new NotImplementedException("Download messages from the unit into the download folder");
+            try
+            {
+                string tail = Utility.Right(Path.GetFileNameWithoutExtension(fileName), 10);
+                foreach (string info in Directory.GetFiles(pathApp, "*" + tail + InfoExtension))
+                {
+                    if (File.Exists(Path.ChangeExtension(info, VoiceExtension)))
+                    {
+                        returnPath = Path.ChangeExtension(info, VoiceExtension);
+                        return 0;
+                    }
+                }
+                return 1;
+            }
+            catch (Exception)
+            {
+                return -1;
+            }
+        }
+
+        private static int IndexOfCrLf(byte[] data, int start)
+        {
+            for (int i = start; i + 1 < data.Length; i++)
+            {
+                if (data[i] == '\r' && data[i + 1] == '\n')
+                {
+                    return i;
+                }
+            }
+            return -1;
+        }
+
+        /// <summary>
+        /// 本体の録音情報（項目=値）をPCの録音情報にする。既にある録音情報のPCでの設定（マーク・再生・タイトル・メモ）は残す
+        /// </summary>
+        private (FileStatusInfo info, bool played) ToFileStatusInfo(string record, string infoPath, bool outou)
+        {
+            var values = record.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries)
+                .Where(line => line.Contains('='))
+                .ToDictionary(line => line.Substring(0, line.IndexOf('=')), line => line.Substring(line.IndexOf('=') + 1));
+            string Value(string key) => values.TryGetValue(key, out string value) ? value : string.Empty;
+
+            var info = new FileStatusInfo();
+            if (!File.Exists(infoPath) || !ReadInfoOne(infoPath, ref info))
+            {
+                info = new FileStatusInfo();
+            }
+            string boxName = "";
+            ReadBoxName(Path.GetDirectoryName(infoPath), ref boxName);
+            info.file_info.sts_bProtect = (byte)(Value("PROTECT") == "1" ? 1 : 0);
+            info.file_info.sts_szBoxNo = Value("BOXNO");
+            info.file_info.sts_szBoxName = boxName != "" ? boxName : Value("BOXNAME");
+            info.file_info.sts_szCalled_Num = Value("NUMBER");
+            info.file_info.sts_szCalled_Name = Value("NAME");
+            info.file_info.sts_szDate = Value("DATE");
+            info.file_info.sts_szRecTime = Value("LENGTH");
+            info.file_info.sts_szFileNm = Path.ChangeExtension(infoPath, VoiceExtension);
+            if (outou)
+            {
+                // 本体から取得したシステム応答メッセージは本体に転送済み
+                info.file_info.sts_bPlay = 1;
+            }
+            return (info, Value("PLAYED") == "1");
+        }
+
+        /// <summary>
+        /// 同じ番号の古いシステム応答メッセージを削除する（本体では番号ごとに1つ）
+        /// </summary>
+        private static void DeleteOtherOutouFiles(string folder, string baseName)
+        {
+            string slot = Utility.Mid(baseName, 17, 3);
+            foreach (string file in Directory.GetFiles(folder))
+            {
+                string other = Path.GetFileNameWithoutExtension(file);
+                if (other != baseName && Utility.Mid(other, 17, 3) == slot && (Path.GetExtension(file) == InfoExtension || Path.GetExtension(file) == VoiceExtension))
+                {
+                    File.Delete(file);
+                }
+            }
         }
     }
 }

@@ -1,3 +1,7 @@
+using VMMAP.Comm;
+using VMMAP.Library;
+using VMMAP.Properties;
+
 namespace VMMAP.Models
 {
     /// <summary>
@@ -16,6 +20,27 @@ namespace VMMAP.Models
             VoiceInfo,
         }
 
+        /// <summary>ダウンロード結果</summary>
+        private enum ResultType
+        {
+            None,
+            Complete,
+            Nothing,
+            CommunicationError,
+            CreateFolderError,
+            DiskFreeSpaceShortage,
+            SomeVoiceShortage,
+            SomeVoiceMissing,
+            AlreadyDeleted,
+            Cancel,
+        }
+
+        private const int eOverCapacity = -4;
+        private const int eDriveNoSpace = -6;
+        private const int eFileNotExist = 555;
+
+        private ResultType Result { get; set; } = ResultType.None;
+
         private DownloadManager()
         {
         }
@@ -32,41 +57,300 @@ namespace VMMAP.Models
         public bool DwnComp { get; set; }
         public int DownloadTotalCount { get; set; }
         public int DownloadCurrentCount { get; set; }
+
+        /// <summary>フォルダのダウンロード結果（負:エラー 0:正常 正:通信エラー）</summary>
         public int DownloadFolderResult { get; set; }
 
+        /// <summary>
+        /// ダウンロード先にできるフォルダか（移動したデータとバックアップのフォルダは対象外）
+        /// </summary>
         public bool CheckDownloadTargetFolder(string folder)
         {
-            throw new NotImplementedException("Download messages from the unit into the download folder");
+            string name = Path.GetFileName(folder.TrimEnd('\\', '/'));
+            return Directory.Exists(folder)
+                && !name.StartsWith(ResourceString.DownloadFolderHeaderText)
+                && !name.StartsWith(ResourceString.BackupFolderHeaderText);
         }
 
+        /// <summary>
+        /// フォルダに全ボックスの録音情報と音声、システム応答メッセージをダウンロードする
+        /// </summary>
         public void DownloadFolder(string folder)
         {
-            throw new NotImplementedException("Download messages from the unit into the download folder");
+            Start(() =>
+            {
+                DownloadBoxes(folder, null, null, DownloadKind.VoiceInfo);
+                if (Result == ResultType.Complete || Result == ResultType.Nothing)
+                {
+                    DownloadOutou(folder);
+                }
+                // フォルダのダウンロードは新しいメッセージがなくても完了とする
+                if (Result == ResultType.Nothing)
+                {
+                    Result = ResultType.Complete;
+                }
+                DownloadFolderResult = Result == ResultType.CommunicationError ? 1 : Result == ResultType.Complete ? 0 : -1;
+            });
         }
 
-        public void DwnDatFile(List<string> fullPaths)
-        {
-            throw new NotImplementedException("Download messages from the unit into the download folder");
-        }
-
-        public void GetCheckedBoxFile(List<string> answeringBoxes, List<string> extensionBoxes, DownloadKind kind)
-        {
-            throw new NotImplementedException("Download messages from the unit into the download folder");
-        }
-
+        /// <summary>
+        /// 現在のフォルダに全ボックスをダウンロードする
+        /// </summary>
         public void GetFile(DownloadKind kind)
         {
-            throw new NotImplementedException("Download messages from the unit into the download folder");
+            Start(() => DownloadBoxes(CommonData.Instance.CurrentFolder, null, null, kind));
         }
 
+        /// <summary>
+        /// 現在のフォルダに選択したボックスをダウンロードする
+        /// </summary>
+        /// <param name="answeringBoxes">留守録ボックスのフォルダ名</param>
+        /// <param name="extensionBoxes">内線ボックスのフォルダ名</param>
+        public void GetCheckedBoxFile(List<string> answeringBoxes, List<string> extensionBoxes, DownloadKind kind)
+        {
+            Start(() => DownloadBoxes(CommonData.Instance.CurrentFolder, answeringBoxes, extensionBoxes, kind));
+        }
+
+        /// <summary>
+        /// 現在のフォルダにシステム応答メッセージをダウンロードする
+        /// </summary>
         public void GetFileOutou(DownloadKind kind)
         {
-            throw new NotImplementedException("Download messages from the unit into the download folder");
+            Start(() => DownloadOutou(CommonData.Instance.CurrentFolder));
         }
 
+        /// <summary>
+        /// 選択したメッセージの音声をダウンロードする
+        /// </summary>
+        /// <param name="fullPaths">メッセージの音声ファイルのパス</param>
+        public void DwnDatFile(List<string> fullPaths)
+        {
+            Start(() =>
+            {
+                var fileManager = new FileManager();
+                // 本体から削除済みのメッセージは取得できない
+                var targets = fullPaths.Where(path =>
+                {
+                    var info = new FileStatusInfo();
+                    return !fileManager.ReadInfoOne(path, ref info) || (info.file_info.sts_nDown != 3 && info.file_info.sts_nDown != 7);
+                }).ToList();
+                bool alreadyDeleted = targets.Count < fullPaths.Count;
+                DownloadTotalCount = targets.Count;
+                foreach (var box in targets.GroupBy(path => Path.GetDirectoryName(path)))
+                {
+                    string pathFtp = "/" + Path.GetFileName(Path.GetDirectoryName(box.Key)) + "/" + Path.GetFileName(box.Key);
+                    var names = box.Select(path => Path.GetFileNameWithoutExtension(path) + ".vmdat").ToList();
+                    int ret = FtpManager.instance().FtpDownloadDatFile(pathFtp, box.Key, names);
+                    if (!SetErrorResult(ret))
+                    {
+                        return;
+                    }
+                    DownloadCurrentCount += names.Count;
+                }
+                if (targets.Any(path => !File.Exists(path)))
+                {
+                    Result = ResultType.SomeVoiceMissing;
+                }
+                else
+                {
+                    Result = alreadyDeleted ? ResultType.AlreadyDeleted : targets.Count > 0 ? ResultType.Complete : ResultType.Nothing;
+                }
+            });
+        }
+
+        /// <summary>
+        /// 結果の表示（完了はダウンロード完了として呼び出し側が表示する）
+        /// </summary>
         public void ShowResultDisplay(Form owner)
         {
-            throw new NotImplementedException("Download messages from the unit into the download folder");
+            string text;
+            MessageBoxIcon icon = MessageBoxIcon.Warning;
+            switch (Result)
+            {
+                case ResultType.Nothing:
+                    text = ResourceString.Download_MessageNothing;
+                    icon = MessageBoxIcon.Information;
+                    break;
+                case ResultType.CommunicationError:
+                    text = ResourceString.Download_CommunicationError;
+                    break;
+                case ResultType.CreateFolderError:
+                    text = ResourceString.Download_CreateFolder;
+                    break;
+                case ResultType.DiskFreeSpaceShortage:
+                    text = ResourceString.Download_DiskFreeSpaceShortage;
+                    break;
+                case ResultType.SomeVoiceShortage:
+                    text = ResourceString.Download_SomeVoiceShortage;
+                    break;
+                case ResultType.SomeVoiceMissing:
+                    text = ResourceString.Download_SomeVoiceMissing;
+                    break;
+                case ResultType.AlreadyDeleted:
+                    text = ResourceString.Download_AlreadyDeleted;
+                    break;
+                default:
+                    return;
+            }
+            // 同じ結果は一度だけ表示する
+            Result = ResultType.None;
+            MessageBox.Show(owner, text, ResourceString.Download, MessageBoxButtons.OK, icon);
+        }
+
+        /// <summary>
+        /// ダウンロード処理をバックグラウンドで開始する
+        /// </summary>
+        private void Start(Action download)
+        {
+            CommonData.Instance.CancelFlg = 0;
+            DownloadTotalCount = 0;
+            DownloadCurrentCount = 0;
+            DwnComp = false;
+            Result = ResultType.None;
+            IsRunning = true;
+            Task.Run(() =>
+            {
+                try
+                {
+                    download();
+                }
+                catch (Exception)
+                {
+                    Result = ResultType.CommunicationError;
+                }
+                finally
+                {
+                    if (CommonData.Instance.CancelFlg == 1)
+                    {
+                        Result = ResultType.Cancel;
+                    }
+                    DwnComp = Result == ResultType.Complete || Result == ResultType.SomeVoiceMissing || Result == ResultType.AlreadyDeleted;
+                    IsRunning = false;
+                }
+            });
+        }
+
+        /// <summary>
+        /// 本体のボックスを順にダウンロードする（指定がなければすべてのボックス）
+        /// </summary>
+        private void DownloadBoxes(string folder, List<string> answeringBoxes, List<string> extensionBoxes, DownloadKind kind)
+        {
+            string root = "", naisen = "", rusuroku = "";
+            if (FtpManager.instance().FtpGetFolderList(ref root, ref naisen, ref rusuroku) != FtpComm.eFTP_RESULT.Success)
+            {
+                Result = ResultType.CommunicationError;
+                return;
+            }
+            // 本体にあるボックスのうち、指定されたもの
+            var boxes = new List<(string type, string box)>();
+            foreach (string box in SplitList(rusuroku))
+            {
+                if (answeringBoxes == null || answeringBoxes.Contains(box))
+                {
+                    boxes.Add((ResourceString.RusurokuFolderName, box));
+                }
+            }
+            foreach (string box in SplitList(naisen))
+            {
+                if (extensionBoxes == null || extensionBoxes.Contains(box))
+                {
+                    boxes.Add((ResourceString.NaisenFolderName, box));
+                }
+            }
+
+            var fileManager = new FileManager();
+            var counts = new List<int>();
+            foreach (var (type, box) in boxes)
+            {
+                string pathApp = Path.Combine(folder, type, box);
+                try
+                {
+                    Directory.CreateDirectory(pathApp);
+                    // 本体のボックスの情報ファイル
+                    if (fileManager.IsPcMakeFolder(pathApp) == 0)
+                    {
+                        IniFileRw.WritePrivateProfileString("INF", "MAKE", "0", Path.Combine(pathApp, "inf.ini"));
+                        fileManager.WriteBoxName(pathApp, "");
+                    }
+                }
+                catch (Exception)
+                {
+                    Result = ResultType.CreateFolderError;
+                    return;
+                }
+                int count = FtpManager.instance().FtpGetAllFileCount("/" + type + "/" + box, pathApp, FtpComm.FileKind.vminf);
+                counts.Add(Math.Max(count, 0));
+            }
+            DownloadTotalCount = counts.Sum();
+
+            int downloaded = 0;
+            for (int i = 0; i < boxes.Count; i++)
+            {
+                string pathFtp = "/" + boxes[i].type + "/" + boxes[i].box;
+                string pathApp = Path.Combine(folder, boxes[i].type, boxes[i].box);
+                int total = 0;
+                int dstCount = 0;
+                int ret = kind == DownloadKind.Info
+                    ? FtpManager.instance().FtpDownloadInfoFile(pathFtp, pathApp, ref total, ref dstCount)
+                    : FtpManager.instance().FtpDownloadAllFile(pathFtp, pathApp, ref total, ref dstCount);
+                if (ret == eOverCapacity && (downloaded + dstCount) > 0)
+                {
+                    Result = ResultType.SomeVoiceShortage;
+                    return;
+                }
+                if (!SetErrorResult(ret))
+                {
+                    return;
+                }
+                downloaded += dstCount;
+                DownloadCurrentCount += counts[i];
+            }
+            Result = downloaded > 0 ? ResultType.Complete : ResultType.Nothing;
+        }
+
+        /// <summary>
+        /// システム応答メッセージをダウンロードする
+        /// </summary>
+        private void DownloadOutou(string folder)
+        {
+            string pathApp = Path.Combine(folder, ResourceString.OutouFolderName);
+            try
+            {
+                Directory.CreateDirectory(pathApp);
+            }
+            catch (Exception)
+            {
+                Result = ResultType.CreateFolderError;
+                return;
+            }
+            int total = 0;
+            int dstCount = 0;
+            DownloadTotalCount += Math.Max(FtpManager.instance().FtpGetAllFileCount("/" + ResourceString.OutouFolderName, pathApp, FtpComm.FileKind.vmdat), 0);
+            int ret = FtpManager.instance().FtpDownloadAllFile("/" + ResourceString.OutouFolderName, pathApp, ref total, ref dstCount);
+            if (SetErrorResult(ret))
+            {
+                DownloadCurrentCount = DownloadTotalCount;
+                Result = dstCount > 0 || Result == ResultType.Complete ? ResultType.Complete : ResultType.Nothing;
+            }
+        }
+
+        /// <summary>
+        /// FtpManagerの戻り値をエラーの結果にする（エラーでなければtrue）
+        /// </summary>
+        private bool SetErrorResult(int ret)
+        {
+            // 自動削除で本体に削除するファイルがなかった場合も正常
+            if (ret == FtpComm.eFTP_RESULT.Success || ret == eFileNotExist)
+            {
+                return true;
+            }
+            Result = ret == eOverCapacity || ret == eDriveNoSpace ? ResultType.DiskFreeSpaceShortage : ResultType.CommunicationError;
+            return false;
+        }
+
+        private static IEnumerable<string> SplitList(string list)
+        {
+            return list.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries).Select(s => s.Trim());
         }
     }
 }
