@@ -353,16 +353,19 @@ namespace VMMAP
             this.ToolStripMenuItemUnplayedOnly});
             this.ToolStripMenuItemDisplayFilter.Name = "ToolStripMenuItemDisplayFilter";
             this.ToolStripMenuItemDisplayFilter.Text = global::VMMAP.Properties.ResourceString.DisplayFilter;
+            this.ToolStripMenuItemDisplayFilter.DropDownOpening += new System.EventHandler(this.ToolStripMenuItemDisplayFilter_DropDownOpening);
             // 
             // ToolStripMenuItemFilterSetting
             // 
             this.ToolStripMenuItemFilterSetting.Name = "ToolStripMenuItemFilterSetting";
             this.ToolStripMenuItemFilterSetting.Text = "設定...";
+            this.ToolStripMenuItemFilterSetting.Click += new System.EventHandler(this.ToolStripMenuItemFilterSetting_Click);
             // 
             // ToolStripMenuItemFilterCancellation
             // 
             this.ToolStripMenuItemFilterCancellation.Name = "ToolStripMenuItemFilterCancellation";
             this.ToolStripMenuItemFilterCancellation.Text = "解除";
+            this.ToolStripMenuItemFilterCancellation.Click += new System.EventHandler(this.ToolStripMenuItemFilterCancellation_Click);
             // 
             // ToolStripSeparatorFilter1
             // 
@@ -372,11 +375,13 @@ namespace VMMAP
             // 
             this.ToolStripMenuItemUndownloadedOnly.Name = "ToolStripMenuItemUndownloadedOnly";
             this.ToolStripMenuItemUndownloadedOnly.Text = "未ダウンロードのみ";
+            this.ToolStripMenuItemUndownloadedOnly.Click += new System.EventHandler(this.ToolStripMenuItemUndownloadedOnly_Click);
             // 
             // ToolStripMenuItemUnplayedOnly
             // 
             this.ToolStripMenuItemUnplayedOnly.Name = "ToolStripMenuItemUnplayedOnly";
             this.ToolStripMenuItemUnplayedOnly.Text = "未再生のみ";
+            this.ToolStripMenuItemUnplayedOnly.Click += new System.EventHandler(this.ToolStripMenuItemUnplayedOnly_Click);
             // 
             // ToolStripFolderRelated
             // 
@@ -641,16 +646,19 @@ namespace VMMAP
             this.ToolStripDropDownButtonDisplayFilterDsp.Image = global::VMMAP.Properties.ResourceImage.Filter;
             this.ToolStripDropDownButtonDisplayFilterDsp.Name = "ToolStripDropDownButtonDisplayFilterDsp";
             this.ToolStripDropDownButtonDisplayFilterDsp.Text = global::VMMAP.Properties.ResourceString.DisplayFilter;
+            this.ToolStripDropDownButtonDisplayFilterDsp.DropDownOpening += new System.EventHandler(this.ToolStripMenuItemDisplayFilter_DropDownOpening);
             // 
             // ToolStripMenuItemFilterSettingDsp
             // 
             this.ToolStripMenuItemFilterSettingDsp.Name = "ToolStripMenuItemFilterSettingDsp";
             this.ToolStripMenuItemFilterSettingDsp.Text = "設定...";
+            this.ToolStripMenuItemFilterSettingDsp.Click += new System.EventHandler(this.ToolStripMenuItemFilterSetting_Click);
             // 
             // ToolStripMenuItemFilterCancellationDsp
             // 
             this.ToolStripMenuItemFilterCancellationDsp.Name = "ToolStripMenuItemFilterCancellationDsp";
             this.ToolStripMenuItemFilterCancellationDsp.Text = "解除";
+            this.ToolStripMenuItemFilterCancellationDsp.Click += new System.EventHandler(this.ToolStripMenuItemFilterCancellation_Click);
             // 
             // ToolStripSeparatorFilterDsp1
             // 
@@ -660,11 +668,13 @@ namespace VMMAP
             // 
             this.ToolStripMenuItemFilterUndownloadedOnlyDsp.Name = "ToolStripMenuItemFilterUndownloadedOnlyDsp";
             this.ToolStripMenuItemFilterUndownloadedOnlyDsp.Text = "未ダウンロードのみ";
+            this.ToolStripMenuItemFilterUndownloadedOnlyDsp.Click += new System.EventHandler(this.ToolStripMenuItemUndownloadedOnly_Click);
             // 
             // ToolStripMenuItemFilterUnplayedOnlyDsp
             // 
             this.ToolStripMenuItemFilterUnplayedOnlyDsp.Name = "ToolStripMenuItemFilterUnplayedOnlyDsp";
             this.ToolStripMenuItemFilterUnplayedOnlyDsp.Text = "未再生のみ";
+            this.ToolStripMenuItemFilterUnplayedOnlyDsp.Click += new System.EventHandler(this.ToolStripMenuItemUnplayedOnly_Click);
             // 
             // SplitContainerMain
             // 

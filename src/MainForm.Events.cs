@@ -206,6 +206,10 @@ namespace VMMAP
                 return false;
             }
 
+            // The row at the currency manager's position cannot be hidden under Mono (CurrentCell = null
+            // does not move it), so the position is moved to the first row that stays visible.
+            ((CurrencyManager)BindingContext[DataGridViewVoiceDataList.DataSource]).Position = DataGridViewVoiceDataList.Rows.Cast<DataGridViewRow>().First(r => CheckFilter(r, model)).Index;
+
             // Remove cell selection
             this.DataGridViewVoiceDataList.CurrentCell = null;
 
@@ -491,6 +495,10 @@ namespace VMMAP
 
                 return false;
             }
+
+            // The row at the currency manager's position cannot be hidden under Mono (CurrentCell = null
+            // does not move it), so the position is moved to the first row that stays visible.
+            ((CurrencyManager)BindingContext[DataGridViewVoiceDataList.DataSource]).Position = DataGridViewVoiceDataList.Rows.Cast<DataGridViewRow>().First(r => CheckFilterS(r, model)).Index;
 
             // Remove cell selection
             this.DataGridViewVoiceDataList.CurrentCell = null;
