@@ -260,21 +260,6 @@ namespace VMMAP
             }
         }
 
-        private void DeleteCustomBoxMenu_Click(object sender, EventArgs e)
-        {
-            throw new NotImplementedException("Boxes: rename, custom boxes, custom views, import extension box names, move the downloaded data");
-        }
-
-        private void ContextMenuStripMenu_CreateExtMenuClick(object sender, EventArgs e)
-        {
-            throw new NotImplementedException("Boxes: rename, custom boxes, custom views, import extension box names, move the downloaded data");
-        }
-
-        private void ContextMenuStripMenu_CreateAnsMenuClick(object sender, EventArgs e)
-        {
-            throw new NotImplementedException("Boxes: rename, custom boxes, custom views, import extension box names, move the downloaded data");
-        }
-
         /// <summary>
         /// メニュー項目とその下位項目の有効・無効を設定する
         /// </summary>

@@ -200,11 +200,13 @@ namespace VMMAP
             // 
             this.ToolStripMenuItemMoveDataFromDownload.Name = "ToolStripMenuItemMoveDataFromDownload";
             this.ToolStripMenuItemMoveDataFromDownload.Text = "ダウンロードした音声を取り込む";
+            this.ToolStripMenuItemMoveDataFromDownload.Click += new System.EventHandler(this.ToolStripMenuItemMoveDataFromDownload_Click);
             // 
             // ToolStripMenuItemImportExtensionBoxName
             // 
             this.ToolStripMenuItemImportExtensionBoxName.Name = "ToolStripMenuItemImportExtensionBoxName";
             this.ToolStripMenuItemImportExtensionBoxName.Text = "内線BOX名を取り込む";
+            this.ToolStripMenuItemImportExtensionBoxName.Click += new System.EventHandler(this.ToolStripMenuItemImportExtensionBoxName_Click);
             // 
             // ToolStripSeparatorFile1
             // 
@@ -705,6 +707,7 @@ namespace VMMAP
             this.TreeViewSelectBox.Size = new System.Drawing.Size(220, 504);
             this.TreeViewSelectBox.TabIndex = 0;
             this.TreeViewSelectBox.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.TreeViewSelectBox_AfterSelect);
+            this.TreeViewSelectBox.AfterLabelEdit += new System.Windows.Forms.NodeLabelEditEventHandler(this.TreeViewSelectBox_AfterLabelEdit);
             // 
             // ContextSelectBox
             // 
