@@ -42,8 +42,6 @@ namespace VMMAP
                 {
                     //移動・コピー時のサブメニュー更新
                     ChangeCopyMoveMenu();
-                    //カスタムボックス削除のサブメニュー更新（PCで作成したフォルダは名前が変わる）
-                    ChangeDeleteContextMenu();
 
                     //現在のBoxToMailBoxNumber情報を元にTreeViewを描画する。
                     DisplayMessage.Instance.SetTreeList(ref TreeViewSelectBox);

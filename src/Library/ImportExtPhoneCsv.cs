@@ -148,15 +148,15 @@ namespace VMMAP.Library
             }
             if (readError)
             {
-                MessageBoxEx.Show(owner, ResourceString.ImportExtPhoneCsv_CannotReadFileText, ResourceString.ImportExtPhoneCsv_CannotReadFileTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(owner, ResourceString.ImportExtPhoneCsv_CannotReadFileText, ResourceString.ImportExtPhoneCsv_CannotReadFileTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             else if (errorLines.Count > 0)
             {
-                MessageBoxEx.Show(owner, string.Format(ResourceString.ImportExtPhoneCsv_ErrorImport, importCount, string.Join(",", errorLines)), ResourceString.ImportExtPhoneCsv_ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(owner, string.Format(ResourceString.ImportExtPhoneCsv_ErrorImport, importCount, string.Join("、", errorLines)), ResourceString.ImportExtPhoneCsv_ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             else
             {
-                MessageBoxEx.Show(owner, string.Format(ResourceString.ImportExtPhoneCsv_ImportCompleteText, importCount), ResourceString.ImportExtPhoneCsv_ImportCompleteTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(owner, string.Format(ResourceString.ImportExtPhoneCsv_ImportCompleteText, importCount), ResourceString.ImportExtPhoneCsv_ImportCompleteTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
     }
