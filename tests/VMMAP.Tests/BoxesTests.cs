@@ -174,7 +174,7 @@ public class BoxesTests
     [Fact]
     public void ImportingACsvNamesTheListedExtensionBoxesAndReportsTheLinesItCannotUse()
     {
-        using var form = Open(out string folder);
+        using var form = Open(out _);
         string csv = Path.Combine(TestEnvironment.NewFolder("csv"), "names.csv");
         File.WriteAllText(csv, "101,総務部\r\n999,不明\r\n102,経理\r\n103\r\n", Encoding.GetEncoding(932));
 
