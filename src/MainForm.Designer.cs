@@ -200,11 +200,13 @@ namespace VMMAP
             // 
             this.ToolStripMenuItemMoveDataFromDownload.Name = "ToolStripMenuItemMoveDataFromDownload";
             this.ToolStripMenuItemMoveDataFromDownload.Text = "ダウンロードした音声を取り込む";
+            this.ToolStripMenuItemMoveDataFromDownload.Click += new System.EventHandler(this.ToolStripMenuItemMoveDataFromDownload_Click);
             // 
             // ToolStripMenuItemImportExtensionBoxName
             // 
             this.ToolStripMenuItemImportExtensionBoxName.Name = "ToolStripMenuItemImportExtensionBoxName";
             this.ToolStripMenuItemImportExtensionBoxName.Text = "内線BOX名を取り込む";
+            this.ToolStripMenuItemImportExtensionBoxName.Click += new System.EventHandler(this.ToolStripMenuItemImportExtensionBoxName_Click);
             // 
             // ToolStripSeparatorFile1
             // 
@@ -227,6 +229,7 @@ namespace VMMAP
             // 
             this.ToolStripMenuItemVoiceMessage.Image = global::VMMAP.Properties.ResourceImage.Download;
             this.ToolStripMenuItemVoiceMessage.Name = "ToolStripMenuItemVoiceMessage";
+            this.ToolStripMenuItemVoiceMessage.Click += new System.EventHandler(this.DownloadVoiceMessage_Click);
             this.ToolStripMenuItemVoiceMessage.Text = global::VMMAP.Properties.ResourceString.DownloadVoiceMessage;
             // 
             // ToolStripMenuItemRecordingInformation
@@ -374,16 +377,19 @@ namespace VMMAP
             this.ToolStripMenuItemUnplayedOnly});
             this.ToolStripMenuItemDisplayFilter.Name = "ToolStripMenuItemDisplayFilter";
             this.ToolStripMenuItemDisplayFilter.Text = global::VMMAP.Properties.ResourceString.DisplayFilter;
+            this.ToolStripMenuItemDisplayFilter.DropDownOpening += new System.EventHandler(this.ToolStripMenuItemDisplayFilter_DropDownOpening);
             // 
             // ToolStripMenuItemFilterSetting
             // 
             this.ToolStripMenuItemFilterSetting.Name = "ToolStripMenuItemFilterSetting";
             this.ToolStripMenuItemFilterSetting.Text = "設定...";
+            this.ToolStripMenuItemFilterSetting.Click += new System.EventHandler(this.ToolStripMenuItemFilterSetting_Click);
             // 
             // ToolStripMenuItemFilterCancellation
             // 
             this.ToolStripMenuItemFilterCancellation.Name = "ToolStripMenuItemFilterCancellation";
             this.ToolStripMenuItemFilterCancellation.Text = "解除";
+            this.ToolStripMenuItemFilterCancellation.Click += new System.EventHandler(this.ToolStripMenuItemFilterCancellation_Click);
             // 
             // ToolStripSeparatorFilter1
             // 
@@ -393,11 +399,13 @@ namespace VMMAP
             // 
             this.ToolStripMenuItemUndownloadedOnly.Name = "ToolStripMenuItemUndownloadedOnly";
             this.ToolStripMenuItemUndownloadedOnly.Text = "未ダウンロードのみ";
+            this.ToolStripMenuItemUndownloadedOnly.Click += new System.EventHandler(this.ToolStripMenuItemUndownloadedOnly_Click);
             // 
             // ToolStripMenuItemUnplayedOnly
             // 
             this.ToolStripMenuItemUnplayedOnly.Name = "ToolStripMenuItemUnplayedOnly";
             this.ToolStripMenuItemUnplayedOnly.Text = "未再生のみ";
+            this.ToolStripMenuItemUnplayedOnly.Click += new System.EventHandler(this.ToolStripMenuItemUnplayedOnly_Click);
             // 
             // ToolStripFolderRelated
             // 
@@ -448,6 +456,7 @@ namespace VMMAP
             // ToolStripMenuItemSelectBoxFld
             // 
             this.ToolStripMenuItemSelectBoxFld.Name = "ToolStripMenuItemSelectBoxFld";
+            this.ToolStripMenuItemSelectBoxFld.Click += new System.EventHandler(this.ToolStripMenuItemSelectBoxFld_Click);
             this.ToolStripMenuItemSelectBoxFld.Text = "ボックスを選択...";
             // 
             // ToolStripMenuItemAllBoxFld
@@ -461,21 +470,25 @@ namespace VMMAP
             // ToolStripMenuItemAllBoxInfoOnlyFld
             // 
             this.ToolStripMenuItemAllBoxInfoOnlyFld.Name = "ToolStripMenuItemAllBoxInfoOnlyFld";
+            this.ToolStripMenuItemAllBoxInfoOnlyFld.Click += new System.EventHandler(this.DownloadInformationOnly_Click);
             this.ToolStripMenuItemAllBoxInfoOnlyFld.Text = "録音情報のみ";
             // 
             // ToolStripMenuItemAllBoxInfoAndVoiceFld
             // 
             this.ToolStripMenuItemAllBoxInfoAndVoiceFld.Name = "ToolStripMenuItemAllBoxInfoAndVoiceFld";
+            this.ToolStripMenuItemAllBoxInfoAndVoiceFld.Click += new System.EventHandler(this.DownloadInformationAndVoice_Click);
             this.ToolStripMenuItemAllBoxInfoAndVoiceFld.Text = "録音情報と音声";
             // 
             // ToolStripMenuItemSystemResponseMessageFld
             // 
             this.ToolStripMenuItemSystemResponseMessageFld.Name = "ToolStripMenuItemSystemResponseMessageFld";
+            this.ToolStripMenuItemSystemResponseMessageFld.Click += new System.EventHandler(this.DownloadSystemResponseMessage_Click);
             this.ToolStripMenuItemSystemResponseMessageFld.Text = global::VMMAP.Properties.ResourceString.SystemResponseMessage;
             // 
             // ToolStripMenuItemVoiceMessageFld
             // 
             this.ToolStripMenuItemVoiceMessageFld.Name = "ToolStripMenuItemVoiceMessageFld";
+            this.ToolStripMenuItemVoiceMessageFld.Click += new System.EventHandler(this.DownloadVoiceMessage_Click);
             this.ToolStripMenuItemVoiceMessageFld.Text = global::VMMAP.Properties.ResourceString.DownloadVoiceMessage;
             // 
             // ComboBoxDownloadFolder
@@ -667,16 +680,19 @@ namespace VMMAP
             this.ToolStripDropDownButtonDisplayFilterDsp.Image = global::VMMAP.Properties.ResourceImage.Filter;
             this.ToolStripDropDownButtonDisplayFilterDsp.Name = "ToolStripDropDownButtonDisplayFilterDsp";
             this.ToolStripDropDownButtonDisplayFilterDsp.Text = global::VMMAP.Properties.ResourceString.DisplayFilter;
+            this.ToolStripDropDownButtonDisplayFilterDsp.DropDownOpening += new System.EventHandler(this.ToolStripMenuItemDisplayFilter_DropDownOpening);
             // 
             // ToolStripMenuItemFilterSettingDsp
             // 
             this.ToolStripMenuItemFilterSettingDsp.Name = "ToolStripMenuItemFilterSettingDsp";
             this.ToolStripMenuItemFilterSettingDsp.Text = "設定...";
+            this.ToolStripMenuItemFilterSettingDsp.Click += new System.EventHandler(this.ToolStripMenuItemFilterSetting_Click);
             // 
             // ToolStripMenuItemFilterCancellationDsp
             // 
             this.ToolStripMenuItemFilterCancellationDsp.Name = "ToolStripMenuItemFilterCancellationDsp";
             this.ToolStripMenuItemFilterCancellationDsp.Text = "解除";
+            this.ToolStripMenuItemFilterCancellationDsp.Click += new System.EventHandler(this.ToolStripMenuItemFilterCancellation_Click);
             // 
             // ToolStripSeparatorFilterDsp1
             // 
@@ -686,11 +702,13 @@ namespace VMMAP
             // 
             this.ToolStripMenuItemFilterUndownloadedOnlyDsp.Name = "ToolStripMenuItemFilterUndownloadedOnlyDsp";
             this.ToolStripMenuItemFilterUndownloadedOnlyDsp.Text = "未ダウンロードのみ";
+            this.ToolStripMenuItemFilterUndownloadedOnlyDsp.Click += new System.EventHandler(this.ToolStripMenuItemUndownloadedOnly_Click);
             // 
             // ToolStripMenuItemFilterUnplayedOnlyDsp
             // 
             this.ToolStripMenuItemFilterUnplayedOnlyDsp.Name = "ToolStripMenuItemFilterUnplayedOnlyDsp";
             this.ToolStripMenuItemFilterUnplayedOnlyDsp.Text = "未再生のみ";
+            this.ToolStripMenuItemFilterUnplayedOnlyDsp.Click += new System.EventHandler(this.ToolStripMenuItemUnplayedOnly_Click);
             // 
             // SplitContainerMain
             // 
@@ -715,6 +733,7 @@ namespace VMMAP
             this.TreeViewSelectBox.Size = new System.Drawing.Size(220, 504);
             this.TreeViewSelectBox.TabIndex = 0;
             this.TreeViewSelectBox.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.TreeViewSelectBox_AfterSelect);
+            this.TreeViewSelectBox.AfterLabelEdit += new System.Windows.Forms.NodeLabelEditEventHandler(this.TreeViewSelectBox_AfterLabelEdit);
             // 
             // ContextSelectBox
             // 
@@ -907,6 +926,7 @@ namespace VMMAP
             // 
             this.ContextRcDownloadVoiceMessage.Image = global::VMMAP.Properties.ResourceImage.Download;
             this.ContextRcDownloadVoiceMessage.Name = "ContextRcDownloadVoiceMessage";
+            this.ContextRcDownloadVoiceMessage.Click += new System.EventHandler(this.DownloadVoiceMessage_Click);
             this.ContextRcDownloadVoiceMessage.Text = global::VMMAP.Properties.ResourceString.DownloadVoiceMessage;
             // 
             // ContextRecordingInformationSr
@@ -1019,6 +1039,7 @@ namespace VMMAP
             // 
             this.ContextSrDownload.Image = global::VMMAP.Properties.ResourceImage.Download;
             this.ContextSrDownload.Name = "ContextSrDownload";
+            this.ContextSrDownload.Click += new System.EventHandler(this.DownloadSystemResponseMessage_Click);
             this.ContextSrDownload.Text = global::VMMAP.Properties.ResourceString.Download;
             // 
             // StatusStripMain
