@@ -605,7 +605,8 @@ namespace VMMAP
 
                     // Drive connection check
                     var riparam = 0;
-                    String folder = Path.GetDirectoryName(fullpath);
+                    // Empty system-response slots have no path; net48's GetDirectoryName throws on ""
+                    String folder = fullpath == "" ? null : Path.GetDirectoryName(fullpath);
                     if (folder != null)
                     {
                         // If the drive check fails for any selected row, playback is abandoned

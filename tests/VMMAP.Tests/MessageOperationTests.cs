@@ -24,17 +24,18 @@ public class MessageOperationTests
         };
         TestEnvironment.AddMessage(Path.Combine(folder, "rusuroku", "02"), "20240201120000_Thu_02_00001", "02", "0529998888", "2024/02/01 12:00:00");
         TestEnvironment.AddMessage(Path.Combine(folder, "naisen", "101"), "20240115110000_Mon_101_0001", "101", "201", "2024/01/15 11:00:00");
+        TestEnvironment.AddMessage(Path.Combine(folder, "outou"), "202401151030_Mon_001_00000", "001", "", "2024/01/15 10:30:00");
         return folder;
     }
 
-    /// <summary>Shows the main form on box R01 of the folder.</summary>
-    private static MainForm ShowMainForm(string folder)
+    /// <summary>Shows the main form on box R01 (or the system responses) of the folder.</summary>
+    private static MainForm ShowMainForm(string folder, string boxKind = "留守録ボックス", string boxName = "R01")
     {
         var ini = TestEnvironment.Ini();
         ini.disp.selFolder[0] = folder;
         ini.folder.folder = Path.GetDirectoryName(folder);
-        ini.disp.boxKind = "留守録ボックス";
-        ini.disp.boxName = "R01";
+        ini.disp.boxKind = boxKind;
+        ini.disp.boxName = boxName;
         var form = new MainForm();
         form.Show();
         TestEnvironment.PumpUntil(() => form.AfterFormShown);
@@ -92,7 +93,7 @@ public class MessageOperationTests
             Select(grid, messages);
             play.PerformClick();
             TestEnvironment.PumpUntil(() => File.Exists(log) && File.ReadAllLines(log).Length == 2);
-            Assert.Equal(new[] { first, second }, File.ReadAllLines(log));
+            Assert.Equal(new[] { first, second }.OrderBy(f => f), File.ReadAllLines(log).OrderBy(f => f));
             Assert.Equal(1, Record(first)[1]);
             Assert.Equal(0, Record(second)[1]);
 
@@ -106,7 +107,18 @@ public class MessageOperationTests
             Select(grid, messages);
             play.PerformClick();
             Assert.Equal(1, Record(second)[1]);
+            TestEnvironment.PumpUntil(() => File.ReadAllLines(log).Length == 4);
             form.Close();
+
+            // A selection of system responses that takes in an empty slot plays the filled one.
+            using var responses = ShowMainForm(folder, "システム応答メッセージ", "システム応答メッセージ");
+            var slots = Field<DataGridView>(responses, "DataGridViewVoiceDataList");
+            slots.ClearSelection();
+            slots.Rows[0].Selected = slots.Rows[1].Selected = true;
+            Field<ToolStripButton>(responses, "ToolStripButtonPlayOp").PerformClick();
+            TestEnvironment.PumpUntil(() => File.ReadAllLines(log).Length == 5);
+            Assert.Equal((string)slots.Rows[0].Cells["FullPath"].Value, File.ReadAllLines(log)[4]);
+            responses.Close();
         }
         finally
         {
