@@ -48,5 +48,30 @@ namespace VMMAP
                 }
             }
         }
+
+        private void EraseMainDeviceOnly_Click(object sender, EventArgs e)
+        {
+            EraseMainDeviceOnly();
+        }
+
+        private void EraseMainDeviceAndPc_Click(object sender, EventArgs e)
+        {
+            EraseMainDeviceAndPc();
+        }
+
+        private void ErasePcOnly_Click(object sender, EventArgs e)
+        {
+            ErasePcOnly();
+        }
+
+        private void AddMessage_Click(object sender, EventArgs e)
+        {
+            AddMessage();
+        }
+
+        private void UploadToMainDevice_Click(object sender, EventArgs e)
+        {
+            UploadToMainDevice();
+        }
     }
 }

@@ -312,16 +312,19 @@ namespace VMMAP
             // ToolStripMenuItemEraseMainDeviceOnly
             // 
             this.ToolStripMenuItemEraseMainDeviceOnly.Name = "ToolStripMenuItemEraseMainDeviceOnly";
+            this.ToolStripMenuItemEraseMainDeviceOnly.Click += new System.EventHandler(this.EraseMainDeviceOnly_Click);
             this.ToolStripMenuItemEraseMainDeviceOnly.Text = global::VMMAP.Properties.ResourceString.MainDeviceOnly;
             // 
             // ToolStripMenuItemEraseMainDeviceAndPc
             // 
             this.ToolStripMenuItemEraseMainDeviceAndPc.Name = "ToolStripMenuItemEraseMainDeviceAndPc";
+            this.ToolStripMenuItemEraseMainDeviceAndPc.Click += new System.EventHandler(this.EraseMainDeviceAndPc_Click);
             this.ToolStripMenuItemEraseMainDeviceAndPc.Text = global::VMMAP.Properties.ResourceString.MainDeviceAndPc;
             // 
             // ToolStripMenuItemErasePcOnly
             // 
             this.ToolStripMenuItemErasePcOnly.Name = "ToolStripMenuItemErasePcOnly";
+            this.ToolStripMenuItemErasePcOnly.Click += new System.EventHandler(this.ErasePcOnly_Click);
             this.ToolStripMenuItemErasePcOnly.Text = global::VMMAP.Properties.ResourceString.PcOnly;
             // 
             // ToolStripMenuItemPlay
@@ -338,12 +341,14 @@ namespace VMMAP
             // 
             this.ToolStripMenuItemAddMessage.Image = global::VMMAP.Properties.ResourceImage.AddItem;
             this.ToolStripMenuItemAddMessage.Name = "ToolStripMenuItemAddMessage";
+            this.ToolStripMenuItemAddMessage.Click += new System.EventHandler(this.AddMessage_Click);
             this.ToolStripMenuItemAddMessage.Text = global::VMMAP.Properties.ResourceString.AddMessage;
             // 
             // ToolStripMenuItemUploadToMainDevice
             // 
             this.ToolStripMenuItemUploadToMainDevice.Image = global::VMMAP.Properties.ResourceImage.MoveUp;
             this.ToolStripMenuItemUploadToMainDevice.Name = "ToolStripMenuItemUploadToMainDevice";
+            this.ToolStripMenuItemUploadToMainDevice.Click += new System.EventHandler(this.UploadToMainDevice_Click);
             this.ToolStripMenuItemUploadToMainDevice.Text = global::VMMAP.Properties.ResourceString.UploadToMainDevice;
             // 
             // ToolStripSeparatorRec2
@@ -599,16 +604,19 @@ namespace VMMAP
             // ToolStripMenuItemEraseMainDeviceOnlyOp
             // 
             this.ToolStripMenuItemEraseMainDeviceOnlyOp.Name = "ToolStripMenuItemEraseMainDeviceOnlyOp";
+            this.ToolStripMenuItemEraseMainDeviceOnlyOp.Click += new System.EventHandler(this.EraseMainDeviceOnly_Click);
             this.ToolStripMenuItemEraseMainDeviceOnlyOp.Text = global::VMMAP.Properties.ResourceString.MainDeviceOnly;
             // 
             // ToolStripMenuItemEraseMainDeviceAndPcOp
             // 
             this.ToolStripMenuItemEraseMainDeviceAndPcOp.Name = "ToolStripMenuItemEraseMainDeviceAndPcOp";
+            this.ToolStripMenuItemEraseMainDeviceAndPcOp.Click += new System.EventHandler(this.EraseMainDeviceAndPc_Click);
             this.ToolStripMenuItemEraseMainDeviceAndPcOp.Text = global::VMMAP.Properties.ResourceString.MainDeviceAndPc;
             // 
             // ToolStripMenuItemErasePcOnlyOp
             // 
             this.ToolStripMenuItemErasePcOnlyOp.Name = "ToolStripMenuItemErasePcOnlyOp";
+            this.ToolStripMenuItemErasePcOnlyOp.Click += new System.EventHandler(this.ErasePcOnly_Click);
             this.ToolStripMenuItemErasePcOnlyOp.Text = global::VMMAP.Properties.ResourceString.PcOnly;
             // 
             // ToolStripButtonPlayOp
@@ -625,12 +633,14 @@ namespace VMMAP
             // 
             this.ToolStripButtonAddMessageOp.Image = global::VMMAP.Properties.ResourceImage.AddItem;
             this.ToolStripButtonAddMessageOp.Name = "ToolStripButtonAddMessageOp";
+            this.ToolStripButtonAddMessageOp.Click += new System.EventHandler(this.AddMessage_Click);
             this.ToolStripButtonAddMessageOp.Text = global::VMMAP.Properties.ResourceString.AddMessage;
             // 
             // ToolStripButtonUploadOp
             // 
             this.ToolStripButtonUploadOp.Image = global::VMMAP.Properties.ResourceImage.MoveUp;
             this.ToolStripButtonUploadOp.Name = "ToolStripButtonUploadOp";
+            this.ToolStripButtonUploadOp.Click += new System.EventHandler(this.UploadToMainDevice_Click);
             this.ToolStripButtonUploadOp.Text = global::VMMAP.Properties.ResourceString.UploadToMainDevice;
             // 
             // ToolStripSeparatorOp2
@@ -860,16 +870,19 @@ namespace VMMAP
             // ContextRcEraseMainDeviceOnly
             // 
             this.ContextRcEraseMainDeviceOnly.Name = "ContextRcEraseMainDeviceOnly";
+            this.ContextRcEraseMainDeviceOnly.Click += new System.EventHandler(this.EraseMainDeviceOnly_Click);
             this.ContextRcEraseMainDeviceOnly.Text = global::VMMAP.Properties.ResourceString.MainDeviceOnly;
             // 
             // ContextRcEraseMainDeviceAndPc
             // 
             this.ContextRcEraseMainDeviceAndPc.Name = "ContextRcEraseMainDeviceAndPc";
+            this.ContextRcEraseMainDeviceAndPc.Click += new System.EventHandler(this.EraseMainDeviceAndPc_Click);
             this.ContextRcEraseMainDeviceAndPc.Text = global::VMMAP.Properties.ResourceString.MainDeviceAndPc;
             // 
             // ContextRcErasePcOnly
             // 
             this.ContextRcErasePcOnly.Name = "ContextRcErasePcOnly";
+            this.ContextRcErasePcOnly.Click += new System.EventHandler(this.ErasePcOnly_Click);
             this.ContextRcErasePcOnly.Text = global::VMMAP.Properties.ResourceString.PcOnly;
             // 
             // ContextRcSeparator2
@@ -960,16 +973,19 @@ namespace VMMAP
             // ContextSrEraseMainDeviceOnly
             // 
             this.ContextSrEraseMainDeviceOnly.Name = "ContextSrEraseMainDeviceOnly";
+            this.ContextSrEraseMainDeviceOnly.Click += new System.EventHandler(this.EraseMainDeviceOnly_Click);
             this.ContextSrEraseMainDeviceOnly.Text = global::VMMAP.Properties.ResourceString.MainDeviceOnly;
             // 
             // ContextSrEraseMainDeviceAndPc
             // 
             this.ContextSrEraseMainDeviceAndPc.Name = "ContextSrEraseMainDeviceAndPc";
+            this.ContextSrEraseMainDeviceAndPc.Click += new System.EventHandler(this.EraseMainDeviceAndPc_Click);
             this.ContextSrEraseMainDeviceAndPc.Text = global::VMMAP.Properties.ResourceString.MainDeviceAndPc;
             // 
             // ContextSrErasePcOnly
             // 
             this.ContextSrErasePcOnly.Name = "ContextSrErasePcOnly";
+            this.ContextSrErasePcOnly.Click += new System.EventHandler(this.ErasePcOnly_Click);
             this.ContextSrErasePcOnly.Text = global::VMMAP.Properties.ResourceString.PcOnly;
             // 
             // ContextSrSeparator2
@@ -980,6 +996,7 @@ namespace VMMAP
             // 
             this.ContextSrUploadToMainDevice.Image = global::VMMAP.Properties.ResourceImage.MoveUp;
             this.ContextSrUploadToMainDevice.Name = "ContextSrUploadToMainDevice";
+            this.ContextSrUploadToMainDevice.Click += new System.EventHandler(this.UploadToMainDevice_Click);
             this.ContextSrUploadToMainDevice.Text = global::VMMAP.Properties.ResourceString.UploadToMainDevice;
             // 
             // ContextSrSeparator3
@@ -1012,6 +1029,7 @@ namespace VMMAP
             // 
             this.ContextSrAddMessage.Image = global::VMMAP.Properties.ResourceImage.AddItem;
             this.ContextSrAddMessage.Name = "ContextSrAddMessage";
+            this.ContextSrAddMessage.Click += new System.EventHandler(this.AddMessage_Click);
             this.ContextSrAddMessage.Text = global::VMMAP.Properties.ResourceString.AddMessage;
             // 
             // ContextSrDownload

@@ -72,13 +72,17 @@ namespace VMMAP.Library
         }
 
         /// <summary>
-        /// フォルダ内の全録音情報を読み込む
+        /// フォルダ内の全録音情報を読み込む（フォルダがなければ0件）
         /// </summary>
         /// <returns>読み込んだ件数、-1:エラー</returns>
         public int ReadInfoAll(string folder, ref List<FileStatusInfo> infos)
         {
             try
             {
+                if (!Directory.Exists(folder))
+                {
+                    return 0;
+                }
                 foreach (string file in Directory.GetFiles(folder, "*" + InfoExtension).OrderBy(s => s, StringComparer.Ordinal))
                 {
                     var info = new FileStatusInfo();

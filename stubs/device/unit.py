@@ -36,9 +36,10 @@ def write_message(folder, base, record, audio_size):
     text = ''.join('%s=%s\r\n' % (k, v) for k, v in record.items())
     with open(os.path.join(folder, base + '.vminf'), 'wb') as f:
         f.write(text.encode('cp932'))
+    # placeholder voice: silent AAC frames (ADTS, 16 kHz mono), cut or padded to audio_size bytes
+    frame = b'\xff\xf1\x60\x40\x01\xbf\xfc' + b'\x21\x10\x04\x60\x8c\x1c'
     with open(os.path.join(folder, base + '.vmdat'), 'wb') as f:
-        # placeholder voice: an ADTS header followed by silence
-        f.write((b'\xff\xf1\x50\x80' + bytes(audio_size))[:audio_size])
+        f.write((frame * (audio_size // len(frame) + 1))[:audio_size])
 
 
 def seed(root):
