@@ -29,6 +29,14 @@ namespace VMMAP.Library
         }
 
         /// <summary>
+        /// VMMAP.ini で有効なら常時ダウンロードを開始する（実行中なら何もしない）
+        /// </summary>
+        public void Start(MainForm form)
+        {
+            throw new NotImplementedException("Various settings, automatic backup, always-download and the playback volume");
+        }
+
+        /// <summary>
         /// 停止を指示する（停止はGetRunStatusで確認する）
         /// </summary>
         public void Stop()
