@@ -41,6 +41,7 @@ namespace VMMAP
             this.ToolStripMenuItemMoveDataFromDownload = new System.Windows.Forms.ToolStripMenuItem();
             this.ToolStripMenuItemImportExtensionBoxName = new System.Windows.Forms.ToolStripMenuItem();
             this.ToolStripSeparatorFile1 = new System.Windows.Forms.ToolStripSeparator();
+            this.ToolStripMenuItemVariousSettings = new System.Windows.Forms.ToolStripMenuItem();
             this.ToolStripMenuItemUpdateApplication = new System.Windows.Forms.ToolStripMenuItem();
             this.ToolStripMenuItemDownload = new System.Windows.Forms.ToolStripMenuItem();
             this.ToolStripMenuItemVoiceMessage = new System.Windows.Forms.ToolStripMenuItem();
@@ -182,6 +183,7 @@ namespace VMMAP
             this.ToolStripMenuItemMoveDataFromDownload,
             this.ToolStripMenuItemImportExtensionBoxName,
             this.ToolStripSeparatorFile1,
+            this.ToolStripMenuItemVariousSettings,
             this.ToolStripMenuItemUpdateApplication});
             this.ToolStripMenuItemFile.Name = "ToolStripMenuItemFile";
             this.ToolStripMenuItemFile.Text = "ファイル(&F)";
@@ -211,6 +213,12 @@ namespace VMMAP
             // ToolStripSeparatorFile1
             // 
             this.ToolStripSeparatorFile1.Name = "ToolStripSeparatorFile1";
+            // 
+            // ToolStripMenuItemVariousSettings
+            // 
+            this.ToolStripMenuItemVariousSettings.Name = "ToolStripMenuItemVariousSettings";
+            this.ToolStripMenuItemVariousSettings.Text = "各種設定...";
+            this.ToolStripMenuItemVariousSettings.Click += new System.EventHandler(this.ToolStripMenuItemVariousSettings_Click);
             // 
             // ToolStripMenuItemUpdateApplication
             // 
@@ -1158,6 +1166,7 @@ namespace VMMAP
         private System.Windows.Forms.ToolStripMenuItem ToolStripMenuItemMoveDataFromDownload;
         private System.Windows.Forms.ToolStripMenuItem ToolStripMenuItemImportExtensionBoxName;
         private System.Windows.Forms.ToolStripSeparator ToolStripSeparatorFile1;
+        private System.Windows.Forms.ToolStripMenuItem ToolStripMenuItemVariousSettings;
         private System.Windows.Forms.ToolStripMenuItem ToolStripMenuItemUpdateApplication;
         private System.Windows.Forms.ToolStripMenuItem ToolStripMenuItemDownload;
         private System.Windows.Forms.ToolStripMenuItem ToolStripMenuItemVoiceMessage;

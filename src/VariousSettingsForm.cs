@@ -174,14 +174,14 @@ namespace VMMAP
 		/// </summary>
 		public void SaveAlwaysDownload()
 		{
-			// This updates the in-memory settings only; nothing here writes the file.
 			VmmApIniFileData.instance().download.always = this.AlwaysDownload;
 			VmmApIniFileData.instance().download.maxCount = this.AlwaysDownloadUppderLimit;
 
 			// Splits the chosen folder into parent and name. For example, "D:\Data\Always" gives
 			// folderAlways "D:\Data\" and folderNameAlways "Always". A root such as "C:\" has no
 			// parent, so both values are cleared.
-			string? path = Path.GetDirectoryName(this.AlwaysDownloadPath);
+			// net48's GetDirectoryName throws on "", so an empty path is not split.
+			string? path = this.AlwaysDownloadPath == "" ? null : Path.GetDirectoryName(this.AlwaysDownloadPath);
 			string? folder = Path.GetFileName(this.AlwaysDownloadPath);
 			if (this.AlwaysDownloadPath == "" || path == null || folder == null)
 			{
@@ -196,6 +196,10 @@ namespace VMMAP
 				VmmApIniFileData.instance().disp.dsp_data.folderNameAlways = folder;
 			}
 
+			// 設定ファイルに書き込む（フォルダと表示の他の項目は終了時に書かれる）
+			VmmApIniFileData.instance().download.writeIniFile();
+			VmmApIniFileData.instance().SetIniValue(VmmApIniFileData.szFolderSection, VmmApIniFileData.szFolderAlways, VmmApIniFileData.instance().folder.folderAlways);
+			VmmApIniFileData.instance().SetIniValue(VmmApIniFileData.szDispSection, VmmApIniFileData.szFolderNmAlways, VmmApIniFileData.instance().disp.dsp_data.folderNameAlways);
 		}
 
 		/// <summary>
@@ -213,6 +217,7 @@ namespace VMMAP
 			VmmApIniFileData.instance().backup.timing = this.nTiming;
 
 			AutoBackup.Instance.SetYoteibi();
+			VmmApIniFileData.instance().backup.writeIniFile();
 			AutoBackup.Instance.BakUpTmRun = true;
 
 			// The timer is stopped and started again so it runs under the new schedule.
@@ -1401,8 +1406,8 @@ namespace VMMAP
 			}
 			catch {}
 
-			// This runs even after a logged crash. It is where settings changed only in memory,
-			// such as the always-download folder, reach the file.
+			// This runs even after a logged crash. It is where settings changed only in memory
+			// reach the file.
 			VmmApIniFileData.instance().SetIniFileWriteAll();
 
 			// Mutexを解放する

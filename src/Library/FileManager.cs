@@ -191,9 +191,23 @@ namespace VMMAP.Library
             }
         }
 
+        /// <summary>
+        /// 事前ダウンロードのフォルダをダウンロードする必要があるか
+        /// </summary>
+        /// <returns>-1:フォルダにアクセスできない 1:ダウンロード済み（以後は常時ダウンロードで更新する） 0:ダウンロードする</returns>
         public int IsFolderDLOnly(string path)
         {
-            throw new NotImplementedException("Various settings, automatic backup, always-download and the playback volume");
+            if (!Directory.Exists(path))
+            {
+                return -1;
+            }
+            //録音のボックスのフォルダがあればダウンロード済み
+            if (Directory.Exists(Path.Combine(path, Properties.ResourceString.RusurokuFolderName)) ||
+                Directory.Exists(Path.Combine(path, Properties.ResourceString.NaisenFolderName)))
+            {
+                return 1;
+            }
+            return 0;
         }
 
         /// <summary>

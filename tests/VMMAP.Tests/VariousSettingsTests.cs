@@ -1,0 +1,171 @@
+using System.Reflection;
+using VMMAP.Comm;
+using VMMAP.Library;
+using VMMAP.Models;
+
+namespace VMMAP.Tests;
+
+/// <summary>The settings dialog (ファイル → 各種設定...): auto-delete boxes, always-download, automatic backup.</summary>
+public class VariousSettingsTests : IDisposable
+{
+    private readonly VmmApIniFileData ini = TestEnvironment.Ini();
+
+    private static T Field<T>(object target, string name) =>
+        (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
+
+    /// <summary>Opens the main form on a download folder with boxes rusuroku/01, 02 and naisen/101.</summary>
+    private MainForm Open()
+    {
+        string folder = TestEnvironment.NewFolder("download");
+        TestEnvironment.AddMessage(Path.Combine(folder, "rusuroku", "01"), "20240115103000_Mon_01_00001", "01", "0312345678", "2024/01/15 10:30:00");
+        TestEnvironment.AddMessage(Path.Combine(folder, "rusuroku", "02"), "20240201120000_Thu_02_00001", "02", "0529998888", "2024/02/01 12:00:00");
+        TestEnvironment.AddMessage(Path.Combine(folder, "naisen", "101"), "20240115110000_Mon_101_0001", "101", "201", "2024/01/15 11:00:00");
+        ini.disp.selFolder[0] = folder;
+        ini.folder.folder = Path.GetDirectoryName(folder);
+        ini.disp.boxKind = "";
+        ini.disp.boxName = "";
+        var form = new MainForm();
+        form.Show();
+        TestEnvironment.PumpUntil(() => form.AfterFormShown);
+        return form;
+    }
+
+    /// <summary>
+    /// Runs the action and answers the modal windows it opens, in order; returns "caption|text" of each.
+    /// An exception in an answer closes that window and fails the test (instead of stopping the message loop).
+    /// </summary>
+    private static List<string> Answering(Action action, params Action<Form>[] answers)
+    {
+        var seen = new List<string>();
+        var handled = new HashSet<Form>();
+        Exception failure = null;
+        using var timer = new System.Windows.Forms.Timer { Interval = 50 };
+        timer.Tick += (sender, e) =>
+        {
+            foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !handled.Contains(f)).ToList())
+            {
+                handled.Add(dialog);
+                seen.Add(dialog.Text + "|" + dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(dialog));
+                Action<Form> answer = seen.Count <= answers.Length ? answers[seen.Count - 1] : Reply(DialogResult.Cancel);
+                dialog.BeginInvoke(new Action(() =>
+                {
+                    try
+                    {
+                        answer(dialog);
+                    }
+                    catch (Exception ex)
+                    {
+                        failure ??= ex;
+                        dialog.Close();
+                    }
+                }));
+            }
+        };
+        timer.Start();
+        action();
+        timer.Stop();
+        Assert.Null(failure);
+        return seen;
+    }
+
+    private static Action<Form> Reply(DialogResult result) => dialog => dialog.DialogResult = result;
+
+    private uint Saved(string section, string key) => ini.GetIniValue(section, key, 99);
+
+    public void Dispose()
+    {
+        // 途中で失敗しても後のテストに常時ダウンロードとログインを残さない
+        AlwaysDownload.Instance.Stop();
+        TestEnvironment.PumpUntil(() => AlwaysDownload.Instance.GetRunStatus() == AlwaysDownload.RuningStatus.Stop);
+        FtpManager.instance().FtpLogout(true);
+        CommonData.Instance.LoginStatus = false;
+        ini.rusuroku.boxes.Clear();
+        ini.naisen.boxes.Clear();
+        ini.download.always = false;
+        ini.folder.folderAlways = "";
+        ini.disp.dsp_data.folderNameAlways = "";
+        ini.backup.hindo = 0;
+        AutoBackup.Instance.BakUpTmRun = false;
+        CommonData.Instance.autoBackupTimer.StopTimer();
+    }
+
+    [Fact]
+    public void OkWritesTheAutoDeleteBoxesAlwaysDownloadAndBackupScheduleAfterTheDeleteQuestion()
+    {
+        using var form = Open();
+        ini.download.always = true;
+        bool stayedOnNo = false, dailyRefused = false;
+        uint savedOnNo = 0;
+        var seen = Answering(() => Field<ToolStripMenuItem>(form, "ToolStripMenuItemVariousSettings").PerformClick(),
+            dialog =>
+            {
+                Field<ListView>(dialog, "ListViewAnsweringMachineBox").Items.Cast<ListViewItem>().Single(i => i.SubItems[1].Text == "01").Checked = true;
+                Field<ListView>(dialog, "ListViewExtensionBox").Items[0].Checked = true;
+                Field<CheckBox>(dialog, "CheckBoxAlwaysDownload").Checked = false;
+                Field<ComboBox>(dialog, "ComboBoxBakHindo").SelectedIndex = 3;
+                Field<ComboBox>(dialog, "ComboBoxBakDd").SelectedIndex = 14;
+                Field<DateTimePicker>(dialog, "DateTimePickerBakTime").Value = DateTime.Today.AddHours(21).AddMinutes(45);
+                // 毎月のバックアップでは日ごとのフォルダは選べない
+                var timing = Field<ComboBox>(dialog, "ComboBoxBakTiming");
+                timing.SelectedIndex = 3;
+                dailyRefused = timing.SelectedIndex == 0;
+                timing.SelectedIndex = 2;
+
+                // 自動削除の確認に「いいえ」なら画面に残り、何も保存しない
+                Field<Button>(dialog, "ButtonOK").PerformClick();
+                stayedOnNo = dialog.Visible;
+                savedOnNo = Saved("rusuroku", "01");
+                Field<Button>(dialog, "ButtonOK").PerformClick();
+            },
+            Reply(DialogResult.No), Reply(DialogResult.Yes));
+
+        Assert.Equal(3, seen.Count);
+        Assert.StartsWith("自動削除の確認|", seen[1]);
+        Assert.True(stayedOnNo);
+        Assert.Equal(99u, savedOnNo);
+        Assert.True(dailyRefused);
+        Assert.Equal(new uint[] { 1, 0, 1 }, new[] { Saved("rusuroku", "01"), Saved("rusuroku", "02"), Saved("naisen", "101") });
+        Assert.Equal(0u, Saved("Download", "Always"));
+        Assert.Equal(new uint[] { 3, 15, 21, 45, 2 },
+            new[] { Saved("BACKUP", "HINDO"), Saved("BACKUP", "HI"), Saved("BACKUP", "JIKOKUHH"), Saved("BACKUP", "JIKOKUMM"), Saved("BACKUP", "TIMING") });
+        form.Close();
+    }
+
+    [Fact]
+    public void TurningAlwaysDownloadOnLogsInAndDownloadsThatFolder()
+    {
+        using var unit = new StandInUnit("127.0.0.7");
+        ini.login.ipAddr = unit.Host;
+        ini.login.user = "system";
+        ini.login.pass = "system1234";
+        using var form = Open();
+        string always = TestEnvironment.NewFolder("always");
+        string forbidden = TestEnvironment.NewFolder("BK_");
+        bool stayedOnForbidden = false;
+        var seen = Answering(() => Field<ToolStripMenuItem>(form, "ToolStripMenuItemVariousSettings").PerformClick(),
+            dialog =>
+            {
+                Field<CheckBox>(dialog, "CheckBoxAlwaysDownload").Checked = true;
+                Field<ComboBox>(dialog, "ComboBoxUpperLimit").SelectedIndex = 1;
+                Field<TextBox>(dialog, "TextBoxAlwaysDownloadFolder").Text = forbidden;
+                Field<Button>(dialog, "ButtonOK").PerformClick();
+                stayedOnForbidden = dialog.Visible;
+                Field<TextBox>(dialog, "TextBoxAlwaysDownloadFolder").Text = always;
+                Field<Button>(dialog, "ButtonOK").PerformClick();
+            },
+            Reply(DialogResult.OK),
+            login => Field<Button>(login, "ButtonLogin").PerformClick());
+
+        Assert.Equal(3, seen.Count);
+        Assert.Equal("エラー|「DL_」「BK_」で始まる名前のフォルダはダウンロード先に指定できません。", seen[1]);
+        Assert.True(stayedOnForbidden);
+        Assert.True(CommonData.Instance.LoginStatus);
+        Assert.Equal(new[] { "20240115103000_Mon_01_00001.vminf", "20240116090500_Tue_01_00002.vminf" },
+            Directory.GetFiles(Path.Combine(always, "rusuroku", "01"), "*.vminf").Select(Path.GetFileName).OrderBy(n => n));
+        Assert.Equal(1u, Saved("Download", "Always"));
+        Assert.Equal(2u, Saved("Download", "MaxCount"));
+        Assert.Equal(Path.GetDirectoryName(always) + "\\", ini.GetIniValue("FOLDER", "FOLDER_ALWAYS", ""));
+        Assert.Equal(Path.GetFileName(always), ini.GetIniValue("DISP", "FOLDERNAME_ALWAYS", ""));
+        form.Close();
+    }
+}
