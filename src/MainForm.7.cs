@@ -81,6 +81,16 @@ namespace VMMAP
                 Bounds = new Rectangle(window.left, window.top, window.right - window.left, window.bottom - window.top);
             }
 
+            //再生音量の設定（起動時の音量は終了時に戻す）
+            var volume = VmmApIniFileData.instance().volume;
+            if (volume.change)
+            {
+                AudioCtrl.Instance.Volume = AudioCtrl.Instance.GetVolume();
+                AudioCtrl.Instance.Mute = AudioCtrl.Instance.GetMute();
+                AudioCtrl.Instance.SetVolume(volume.volume);
+                AudioCtrl.Instance.SetMute(volume.mute);
+            }
+
             Shown += MainForm_Shown;
             FormClosed += MainForm_FormClosed;
             DataGridViewVoiceDataList.SelectionChanged += DataGridViewVoiceDataList_SelectionChanged;
@@ -100,6 +110,16 @@ namespace VMMAP
             SetInitFolderData();
             ChangeCopyMoveMenu();
             UpdateLoginView();
+
+            //自動バックアップ（予定日時がなければ次の予定を決める）と常時ダウンロードの開始
+            if (VmmApIniFileData.instance().backup.yoteibi == string.Empty)
+            {
+                AutoBackup.Instance.SetYoteibi();
+            }
+            AutoBackup.Instance.BakUpTmRun = true;
+            CommonData.Instance.autoBackupTimer.SetFormInstance(this);
+            CommonData.Instance.autoBackupTimer.StartTimer();
+            AlwaysDownload.Instance.Start(this);
         }
 
         private void MainForm_FormClosed(object sender, FormClosedEventArgs e)

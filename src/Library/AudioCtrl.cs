@@ -71,24 +71,28 @@ namespace VMMAP.Library
             }
         }
 
+        /// <summary>システムの音量（0～100）</summary>
         public int GetVolume()
         {
-            throw new NotImplementedException("Various settings, automatic backup, always-download and the playback volume");
+            return AudioEndpoint.MasterAudio.Volume;
         }
 
+        /// <summary>システムのミュート状態</summary>
         public bool GetMute()
         {
-            throw new NotImplementedException("Various settings, automatic backup, always-download and the playback volume");
+            return AudioEndpoint.MasterAudio.Mute;
         }
 
+        /// <summary>システムの音量を設定する（0～100）</summary>
         public void SetVolume(int volume)
         {
-            throw new NotImplementedException("Various settings, automatic backup, always-download and the playback volume");
+            AudioEndpoint.MasterAudio.Volume = volume;
         }
 
+        /// <summary>システムのミュート状態を設定する</summary>
         public void SetMute(bool mute)
         {
-            throw new NotImplementedException("Various settings, automatic backup, always-download and the playback volume");
+            AudioEndpoint.MasterAudio.Mute = mute;
         }
     }
 }

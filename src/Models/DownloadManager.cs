@@ -37,11 +37,15 @@ namespace VMMAP.Models
 
         private const int eOverCapacity = -4;
         private const int eDriveNoSpace = -6;
+        private const int eCancelAll = -5;
         private const int eFileNotExist = 555;
 
         private ResultType Result { get; set; } = ResultType.None;
 
-        private DownloadManager()
+        /// <summary>
+        /// 常時ダウンロードは画面のダウンロードとは別のインスタンスを使う
+        /// </summary>
+        internal DownloadManager()
         {
         }
 
@@ -159,6 +163,32 @@ namespace VMMAP.Models
         }
 
         /// <summary>
+        /// 常時ダウンロード：フォルダに全ボックスの録音情報と音声、システム応答メッセージをダウンロードする（呼び出したスレッドで実行する）
+        /// </summary>
+        /// <returns>0:正常（新しいメッセージなしを含む） 1:通信エラー 2:容量不足 3:中断</returns>
+        internal int DownloadAlways(string folder)
+        {
+            DownloadBoxes(folder, null, null, DownloadKind.VoiceInfo, true);
+            if (Result == ResultType.Complete || Result == ResultType.Nothing)
+            {
+                DownloadOutou(folder, true);
+            }
+            switch (Result)
+            {
+                case ResultType.Complete:
+                case ResultType.Nothing:
+                    return 0;
+                case ResultType.DiskFreeSpaceShortage:
+                case ResultType.SomeVoiceShortage:
+                    return 2;
+                case ResultType.Cancel:
+                    return 3;
+                default:
+                    return 1;
+            }
+        }
+
+        /// <summary>
         /// 結果の表示（完了はダウンロード完了として呼び出し側が表示する）
         /// </summary>
         public void ShowResultDisplay(Form owner)
@@ -212,6 +242,8 @@ namespace VMMAP.Models
             {
                 try
                 {
+                    // 常時ダウンロードを中断させてから行う
+                    CommonData.Instance.WaitSuspend();
                     download();
                 }
                 catch (Exception)
@@ -220,6 +252,8 @@ namespace VMMAP.Models
                 }
                 finally
                 {
+                    CommonData.Instance.CancelFlgAd = 0;
+                    CommonData.Instance.SetExecFlgOh(false);
                     if (CommonData.Instance.CancelFlg == 1)
                     {
                         Result = ResultType.Cancel;
@@ -233,7 +267,7 @@ namespace VMMAP.Models
         /// <summary>
         /// 本体のボックスを順にダウンロードする（指定がなければすべてのボックス）
         /// </summary>
-        private void DownloadBoxes(string folder, List<string> answeringBoxes, List<string> extensionBoxes, DownloadKind kind)
+        private void DownloadBoxes(string folder, List<string> answeringBoxes, List<string> extensionBoxes, DownloadKind kind, bool always = false)
         {
             string root = "", naisen = "", rusuroku = "";
             if (FtpManager.instance().FtpGetFolderList(ref root, ref naisen, ref rusuroku) != FtpComm.eFTP_RESULT.Success)
@@ -292,7 +326,7 @@ namespace VMMAP.Models
                 int dstCount = 0;
                 int ret = kind == DownloadKind.Info
                     ? FtpManager.instance().FtpDownloadInfoFile(pathFtp, pathApp, ref total, ref dstCount)
-                    : FtpManager.instance().FtpDownloadAllFile(pathFtp, pathApp, ref total, ref dstCount);
+                    : FtpManager.instance().FtpDownloadAllFile(pathFtp, pathApp, ref total, ref dstCount, true, always);
                 if (ret == eOverCapacity && (downloaded + dstCount) > 0)
                 {
                     Result = ResultType.SomeVoiceShortage;
@@ -311,7 +345,7 @@ namespace VMMAP.Models
         /// <summary>
         /// システム応答メッセージをダウンロードする
         /// </summary>
-        private void DownloadOutou(string folder)
+        private void DownloadOutou(string folder, bool always = false)
         {
             string pathApp = Path.Combine(folder, ResourceString.OutouFolderName);
             try
@@ -326,7 +360,7 @@ namespace VMMAP.Models
             int total = 0;
             int dstCount = 0;
             DownloadTotalCount += Math.Max(FtpManager.instance().FtpGetAllFileCount("/" + ResourceString.OutouFolderName, pathApp, FtpComm.FileKind.vmdat), 0);
-            int ret = FtpManager.instance().FtpDownloadAllFile("/" + ResourceString.OutouFolderName, pathApp, ref total, ref dstCount);
+            int ret = FtpManager.instance().FtpDownloadAllFile("/" + ResourceString.OutouFolderName, pathApp, ref total, ref dstCount, true, always);
             if (SetErrorResult(ret))
             {
                 DownloadCurrentCount = DownloadTotalCount;
@@ -344,7 +378,7 @@ namespace VMMAP.Models
             {
                 return true;
             }
-            Result = ret == eOverCapacity || ret == eDriveNoSpace ? ResultType.DiskFreeSpaceShortage : ResultType.CommunicationError;
+            Result = ret == eOverCapacity || ret == eDriveNoSpace ? ResultType.DiskFreeSpaceShortage : ret == eCancelAll ? ResultType.Cancel : ResultType.CommunicationError;
             return false;
         }
 
