@@ -73,13 +73,20 @@ namespace VMMAP.Library
 
         private void Run()
         {
+            // 前回のダウンロード日時（ログインしていない間は未実行とし、ログインしたらすぐに行う）
+            DateTime lastRun = DateTime.MinValue;
             try
             {
                 while (!stopRequest)
                 {
-                    // ログイン中で、他の処理が実行中でなければダウンロードする
-                    if (CommonData.Instance.LoginStatus && !CommonData.Instance.GetExecFlgOh())
+                    if (!CommonData.Instance.LoginStatus)
                     {
+                        lastRun = DateTime.MinValue;
+                    }
+                    // ログイン中で、他の処理が実行中でなければダウンロードする
+                    else if ((DateTime.Now - lastRun).TotalMilliseconds >= IntervalTime && !CommonData.Instance.GetExecFlgOh())
+                    {
+                        lastRun = DateTime.Now;
                         CommonData.Instance.SetExecFlgTh(true);
                         bool next;
                         try
@@ -95,10 +102,7 @@ namespace VMMAP.Library
                             break;
                         }
                     }
-                    for (int waited = 0; waited < IntervalTime && !stopRequest; waited += 100)
-                    {
-                        Thread.Sleep(100);
-                    }
+                    Thread.Sleep(100);
                 }
             }
             finally
