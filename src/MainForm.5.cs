@@ -321,8 +321,8 @@ namespace VMMAP
             // window is active. ESC dismisses the box, and the two N keys answer No to up to two
             // yes/no prompts.
             SendKeys.SendWait("{ESC}");
-            SendKeys.SendWait("{N}");
-            SendKeys.SendWait("{N}");
+            SendKeys.SendWait("N");
+            SendKeys.SendWait("N");
         }
 
         public void MainFormDlgAllClose()
