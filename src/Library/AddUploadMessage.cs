@@ -155,26 +155,22 @@ namespace VMMAP.Library
             {
                 return;
             }
-            switch (Result)
+            string text = Result switch
             {
-                case ResultType.NotSupport:
-                    MessageBox.Show(owner, ResourceString.AddMessage_NotSupport, ResourceString.Error, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                    break;
-                case ResultType.UploadComplete:
-                    MessageBox.Show(owner, ResourceString.UploadMessage_UploadComplete, ResourceString.UploadMessage_UploadOK, MessageBoxButtons.OK, MessageBoxIcon.Information);
-                    break;
-                case ResultType.ErrorNotSelected:
-                    MessageBox.Show(owner, ResourceString.UploadMessage_ErrorNotSelected, ResourceString.Error, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                    break;
-                case ResultType.CommunicationErr:
-                    MessageBox.Show(owner, ResourceString.UploadMessage_CommunicationErr, ResourceString.Error, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                    break;
-                case ResultType.ShortageOrOld:
-                    MessageBox.Show(owner, ResourceString.UploadMessage_ErrorShortageOrOld, ResourceString.Error, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                    break;
-                case ResultType.SomeMsgFaild:
-                    MessageBox.Show(owner, ResourceString.UploadMessage_SomeMsgFaild, ResourceString.Error, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                    break;
+                ResultType.NotSupport => ResourceString.AddMessage_NotSupport,
+                ResultType.ErrorNotSelected => ResourceString.UploadMessage_ErrorNotSelected,
+                ResultType.CommunicationErr => ResourceString.UploadMessage_CommunicationErr,
+                ResultType.ShortageOrOld => ResourceString.UploadMessage_ErrorShortageOrOld,
+                ResultType.SomeMsgFaild => ResourceString.UploadMessage_SomeMsgFaild,
+                _ => null,
+            };
+            if (Result == ResultType.UploadComplete)
+            {
+                MessageBox.Show(owner, ResourceString.UploadMessage_UploadComplete, ResourceString.UploadMessage_UploadOK, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+            else if (text != null)
+            {
+                MessageBox.Show(owner, text, ResourceString.Error, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 

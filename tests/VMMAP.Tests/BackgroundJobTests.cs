@@ -6,19 +6,11 @@ namespace VMMAP.Tests;
 
 public class BackgroundJobTests
 {
-    private static void PointAtUnit(StandInUnit unit)
-    {
-        var login = TestEnvironment.Ini().login;
-        login.ipAddr = unit.Host;
-        login.user = "system";
-        login.pass = "system1234";
-    }
-
     [Fact]
     public void ADueBackupBringsTheUnitIntoTheDatedBackupFolder()
     {
         using var unit = new StandInUnit();
-        PointAtUnit(unit);
+        unit.UseForLogin();
         var ini = TestEnvironment.Ini();
         string root = TestEnvironment.NewFolder("backup");
         ini.folder.folder = root;
@@ -49,7 +41,7 @@ public class BackgroundJobTests
     public void AlwaysDownloadFillsItsFolderAndStopsWhenTheWindowCloses()
     {
         using var unit = new StandInUnit();
-        PointAtUnit(unit);
+        unit.UseForLogin();
         var ini = TestEnvironment.Ini();
         string current = TestEnvironment.NewFolder("current");
         ini.disp.selFolder[0] = current;

@@ -12,10 +12,7 @@ public class DownloadTests : IDisposable
 
     public DownloadTests()
     {
-        var login = TestEnvironment.Ini().login;
-        login.ipAddr = unit.Host;
-        login.user = "system";
-        login.pass = "system1234";
+        unit.UseForLogin();
         Assert.Equal(0, FtpManager.instance().FtpLogin());
         CommonData.Instance.CurrentFolder = folder;
     }

@@ -11,10 +11,7 @@ public class EraseUploadTests : IDisposable
 
     public EraseUploadTests()
     {
-        var login = TestEnvironment.Ini().login;
-        login.ipAddr = unit.Host;
-        login.user = "system";
-        login.pass = "system1234";
+        unit.UseForLogin();
         Assert.Equal(0, FtpManager.instance().FtpLogin());
         CommonData.Instance.CurrentFolder = folder;
         DownloadManager.Instance.DownloadFolder(folder);

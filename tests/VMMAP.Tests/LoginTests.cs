@@ -48,10 +48,7 @@ public class LoginTests
     public void AnIdleUnitIsLoggedOut()
     {
         using var unit = new StandInUnit();
-        var login = TestEnvironment.Ini().login;
-        login.ipAddr = unit.Host;
-        login.user = "system";
-        login.pass = "system1234";
+        unit.UseForLogin();
         Assert.Equal(LoginFormModel.LoginSuccess, FtpManager.instance().FtpLogin());
         CommonData.Instance.LoginStatus = true;
 

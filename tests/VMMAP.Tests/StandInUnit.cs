@@ -47,6 +47,15 @@ internal sealed class StandInUnit : IDisposable
 
     public string Host { get; }
 
+    /// <summary>Points the login settings at this unit (user system).</summary>
+    public void UseForLogin()
+    {
+        var login = TestEnvironment.Ini().login;
+        login.ipAddr = Host;
+        login.user = "system";
+        login.pass = "system1234";
+    }
+
     /// <summary>The unit's folder tree (rusuroku, naisen, outou).</summary>
     public string Data { get; }
 
