@@ -82,9 +82,15 @@ public class VariousSettingsTests : IDisposable
         ini.rusuroku.boxes.Clear();
         ini.naisen.boxes.Clear();
         ini.download.always = false;
+        ini.download.maxCount = 1;
         ini.folder.folderAlways = "";
         ini.disp.dsp_data.folderNameAlways = "";
         ini.backup.hindo = 0;
+        ini.backup.hi = 1;
+        ini.backup.jikokuhh = 0;
+        ini.backup.jikokumm = 0;
+        ini.backup.timing = 0;
+        ini.backup.yoteibi = "";
         AutoBackup.Instance.BakUpTmRun = false;
         CommonData.Instance.autoBackupTimer.StopTimer();
     }
@@ -135,9 +141,7 @@ public class VariousSettingsTests : IDisposable
     public void TurningAlwaysDownloadOnLogsInAndDownloadsThatFolder()
     {
         using var unit = new StandInUnit("127.0.0.7");
-        ini.login.ipAddr = unit.Host;
-        ini.login.user = "system";
-        ini.login.pass = "system1234";
+        unit.UseForLogin();
         using var form = Open();
         string always = TestEnvironment.NewFolder("always");
         string forbidden = TestEnvironment.NewFolder("BK_");
