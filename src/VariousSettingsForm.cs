@@ -174,6 +174,7 @@ namespace VMMAP
 		/// </summary>
 		public void SaveAlwaysDownload()
 		{
+			// This updates the in-memory settings only; nothing here writes the file.
 			VmmApIniFileData.instance().download.always = this.AlwaysDownload;
 			VmmApIniFileData.instance().download.maxCount = this.AlwaysDownloadUppderLimit;
 
@@ -195,11 +196,6 @@ namespace VMMAP
 				VmmApIniFileData.instance().folder.folderAlways = path.TrimEnd('\\') + "\\";
 				VmmApIniFileData.instance().disp.dsp_data.folderNameAlways = folder;
 			}
-
-			// 設定ファイルに書き込む（フォルダと表示の他の項目は終了時に書かれる）
-			VmmApIniFileData.instance().download.writeIniFile();
-			VmmApIniFileData.instance().SetIniValue(VmmApIniFileData.szFolderSection, VmmApIniFileData.szFolderAlways, VmmApIniFileData.instance().folder.folderAlways);
-			VmmApIniFileData.instance().SetIniValue(VmmApIniFileData.szDispSection, VmmApIniFileData.szFolderNmAlways, VmmApIniFileData.instance().disp.dsp_data.folderNameAlways);
 		}
 
 		/// <summary>
@@ -217,7 +213,6 @@ namespace VMMAP
 			VmmApIniFileData.instance().backup.timing = this.nTiming;
 
 			AutoBackup.Instance.SetYoteibi();
-			VmmApIniFileData.instance().backup.writeIniFile();
 			AutoBackup.Instance.BakUpTmRun = true;
 
 			// The timer is stopped and started again so it runs under the new schedule.
@@ -1406,8 +1401,8 @@ namespace VMMAP
 			}
 			catch {}
 
-			// This runs even after a logged crash. It is where settings changed only in memory
-			// reach the file.
+			// This runs even after a logged crash. It is where settings changed only in memory,
+			// such as the always-download folder, reach the file.
 			VmmApIniFileData.instance().SetIniFileWriteAll();
 
 			// Mutexを解放する

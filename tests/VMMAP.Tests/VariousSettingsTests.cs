@@ -131,6 +131,8 @@ public class VariousSettingsTests : IDisposable
         Assert.Equal(99u, savedOnNo);
         Assert.True(dailyRefused);
         Assert.Equal(new uint[] { 1, 0, 1 }, new[] { Saved("rusuroku", "01"), Saved("rusuroku", "02"), Saved("naisen", "101") });
+        // The other settings reach the file when the program writes them all at exit.
+        ini.SetIniFileWriteAll();
         Assert.Equal(0u, Saved("Download", "Always"));
         Assert.Equal(new uint[] { 3, 15, 21, 45, 2 },
             new[] { Saved("BACKUP", "HINDO"), Saved("BACKUP", "HI"), Saved("BACKUP", "JIKOKUHH"), Saved("BACKUP", "JIKOKUMM"), Saved("BACKUP", "TIMING") });
@@ -166,6 +168,7 @@ public class VariousSettingsTests : IDisposable
         Assert.True(CommonData.Instance.LoginStatus);
         Assert.Equal(new[] { "20240115103000_Mon_01_00001.vminf", "20240116090500_Tue_01_00002.vminf" },
             Directory.GetFiles(Path.Combine(always, "rusuroku", "01"), "*.vminf").Select(Path.GetFileName).OrderBy(n => n));
+        ini.SetIniFileWriteAll();
         Assert.Equal(1u, Saved("Download", "Always"));
         Assert.Equal(2u, Saved("Download", "MaxCount"));
         Assert.Equal(Path.GetDirectoryName(always) + "\\", ini.GetIniValue("FOLDER", "FOLDER_ALWAYS", ""));
