@@ -1,3 +1,4 @@
+using static VMMAP.Tests.TestEnvironment;
 using System.Reflection;
 using System.Text;
 using VMMAP.Library;
@@ -8,9 +9,6 @@ namespace VMMAP.Tests;
 /// <summary>Boxes: custom views, custom boxes, box names, extension box names from a CSV, moving the downloaded data.</summary>
 public class BoxesTests
 {
-    private static T Field<T>(object target, string name) =>
-        (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
-
     /// <summary>Opens the main form on a download folder with boxes naisen/101, 102 and rusuroku/01 (one message each).</summary>
     private static MainForm Open(out string folder)
     {
@@ -35,30 +33,6 @@ public class BoxesTests
         TestEnvironment.PumpUntil(() => form.AfterFormShown);
         return form;
     }
-
-    /// <summary>Runs the action and answers the modal windows it opens, in order; returns "caption|text" of each.</summary>
-    private static List<string> Answering(Action action, params Action<Form>[] answers)
-    {
-        var seen = new List<string>();
-        var handled = new HashSet<Form>();
-        using var timer = new System.Windows.Forms.Timer { Interval = 50 };
-        timer.Tick += (sender, e) =>
-        {
-            foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !handled.Contains(f)).ToList())
-            {
-                handled.Add(dialog);
-                seen.Add(dialog.Text + "|" + dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(dialog));
-                Action<Form> answer = seen.Count <= answers.Length ? answers[seen.Count - 1] : Reply(DialogResult.Cancel);
-                dialog.BeginInvoke(new Action(() => answer(dialog)));
-            }
-        };
-        timer.Start();
-        action();
-        timer.Stop();
-        return seen;
-    }
-
-    private static Action<Form> Reply(DialogResult result) => dialog => dialog.DialogResult = result;
 
     private static ToolStripMenuItem ContextItem(MainForm form, string name, string sub) =>
         (ToolStripMenuItem)((ToolStripMenuItem)Field<ContextMenuStrip>(form, "ContextSelectBox").Items[name]).DropDownItems[sub];

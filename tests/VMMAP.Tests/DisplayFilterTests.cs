@@ -1,3 +1,4 @@
+using static VMMAP.Tests.TestEnvironment;
 using System.Reflection;
 using VMMAP.Library;
 
@@ -6,8 +7,6 @@ namespace VMMAP.Tests;
 public class DisplayFilterTests
 {
     private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
-
-    private static T Field<T>(object target, string name) => (T)target.GetType().GetField(name, Private).GetValue(target);
 
     private static MainForm ShowBox01(Action<string> addMessages)
     {

@@ -1,3 +1,4 @@
+using static VMMAP.Tests.TestEnvironment;
 using System.Reflection;
 using System.Text;
 using Microsoft.Win32;
@@ -9,9 +10,6 @@ namespace VMMAP.Tests;
 /// <summary>Jobs on downloaded messages: mark, play, save, copy/move and export.</summary>
 public class MessageOperationTests
 {
-    private static T Field<T>(object target, string name) =>
-        (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
-
     /// <summary>A download folder with two downloaded messages in answering-machine box 01, box 02 and extension box 101.</summary>
     private static string CreateDownloadFolder(out string[] messages)
     {

@@ -1,3 +1,4 @@
+using static VMMAP.Tests.TestEnvironment;
 using System.Reflection;
 using VMMAP.Library;
 using VMMAP.Models;
@@ -6,9 +7,6 @@ namespace VMMAP.Tests;
 
 public class StartupTests
 {
-    private static T Field<T>(object target, string name) =>
-        (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
-
     private static string CreateDownloadFolder()
     {
         string folder = TestEnvironment.NewFolder("download");

@@ -67,4 +67,48 @@ internal static class TestEnvironment
             Thread.Sleep(10);
         }
     }
+
+    /// <summary>A private field of a form (its controls).</summary>
+    public static T Field<T>(object target, string name) =>
+        (T)target.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(target);
+
+    /// <summary>
+    /// Runs the action and answers the modal windows it opens, in order; returns "caption|text" of each.
+    /// An exception in an answer closes that window and fails the test (instead of stopping the message loop).
+    /// </summary>
+    public static List<string> Answering(Action action, params Action<Form>[] answers)
+    {
+        var seen = new List<string>();
+        var handled = new HashSet<Form>();
+        Exception failure = null;
+        using var timer = new System.Windows.Forms.Timer { Interval = 50 };
+        timer.Tick += (sender, e) =>
+        {
+            foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !handled.Contains(f)).ToList())
+            {
+                handled.Add(dialog);
+                seen.Add(dialog.Text + "|" + dialog.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(dialog));
+                Action<Form> answer = seen.Count <= answers.Length ? answers[seen.Count - 1] : Reply(DialogResult.Cancel);
+                dialog.BeginInvoke(new Action(() =>
+                {
+                    try
+                    {
+                        answer(dialog);
+                    }
+                    catch (Exception ex)
+                    {
+                        failure ??= ex;
+                        dialog.Close();
+                    }
+                }));
+            }
+        };
+        timer.Start();
+        action();
+        timer.Stop();
+        Assert.Null(failure);
+        return seen;
+    }
+
+    public static Action<Form> Reply(DialogResult result) => dialog => dialog.DialogResult = result;
 }

@@ -1,3 +1,4 @@
+using static VMMAP.Tests.TestEnvironment;
 using System.Reflection;
 using VMMAP.Comm;
 using VMMAP.Library;
@@ -9,9 +10,6 @@ namespace VMMAP.Tests;
 public class VariousSettingsTests : IDisposable
 {
     private readonly VmmApIniFileData ini = TestEnvironment.Ini();
-
-    private static T Field<T>(object target, string name) =>
-        (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
 
     /// <summary>Opens the main form on a download folder with boxes rusuroku/01, 02 and naisen/101.</summary>
     private MainForm Open()
@@ -29,46 +27,6 @@ public class VariousSettingsTests : IDisposable
         TestEnvironment.PumpUntil(() => form.AfterFormShown);
         return form;
     }
-
-    /// <summary>
-    /// Runs the action and answers the modal windows it opens, in order; returns "caption|text" of each.
-    /// An exception in an answer closes that window and fails the test (instead of stopping the message loop).
-    /// </summary>
-    private static List<string> Answering(Action action, params Action<Form>[] answers)
-    {
-        var seen = new List<string>();
-        var handled = new HashSet<Form>();
-        Exception failure = null;
-        using var timer = new System.Windows.Forms.Timer { Interval = 50 };
-        timer.Tick += (sender, e) =>
-        {
-            foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !handled.Contains(f)).ToList())
-            {
-                handled.Add(dialog);
-                seen.Add(dialog.Text + "|" + dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(dialog));
-                Action<Form> answer = seen.Count <= answers.Length ? answers[seen.Count - 1] : Reply(DialogResult.Cancel);
-                dialog.BeginInvoke(new Action(() =>
-                {
-                    try
-                    {
-                        answer(dialog);
-                    }
-                    catch (Exception ex)
-                    {
-                        failure ??= ex;
-                        dialog.Close();
-                    }
-                }));
-            }
-        };
-        timer.Start();
-        action();
-        timer.Stop();
-        Assert.Null(failure);
-        return seen;
-    }
-
-    private static Action<Form> Reply(DialogResult result) => dialog => dialog.DialogResult = result;
 
     private uint Saved(string section, string key) => ini.GetIniValue(section, key, 99);
 
