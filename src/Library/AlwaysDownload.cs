@@ -119,7 +119,7 @@ namespace VMMAP.Library
         {
             var ini = VmmApIniFileData.instance();
             string folder = Path.Combine(ini.folder.folderAlways, ini.disp.dsp_data.folderNameAlways);
-            Dictionary<string, int> before = CountBoxMessages(folder);
+            SortedDictionary<string, int> before = CountBoxMessages(folder);
 
             int result = new DownloadManager().DownloadAlways(folder);
             if (result == 1 || result == 2)
@@ -130,7 +130,7 @@ namespace VMMAP.Library
             }
 
             // 表示中のフォルダなら一覧を更新する
-            Dictionary<string, int> after = CountBoxMessages(folder);
+            SortedDictionary<string, int> after = CountBoxMessages(folder);
             if (Path.GetFullPath(folder) == Path.GetFullPath(CommonData.Instance.CurrentFolder == string.Empty ? "." : CommonData.Instance.CurrentFolder))
             {
                 if (!after.Keys.SequenceEqual(before.Keys))
@@ -165,7 +165,7 @@ namespace VMMAP.Library
         /// <summary>
         /// ボックスごとのメッセージ数（ボックスのフォルダ → 録音情報ファイル数）
         /// </summary>
-        private static Dictionary<string, int> CountBoxMessages(string folder)
+        private static SortedDictionary<string, int> CountBoxMessages(string folder)
         {
             var counts = new SortedDictionary<string, int>(StringComparer.Ordinal);
             foreach (string type in new[] { ResourceString.RusurokuFolderName, ResourceString.NaisenFolderName })
@@ -179,7 +179,7 @@ namespace VMMAP.Library
                     }
                 }
             }
-            return new Dictionary<string, int>(counts);
+            return counts;
         }
     }
 }
