@@ -816,8 +816,8 @@ namespace VMMAP
                 // The pushpin prefix is removed before the path is stored as the last folder and
                 // the current folder.
                 folder = folder.Replace(ResourceString.Pushpin + " ", "");
-                // Save last selected folder
-                VmmApIniFileData.instance().folder.folder = Path.GetDirectoryName(folder) ?? "";
+                // Save last selected folder (a first start has no folder; net48's GetDirectoryName throws on "")
+                VmmApIniFileData.instance().folder.folder = folder == "" ? "" : Path.GetDirectoryName(folder) ?? "";
                 // Current folder storage
                 CommonData.Instance.CurrentFolder = folder;
                 ChangeDeleteContextMenu();

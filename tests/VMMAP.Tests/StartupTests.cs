@@ -66,4 +66,29 @@ public class StartupTests
         Assert.Equal("101", ini.disp.boxName);
         Assert.Equal(form.Bounds.Right, ini.window.right);
     }
+
+    [Fact]
+    public void FirstStartWithoutIniOpensTheMainWindowWithNoFolder()
+    {
+        // The settings as Program.Main reads them when VMMAP.ini does not exist yet.
+        var singleton = typeof(VmmApIniFileData).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static);
+        var saved = TestEnvironment.Ini();
+        var fresh = (VmmApIniFileData)Activator.CreateInstance(typeof(VmmApIniFileData), nonPublic: true);
+        fresh.SetIniFileName(Path.Combine(TestEnvironment.NewFolder("first"), "VMMAP.ini"));
+        fresh.GetIniFileReadAll();
+        singleton.SetValue(null, fresh);
+        try
+        {
+            using var form = new MainForm();
+            form.Show();
+            TestEnvironment.PumpUntil(() => form.AfterFormShown);
+            Assert.Equal("", Field<ComboBox>(form, "ComboBoxDownloadFolder").Text);
+            Assert.False(Field<ToolStripButton>(form, "ToolStripButtonPinned").Enabled);
+            form.Close();
+        }
+        finally
+        {
+            singleton.SetValue(null, saved);
+        }
+    }
 }
