@@ -207,8 +207,11 @@ namespace VMMAP
             }
 
             // The row at the currency manager's position cannot be hidden under Mono (CurrentCell = null
-            // does not move it), so the position is moved to the first row that stays visible.
-            ((CurrencyManager)BindingContext[DataGridViewVoiceDataList.DataSource]).Position = DataGridViewVoiceDataList.Rows.Cast<DataGridViewRow>().First(r => CheckFilter(r, model)).Index;
+            // does not move it), and Mono moves the position off a hidden row, so the matching rows are
+            // shown first and the position is moved to the first of them.
+            var matches = DataGridViewVoiceDataList.Rows.Cast<DataGridViewRow>().Where(r => CheckFilter(r, model)).ToList();
+            matches.ForEach(r => r.Visible = true);
+            ((CurrencyManager)BindingContext[DataGridViewVoiceDataList.DataSource]).Position = matches[0].Index;
 
             // Remove cell selection
             this.DataGridViewVoiceDataList.CurrentCell = null;
@@ -497,8 +500,11 @@ namespace VMMAP
             }
 
             // The row at the currency manager's position cannot be hidden under Mono (CurrentCell = null
-            // does not move it), so the position is moved to the first row that stays visible.
-            ((CurrencyManager)BindingContext[DataGridViewVoiceDataList.DataSource]).Position = DataGridViewVoiceDataList.Rows.Cast<DataGridViewRow>().First(r => CheckFilterS(r, model)).Index;
+            // does not move it), and Mono moves the position off a hidden row, so the matching rows are
+            // shown first and the position is moved to the first of them.
+            var matches = DataGridViewVoiceDataList.Rows.Cast<DataGridViewRow>().Where(r => CheckFilterS(r, model)).ToList();
+            matches.ForEach(r => r.Visible = true);
+            ((CurrencyManager)BindingContext[DataGridViewVoiceDataList.DataSource]).Position = matches[0].Index;
 
             // Remove cell selection
             this.DataGridViewVoiceDataList.CurrentCell = null;

@@ -94,12 +94,12 @@ public class DisplayFilterTests
     }
 
     [Fact]
-    public void OnlyTogglesStayAppliedOnRefreshAndCancelShowsAllRows()
+    public void OnlyTogglesStayAppliedOnRefreshCancelShowsAllRowsAndAFilterFollowsAnother()
     {
         using var form = ShowBox01(box =>
         {
             TestEnvironment.AddMessage(box, "20240115103000_Mon_01_00001", "01", "0311111111", "2024/01/15 10:30:00", down: 2, played: 0);
-            TestEnvironment.AddMessage(box, "20240116090500_Tue_01_00002", "01", "0322222222", "2024/01/16 09:05:00", down: 1, played: 1);
+            TestEnvironment.AddMessage(box, "20240116090500_Tue_01_00002", "01", "0322222222", "2024/01/16 09:05:00", down: 1, played: 1, mark: 1);
             TestEnvironment.AddMessage(box, "20240117080000_Wed_01_00003", "01", "0333333333", "2024/01/17 08:00:00", down: 0, played: 0);
         });
         var undownloaded = Field<ToolStripMenuItem>(form, "ToolStripMenuItemUndownloadedOnly");
@@ -123,6 +123,19 @@ public class DisplayFilterTests
         Field<ToolStripMenuItem>(form, "ToolStripMenuItemFilterCancellationDsp").PerformClick();
         Assert.Equal(new[] { "0311111111", "0322222222", "0333333333" }, VisibleNumbers(form));
         Assert.False(unplayed.Checked || unplayedDsp.Checked);
+
+        // マーク あり, then マーク なし: the second filter hides the row the first one left current
+        foreach (bool marked in new[] { true, false })
+        {
+            WhenShown(f => f is FilterSettingForm, dialog =>
+            {
+                Field<CheckBox>(dialog, "CheckBoxMark").Checked = true;
+                Field<RadioButton>(dialog, marked ? "RadioButtonMarkYes" : "RadioButtonMarkNo").Checked = true;
+                Field<Button>(dialog, "ButtonOK").PerformClick();
+            });
+            Field<ToolStripMenuItem>(form, "ToolStripMenuItemFilterSetting").PerformClick();
+        }
+        Assert.Equal(new[] { "0311111111", "0333333333" }, VisibleNumbers(form));
         form.Close();
     }
 }
