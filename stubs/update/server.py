@@ -1,15 +1,16 @@
 #!/usr/bin/env python3
 """Stands in for the distribution server of the application's installer.
 
-Serves a placeholder installer (a few bytes made here, not a real installer) at every path over
-plain HTTP on 127.0.0.1, with its file name in a Content-Disposition header.
+Serves the stand-in installer (the VMMAP_Setup project beside this file, built with the solution)
+at every path over plain HTTP on 127.0.0.1, with its file name in a Content-Disposition header.
 Usage: python3 stubs/update/server.py <port>
 """
 import http.server
+import os
 import sys
 
 NAME = "VMMAP_Setup.exe"
-BODY = b"VMMAP placeholder installer\r\n"
+BODY = open(os.path.join(os.path.dirname(__file__), "bin", "Debug", "net48", NAME), "rb").read()
 
 
 class Handler(http.server.BaseHTTPRequestHandler):
