@@ -119,7 +119,16 @@ namespace VMMAP.Models
                 }
                 if (deleteType != DeleteType.PcOnly)
                 {
-                    int ret = FtpManager.instance().FtpDeleteFile(UnitPath(messageType, path, info), Path.GetDirectoryName(path));
+                    string unitPath = UnitPath(messageType, path, info);
+                    int ret = FtpManager.instance().FtpDeleteFile(unitPath, Path.GetDirectoryName(path));
+                    int size = 0;
+                    // 本体が削除しなかったメッセージ（保護）も550になる：本体に残っていれば本体にもPCにもそのまま残す
+                    if (ret == eFileNotFound && messageType == MessageType.Voice
+                        && FtpManager.instance().FtpGetAllFileCountDetail(unitPath.Substring(0, unitPath.LastIndexOf('/')), Path.GetDirectoryName(path), Path.GetFileName(unitPath), FtpComm.FileKind.vminf, ref size) > 0)
+                    {
+                        use++;
+                        continue;
+                    }
                     if (ret == eFileNotFound && deleteType == DeleteType.MainDeviceOnly)
                     {
                         notExists++;

@@ -43,12 +43,17 @@ public class EraseUploadTests : IDisposable
     [Fact]
     public void EachKindOfEraseRemovesWhatItNames()
     {
+        // The unit keeps the protected message: it is not marked erased and the result says so.
         string unitOnly = Local("naisen/101", "20240115110000_Mon_101_0001");
-        Assert.Equal(new[] { DeleteMessageData.ExecuteStatus.Complete }, Erase(DeleteMessageData.MessageType.Voice, DeleteMessageData.DeleteType.MainDeviceOnly, unitOnly));
+        string protectedMessage = Local("rusuroku/01", "20240116090500_Tue_01_00002");
+        Assert.Equal(new[] { DeleteMessageData.ExecuteStatus.PartlyUse }, Erase(DeleteMessageData.MessageType.Voice, DeleteMessageData.DeleteType.MainDeviceOnly, unitOnly, protectedMessage));
         Assert.False(OnUnit("naisen/101", "20240115110000_Mon_101_0001"));
         var info = new FileStatusInfo();
         Assert.True(new FileManager().ReadInfoOne(unitOnly, ref info));
         Assert.Equal(3, info.file_info.sts_nDown);
+        Assert.True(OnUnit("rusuroku/01", "20240116090500_Tue_01_00002"));
+        Assert.True(new FileManager().ReadInfoOne(protectedMessage, ref info));
+        Assert.Equal(1, info.file_info.sts_nDown);
 
         string both = Local("naisen/101", "20240117083000_Wed_101_0002");
         Assert.Equal(new[] { DeleteMessageData.ExecuteStatus.Complete }, Erase(DeleteMessageData.MessageType.Voice, DeleteMessageData.DeleteType.MainDeviceAndPc, both));
