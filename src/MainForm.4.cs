@@ -739,6 +739,8 @@ namespace VMMAP
 
                     // Display left box.
                     DisplayMessage.Instance.SetTreeList(ref TreeViewSelectBox);
+                    ChangeCopyMoveMenu();
+                    ChangeDeleteContextMenu();
 
                     ChangeInformationList(TreeViewSelectBox.SelectedNode, true, true);
                 }

@@ -93,7 +93,7 @@ namespace VMMAP
             TreeViewSelectBox.SelectedNode = nodes?[nodeName];
             TreeViewSelectBoxChanging = false;
 
-            ChangeInformationList(TreeViewSelectBox.SelectedNode, false, true);
+            ChangeInformationList(TreeViewSelectBox.SelectedNode, true, true);
             ChangeDeleteContextMenu();
             ChangeCopyMoveMenu();
         }

@@ -227,13 +227,16 @@ namespace VMMAP.Models
             FolderMoveCurrentCount = 70;
 
             // The outou subtree is copied back in full, files included, unlike the rest of the
-            // tree.
+            // tree. A folder with no system responses downloaded has no outou to copy.
             dstFullName = Path.Combine(dstFullName, "outou");
             srcFullName = Path.Combine(srcFullName, "outou");
 
             try
             {
-                CopyDirectory(dstFullName, srcFullName);
+                if (Directory.Exists(dstFullName))
+                {
+                    CopyDirectory(dstFullName, srcFullName);
+                }
             }
             catch
             {

@@ -165,10 +165,16 @@ public class BoxesTests
         Assert.Equal(new[] { "101(総務部)", "102(経理)" }, Field<TreeView>(form, "TreeViewSelectBox").Nodes["内線ボックス"].Nodes.Cast<TreeNode>().Select(n => n.Text));
     }
 
-    [Fact]
-    public void MovingTheDownloadedDataLeavesTheBoxSkeleton()
+    [Theory]
+    [InlineData(true)]
+    [InlineData(false)]
+    public void MovingTheDownloadedDataLeavesTheBoxSkeleton(bool withSystemResponses)
     {
         using var form = Open(out string folder);
+        if (!withSystemResponses)
+        {
+            Directory.Delete(Path.Combine(folder, "outou"), true);
+        }
 
         var seen = Answering(() => Field<ToolStripMenuItem>(form, "ToolStripMenuItemMoveDataFromDownload").PerformClick(),
             Reply(DialogResult.Yes), Reply(DialogResult.OK));
@@ -180,7 +186,7 @@ public class BoxesTests
         {
             Assert.Equal(new[] { "inf.ini" }, Directory.GetFiles(Path.Combine(folder, box)).Select(Path.GetFileName));
         }
-        Assert.True(File.Exists(Path.Combine(folder, "outou", "202401151030_Mon_001_00000.vminf")));
+        Assert.Equal(withSystemResponses, File.Exists(Path.Combine(folder, "outou", "202401151030_Mon_001_00000.vminf")));
         Assert.Empty(Field<TreeView>(form, "TreeViewSelectBox").Nodes["内線ボックス"].Nodes);
     }
 }
