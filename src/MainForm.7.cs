@@ -224,6 +224,34 @@ namespace VMMAP
         }
 
         /// <summary>
+        /// 表示項目の設定メニューを作る（表示する列と表示しない列、表示する列にチェック）
+        /// </summary>
+        private void ContextRecordingInformationRc_Opening(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+            //設定ファイルに列の指定がないときも一覧の列が並ぶよう、一覧の列から取り直す（録音メッセージの一覧の時のみ）
+            DataGridViewVoiceDataList_ColumnDisplayIndexChanged(sender, null);
+            var disp = VmmApIniFileData.instance().disp;
+            ContextRcSetDisplayItems.Enabled = RecordingInformationListFlag == RecordingInformationType.RecordingMessage;
+            ContextRcSetDisplayItems.DropDownItems.Clear();
+            foreach (string text in disp.colum.Concat(disp.delColum).Select(DisplayMessage.ConvIniToContext).Where(t => t != ""))
+            {
+                var item = new ToolStripMenuItem(text) { Checked = disp.colum.Contains(DisplayMessage.ConvContextToIni(text)) };
+                item.Click += ContextRcSetDisplayItem_Click;
+                ContextRcSetDisplayItems.DropDownItems.Add(item);
+            }
+        }
+
+        /// <summary>
+        /// 列の表示・非表示を切り替え、表示する列と表示しない列を保存する
+        /// </summary>
+        private void ContextRcSetDisplayItem_Click(object sender, EventArgs e)
+        {
+            var column = DataGridViewVoiceDataList.Columns.Cast<DataGridViewColumn>().First(c => c.HeaderText == DisplayMessage.ConvContextToHeader(((ToolStripMenuItem)sender).Text));
+            column.Visible = !column.Visible;
+            DataGridViewVoiceDataList_ColumnDisplayIndexChanged(sender, null);
+        }
+
+        /// <summary>
         /// カスタムボックスのノードを追加する（PCで作成した内線・留守録のフォルダ）
         /// </summary>
         internal static void SetTreeViewCustomBox(ref TreeNode customBoxNode)

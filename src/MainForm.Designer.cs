@@ -133,6 +133,8 @@ namespace VMMAP
             this.ContextRcExportList = new System.Windows.Forms.ToolStripMenuItem();
             this.ContextRcSeparator5 = new System.Windows.Forms.ToolStripSeparator();
             this.ContextRcDownloadVoiceMessage = new System.Windows.Forms.ToolStripMenuItem();
+            this.ContextRcSeparator6 = new System.Windows.Forms.ToolStripSeparator();
+            this.ContextRcSetDisplayItems = new System.Windows.Forms.ToolStripMenuItem();
             this.ContextSrMark = new System.Windows.Forms.ToolStripMenuItem();
             this.ContextSrSeparator1 = new System.Windows.Forms.ToolStripSeparator();
             this.ContextSrPlay = new System.Windows.Forms.ToolStripMenuItem();
@@ -810,8 +812,11 @@ namespace VMMAP
             this.ContextRcSeparator4,
             this.ContextRcExportList,
             this.ContextRcSeparator5,
-            this.ContextRcDownloadVoiceMessage});
+            this.ContextRcDownloadVoiceMessage,
+            this.ContextRcSeparator6,
+            this.ContextRcSetDisplayItems});
             this.ContextRecordingInformationRc.Name = "ContextRecordingInformationRc";
+            this.ContextRecordingInformationRc.Opening += new System.ComponentModel.CancelEventHandler(this.ContextRecordingInformationRc_Opening);
             this.ContextRecordingInformationRc.Size = new System.Drawing.Size(181, 220);
             // 
             // ContextRcMark
@@ -949,6 +954,15 @@ namespace VMMAP
             this.ContextRcDownloadVoiceMessage.Name = "ContextRcDownloadVoiceMessage";
             this.ContextRcDownloadVoiceMessage.Click += new System.EventHandler(this.DownloadVoiceMessage_Click);
             this.ContextRcDownloadVoiceMessage.Text = global::VMMAP.Properties.ResourceString.DownloadVoiceMessage;
+            // 
+            // ContextRcSeparator6
+            // 
+            this.ContextRcSeparator6.Name = "ContextRcSeparator6";
+            // 
+            // ContextRcSetDisplayItems
+            // 
+            this.ContextRcSetDisplayItems.Name = "ContextRcSetDisplayItems";
+            this.ContextRcSetDisplayItems.Text = global::VMMAP.Properties.ResourceString.SetDisplayItems;
             // 
             // ContextRecordingInformationSr
             // 
@@ -1258,6 +1272,8 @@ namespace VMMAP
         private System.Windows.Forms.ToolStripMenuItem ContextRcExportList;
         private System.Windows.Forms.ToolStripSeparator ContextRcSeparator5;
         private System.Windows.Forms.ToolStripMenuItem ContextRcDownloadVoiceMessage;
+        private System.Windows.Forms.ToolStripSeparator ContextRcSeparator6;
+        private System.Windows.Forms.ToolStripMenuItem ContextRcSetDisplayItems;
         private System.Windows.Forms.ToolStripMenuItem ContextSrMark;
         private System.Windows.Forms.ToolStripSeparator ContextSrSeparator1;
         private System.Windows.Forms.ToolStripMenuItem ContextSrPlay;

@@ -125,4 +125,29 @@ public class DisplayFilterTests
         Assert.False(unplayed.Checked || unplayedDsp.Checked);
         form.Close();
     }
+
+    [Fact]
+    public void SetDisplayItemsHidesAColumnAndShowsItAgain()
+    {
+        using var form = ShowBox01(box => TestEnvironment.AddMessage(box, "20240115103000_Mon_01_00001", "01", "0312345678", "2024/01/15 10:30:00"));
+        var grid = Field<DataGridView>(form, "DataGridViewVoiceDataList");
+        var disp = TestEnvironment.Ini().disp;
+        ToolStripMenuItem PartnerName()
+        {
+            var menu = Field<ContextMenuStrip>(form, "ContextRecordingInformationRc");
+            menu.Show(grid, 0, 0);
+            menu.Close();
+            return Field<ToolStripMenuItem>(form, "ContextRcSetDisplayItems").DropDownItems.Cast<ToolStripMenuItem>().Single(i => i.Text == "相手名");
+        }
+
+        Assert.True(PartnerName().Checked);
+        PartnerName().PerformClick();
+        Assert.False(grid.Columns["PartnerName"].Visible);
+        Assert.True(disp.delColum.Contains("相手名称") && !disp.colum.Contains("相手名称"));
+        Assert.False(PartnerName().Checked);
+        PartnerName().PerformClick();
+        Assert.True(grid.Columns["PartnerName"].Visible);
+        Assert.True(disp.colum.Contains("相手名称") && !disp.delColum.Contains("相手名称"));
+        form.Close();
+    }
 }
