@@ -224,6 +224,18 @@ namespace VMMAP
         }
 
         /// <summary>
+        /// Shows the rows that match a filter and moves the currency manager's position to the first of
+        /// them. Mono refuses to hide the row at that position (CurrentCell = null does not move it) and
+        /// moves the position off a hidden row, so the matches are shown before the position is set.
+        /// </summary>
+        private void ShowMatchingRowsAndMovePosition(Func<DataGridViewRow, bool> matches)
+        {
+            var rows = DataGridViewVoiceDataList.Rows.Cast<DataGridViewRow>().Where(matches).ToList();
+            rows.ForEach(r => r.Visible = true);
+            ((CurrencyManager)BindingContext[DataGridViewVoiceDataList.DataSource]).Position = rows[0].Index;
+        }
+
+        /// <summary>
         /// 表示項目の設定メニューを作る（表示する列と表示しない列、表示する列にチェック）
         /// </summary>
         private void ContextRecordingInformationRc_Opening(object sender, System.ComponentModel.CancelEventArgs e)

@@ -206,12 +206,8 @@ namespace VMMAP
                 return false;
             }
 
-            // The row at the currency manager's position cannot be hidden under Mono (CurrentCell = null
-            // does not move it), and Mono moves the position off a hidden row, so the matching rows are
-            // shown first and the position is moved to the first of them.
-            var matches = DataGridViewVoiceDataList.Rows.Cast<DataGridViewRow>().Where(r => CheckFilter(r, model)).ToList();
-            matches.ForEach(r => r.Visible = true);
-            ((CurrencyManager)BindingContext[DataGridViewVoiceDataList.DataSource]).Position = matches[0].Index;
+            // Mono cannot hide the row at the currency manager's position: move it onto a match first.
+            ShowMatchingRowsAndMovePosition(r => CheckFilter(r, model));
 
             // Remove cell selection
             this.DataGridViewVoiceDataList.CurrentCell = null;
@@ -499,12 +495,8 @@ namespace VMMAP
                 return false;
             }
 
-            // The row at the currency manager's position cannot be hidden under Mono (CurrentCell = null
-            // does not move it), and Mono moves the position off a hidden row, so the matching rows are
-            // shown first and the position is moved to the first of them.
-            var matches = DataGridViewVoiceDataList.Rows.Cast<DataGridViewRow>().Where(r => CheckFilterS(r, model)).ToList();
-            matches.ForEach(r => r.Visible = true);
-            ((CurrencyManager)BindingContext[DataGridViewVoiceDataList.DataSource]).Position = matches[0].Index;
+            // Mono cannot hide the row at the currency manager's position: move it onto a match first.
+            ShowMatchingRowsAndMovePosition(r => CheckFilterS(r, model));
 
             // Remove cell selection
             this.DataGridViewVoiceDataList.CurrentCell = null;
