@@ -178,9 +178,9 @@ namespace VMMAP
 
         private void ListView_MouseDown(object? sender, MouseEventArgs e)
         {
-            // Clicks of 2 or more marks a double click, which the ListView would otherwise also
-            // treat as a check toggle.
-            if (2 <= e.Clicks)
+            // Clicks of 2 or more on a row mark a double click, which the ListView would otherwise
+            // also treat as a check toggle; on empty space nothing toggles, so no flag is set.
+            if (2 <= e.Clicks && ((ListView)sender).GetItemAt(e.X, e.Y) != null)
             {
                 this.doubleClickFlag = true;
             }

@@ -302,11 +302,11 @@ public partial class SelectBoxForm : Form
 
 	/// <summary>
 	/// A double-click on a row also toggles its checkbox. This records whether the press was a
-	/// double-click so that ListView_ItemCheck can undo that toggle.
+	/// double-click on a row so that ListView_ItemCheck can undo that toggle.
 	/// </summary>
 	private void ListView_MouseDown(object sender, MouseEventArgs e)
 	{
-		if (2 <= e.Clicks)
+		if (2 <= e.Clicks && ((ListView)sender).GetItemAt(e.X, e.Y) != null)
 		{
 			// ダブルクリックの場合
 			doubleClickFlag = true;
