@@ -63,7 +63,9 @@ namespace VMMAP
             Icon icon = GetIconFromExeDll(Shell32Path, iconIndex, true);
             if (icon != null)
             {
-                return icon.ToBitmap();
+                Image image = icon.ToBitmap();
+                icon.Dispose();
+                return image;
             }
 
             return null;
@@ -83,6 +85,7 @@ namespace VMMAP
                 DestroyIcon(largeIconHandle);
                 DestroyIcon(smallIconHandle);
 
+                (iconSize ? icon[1] : icon[0]).Dispose();
                 return iconSize ? icon[0] : icon[1];
             }
             catch (Exception)

@@ -84,7 +84,7 @@ namespace VMMAP
             // true asks for the large icon. A null result makes GetQuestionIcon fall back to the
             // drawn icon.
             Icon? icon = GetIconFromExeDll(Shell32Path, iconIndex, true);
-            if (icon != null) { return icon.ToBitmap(); }
+            if (icon != null) { Image image = icon.ToBitmap(); icon.Dispose(); return image; }
             else { return null; }
         }
 
@@ -121,8 +121,8 @@ namespace VMMAP
                 DestroyIcon(smallIcon);
 
                 // アイコンの返却
-                if (iconSize) { icon = icons[0]; }
-                else { icon = icons[1]; }
+                if (iconSize) { icon = icons[0]; icons[1].Dispose(); }
+                else { icon = icons[1]; icons[0].Dispose(); }
             }
             catch (Exception)
             {

@@ -136,6 +136,7 @@ namespace VMMAP.Controls
                              font,
                              Brushes.Black,
                              new PointF(e.Bounds.X + posStrX, e.Bounds.Y + _DEF_MARGIN + i * (16) + _DEF_MARGIN));
+                font.Dispose();
 
             }
             // 線の削除
