@@ -188,12 +188,12 @@ namespace VMMAP
             model.Info.file_info.sts_szCalled_Name = model.PartnerName;
             model.Info.file_info.sts_bPlay = (byte)(model.Play ? 1 : 0);
             model.Info.file_info.sts_bProtect = (byte)(model.Protection ? 1 : 0);
-            // Same mark-bit rule as the system-response dialog: setting keeps all bits, clearing
-            // keeps only bit 7, e.g. 0x83 becomes 0x80.
+            // Same mark rule as the system-response dialog: setting keeps all bits, clearing
+            // writes 0 as the mark button does, since the list shows any nonzero byte as marked.
             if(model.Mark)
                 model.Info.file_info.sts_bFlg |= 0x01;
             else
-                model.Info.file_info.sts_bFlg &= 0x80;
+                model.Info.file_info.sts_bFlg = 0;
             model.Info.file_info.sts_szMemo = model.Memo;
 
             FileStatusInfo info = model.Info;

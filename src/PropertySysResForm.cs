@@ -211,13 +211,13 @@ namespace VMMAP
 
             //書き込み前の準備
             model.Info.file_info.sts_szCalled_Name = model.MessageName;
-            // Setting the mark ORs in bit 0 and keeps the other bits. Clearing keeps only bit 7,
-            // which drops bit 0 and every bit from 1 to 6. Example: 0x83 becomes 0x80 when cleared
-            // and stays 0x83 when set.
+            // Setting the mark ORs in bit 0 and keeps the other bits. Clearing writes 0 as the
+            // mark button does, since the list shows any nonzero byte as marked. Example: 0x83
+            // becomes 0 when cleared and stays 0x83 when set.
             if(model.Mark)
                 model.Info.file_info.sts_bFlg |= 0x01;
             else
-                model.Info.file_info.sts_bFlg &= 0x80;
+                model.Info.file_info.sts_bFlg = 0;
 
             //書き込み
             VMMAP.Models.FileStatusInfo model_Info = model.Info;
@@ -246,8 +246,7 @@ namespace VMMAP
                     if (model.Path.Contains(".aac"))
                     {
                         // The audio file is moved before its .vminf companion. If the second move
-                        // fails, the audio has the new name and the .vminf keeps the old one, and
-                        // the empty catch hides this from the user.
+                        // fails, the catch below moves the audio back to its old name.
                         System.IO.File.Move(model.Path, arrowPath);
                         string oldvminfPath = model.Path.Replace(".aac", ".vminf");
                         string newvminfPath = arrowPath.Replace(".aac", ".vminf");
@@ -257,6 +256,12 @@ namespace VMMAP
                 }
                 catch
                 {
+                    if (System.IO.File.Exists(arrowPath) && !System.IO.File.Exists(model.Path)) System.IO.File.Move(arrowPath, model.Path);
+                    System.Windows.Forms.MessageBox.Show(VMMAP.Properties.ResourceString.Property_InputError,
+                            VMMAP.Properties.ResourceString.Error,
+                            System.Windows.Forms.MessageBoxButtons.OK,
+                            System.Windows.Forms.MessageBoxIcon.Warning);
+                    return false;
                 }
             }
             else {

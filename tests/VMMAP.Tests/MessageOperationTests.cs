@@ -70,6 +70,47 @@ public class MessageOperationTests
     }
 
     [Fact]
+    public void PropertiesClearAMarkWhateverItsFlagByteAndReportARenameThatFails()
+    {
+        string folder = CreateDownloadFolder(out string[] messages);
+        string response = Path.Combine(folder, "outou", "202401151030_Mon_001_00000.aac");
+        foreach (string aac in new[] { messages[0], response })
+        {
+            byte[] record = Record(aac);
+            record[0] = 0x80;
+            File.WriteAllBytes(Path.ChangeExtension(aac, ".vminf"), record);
+        }
+        // A file already holds the name the system response is renamed to (this minute or the next).
+        foreach (DateTime t in new[] { DateTime.Now, DateTime.Now.AddMinutes(1) })
+        {
+            File.WriteAllBytes(Path.Combine(folder, "outou", t.ToString("yyyyMMddHHmm") + "_" + Utility.GetDayOfWeekName((int)t.DayOfWeek + 1, true) + "_001_00000.vminf"), new byte[] { 1 });
+        }
+        Action<Form> unmark = dialog =>
+        {
+            Field<CheckBox>(dialog, "CheckBoxMark").Checked = false;
+            Field<Button>(dialog, "ButtonOK").PerformClick();
+            dialog.Close();
+        };
+
+        using (var form = ShowMainForm(folder))
+        {
+            Select(Field<DataGridView>(form, "DataGridViewVoiceDataList"), messages[0]);
+            Answering(() => Field<ToolStripButton>(form, "ToolStripButtonPropertyOp").PerformClick(), unmark, Reply(DialogResult.Yes));
+            Assert.Equal(0, Record(messages[0])[0]);
+            form.Close();
+        }
+        using (var form = ShowMainForm(folder, "システム応答メッセージ", "システム応答メッセージ"))
+        {
+            Select(Field<DataGridView>(form, "DataGridViewVoiceDataList"), response);
+            var seen = Answering(() => Field<ToolStripButton>(form, "ToolStripButtonPropertyOp").PerformClick(), unmark, Reply(DialogResult.Yes), Reply(DialogResult.OK));
+            Assert.Equal("エラー", seen.Last().Split('|')[0]);
+            Assert.True(File.Exists(response));
+            Assert.Equal(0, Record(response)[0]);
+            form.Close();
+        }
+    }
+
+    [Fact]
     public void PlayOpensTheFilesAndMarksOnlyTheFirstPlayedUnlessTheAacPlayerIsWindowsMediaPlayer()
     {
         string folder = CreateDownloadFolder(out string[] messages);
