@@ -39,6 +39,10 @@ namespace VMMAP
 
         public bool IsRunning { get; set; }
 
+        // The download folder, read from TextBoxFolder on the UI thread before the rename runs on a
+        // pool thread.
+        private string EditFolder;
+
         public event EventHandler dataChanged;//イベントハンドラを登録
 
         public BoxNameChangeForm()
@@ -130,9 +134,20 @@ namespace VMMAP
             progressBar.Close();
             progressBar.Dispose();
 
-            MessageBox.Show(VMMAP.Properties.ResourceString.EditBoxName_CompleteMsg,
-                VMMAP.Properties.ResourceString.EditBoxName_CompleteTitle,
-                MessageBoxButtons.OK, MessageBoxIcon.Information);
+            // A rename stopped by an error has counted fewer rows than it was given. The dialog
+            // still ends with OK, so that the main form reloads the boxes renamed before the error.
+            if (EditCurrentCount < EditTotalCount)
+            {
+                MessageBox.Show(VMMAP.Properties.ResourceString.FolderMove_Failed,
+                    VMMAP.Properties.ResourceString.Error,
+                    MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+            else
+            {
+                MessageBox.Show(VMMAP.Properties.ResourceString.EditBoxName_CompleteMsg,
+                    VMMAP.Properties.ResourceString.EditBoxName_CompleteTitle,
+                    MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
 
             this.DialogResult = DialogResult.OK;
         }
@@ -326,6 +341,7 @@ namespace VMMAP
         public void EditBoxName(List<ListViewItem> ans, List<ListViewItem> ext)
         {
             IsRunning = true;
+            EditFolder = TextBoxFolder.Text;
             // Starts the rename on a thread-pool thread and returns at once; ButtonOK_Click
             // depends on IsRunning being set to true before this call, otherwise its wait loop
             // could exit immediately.
@@ -339,12 +355,15 @@ namespace VMMAP
                 {
                     RunEditBoxName(ans, ext);
                 });
-                // RunSynchronously runs the rename on the current pool thread, so its exceptions
-                // reach the catch here and IsRunning is always reset.
+                // RunSynchronously runs the rename on the current pool thread and keeps its
+                // exception in the task; Wait throws it into the catch here, and IsRunning is
+                // always reset.
                 task.RunSynchronously();
+                task.Wait();
             }
             catch
             {
+                // The rows counted so far tell ButtonOK_Click that the rename stopped.
             }
             finally
             {
@@ -367,11 +386,11 @@ namespace VMMAP
                     string newname = row.SubItems[1].Text;
                     // The first column holds the current box name and the second the edited one;
                     // the folder name equals the current box name.
-                    string oldDirectory = Path.Combine(TextBoxFolder.Text, "rusuroku", oldname);
+                    string oldDirectory = Path.Combine(EditFolder, "rusuroku", oldname);
 
                     if (fileManager.IsPcMakeFolder(oldDirectory) == 1)
                     {
-                        string newDirectory = Path.Combine(TextBoxFolder.Text, "rusuroku", newname);
+                        string newDirectory = Path.Combine(EditFolder, "rusuroku", newname);
                         if (newname != "" && oldDirectory != newDirectory)
                         {
                             Directory.Move(oldDirectory, newDirectory);
@@ -396,10 +415,10 @@ namespace VMMAP
                 {
                     string oldname = row.Text;
                     string newname = row.SubItems[1].Text;
-                    string oldDirectory = Path.Combine(TextBoxFolder.Text, "naisen", oldname);
+                    string oldDirectory = Path.Combine(EditFolder, "naisen", oldname);
                     if (fileManager.IsPcMakeFolder(oldDirectory) == 1)
                     {
-                        string newDirectory = Path.Combine(TextBoxFolder.Text, "naisen", newname);
+                        string newDirectory = Path.Combine(EditFolder, "naisen", newname);
                         if (newname != "" && oldDirectory != newDirectory)
                         {
                             Directory.Move(oldDirectory, newDirectory);
@@ -446,9 +465,9 @@ namespace VMMAP
                     };
                 }
             }
-            // Holds every target folder accepted so far, across both box kinds, so that two rows
+            // Holds every new name accepted so far, across both box kinds, so that two rows
             // renamed to the same name are rejected before any folder is moved.
-            var newDirectories = new List<string>();
+            var newNames = new List<string>();
             if (ans.Count > 0)
             {
                 foreach (ListViewItem row in ans)
@@ -485,14 +504,14 @@ namespace VMMAP
                                 bRet = false;
                                 break;
                             }
-                            if (newDirectories.Contains(newDirectory))
+                            if (newNames.Contains(newname))
                             {
                                 bRet = false;
                                 break;
                             }
                             else
                             {
-                                newDirectories.Add(newDirectory);
+                                newNames.Add(newname);
                             }
                         }
                     }
@@ -524,14 +543,14 @@ namespace VMMAP
                                 bRet = false;
                                 break;
                             }
-                            if (newDirectories.Contains(newDirectory))
+                            if (newNames.Contains(newname))
                             {
                                 bRet = false;
                                 break;
                             }
                             else
                             {
-                                newDirectories.Add(newDirectory);
+                                newNames.Add(newname);
                             }
                         }
                     }

@@ -143,6 +143,16 @@ public class BoxesTests
         Assert.Contains("102(経理)", Field<TreeView>(form, "TreeViewSelectBox").Nodes["内線ボックス"].Nodes.Cast<TreeNode>().Select(n => n.Text));
         Assert.Equal(1, new FileManager().IsPcMakeFolder(Path.Combine(folder, "rusuroku", "Note")));
         Assert.Equal(new[] { "Note" }, Texts(ContextItem(form, "DeleteCustomBox", "ForAnsweringMachineBox")));
+
+        // A folder move that fails (a file already has the new name) is reported, not shown as done.
+        File.WriteAllText(Path.Combine(folder, "rusuroku", "Late"), "");
+        seen = Answering(() => ((ToolStripMenuItem)Field<ContextMenuStrip>(form, "ContextSelectBox").Items["ChangeBoxName"]).PerformClick(), dialog =>
+        {
+            Field<ListView>(dialog, "ListViewAnsweringMachineBox").Items.Cast<ListViewItem>().Single(i => i.Text == "Note").SubItems[1].Text = "Late";
+            Field<Button>(dialog, "ButtonOK").PerformClick();
+        }, Reply(DialogResult.Yes), Reply(DialogResult.OK));
+        Assert.Equal("エラー|フォルダの移動に失敗しました。", seen[2]);
+        Assert.True(Directory.Exists(Path.Combine(folder, "rusuroku", "Note")));
     }
 
     [Fact]
