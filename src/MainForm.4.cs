@@ -113,7 +113,7 @@ namespace VMMAP
             }
 
             // Check file extension.
-            if (Path.GetExtension(newFilePath) != ".csv")
+            if (!string.Equals(Path.GetExtension(newFilePath), ".csv", StringComparison.OrdinalIgnoreCase))
             {
                 // Incorrect extension.
                 MessageBoxEx.Show(this, ResourceString.ExportListCsv_ErrorExport, ResourceString.ExportListCsv_ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);

@@ -1253,6 +1253,12 @@ namespace VMMAP
 		/// フックハンドル
 		/// </summary>
 		private static IntPtr hHook = (IntPtr)0;
+
+		/// <summary>
+		/// フックプロシージャのデリゲート
+		/// </summary>
+		/// <remarks>The hook holds only a native pointer to it, so this field keeps it from being collected while the hook is installed.</remarks>
+		private static readonly Win32Native.HOOKPROC hookProc = new Win32Native.HOOKPROC( HookProc );
 		#endregion
 
 		#region public
@@ -1273,7 +1279,7 @@ namespace VMMAP
 			// The CBT hook is installed for this thread only, just before the message box is
 			// created. The next window activated on this thread is therefore the message box
 			// itself. Its handle arrives as wParam in HookProc.
-			hHook = Win32Native.SetWindowsHookEx( new Win32Native.HOOKPROC( HookProc ), hInstance, threadId );
+			hHook = Win32Native.SetWindowsHookEx( hookProc, hInstance, threadId );
 			return MessageBox.Show( owner, text, caption, buttons, icon );
 		}
 		#endregion
