@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Collections.Generic;
 using System.Reflection;
+using System.Security.Cryptography;
 using System.Text;
 using VMMAP.Library;
 
@@ -213,6 +214,14 @@ namespace VMMAP.Models
                 ipAddr = ini.GetIniValue(szLoginSection, szIPadrEntry, string.Empty);
                 user = ini.GetIniValue(szLoginSection, szUserEntry, string.Empty);
                 pass = ini.GetIniValue(szLoginSection, szPassEntry, string.Empty);
+                try
+                {
+                    // 保護して保存したパスワードを戻す（保護していない以前の値は読んだまま使う）
+                    pass = Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(pass), null, DataProtectionScope.CurrentUser));
+                }
+                catch (Exception)
+                {
+                }
                 uint loginCheckInfo = ini.GetIniValue(szLoginSection, szCheckEntry, 0);
                 check = (loginCheckInfo == 1);
             }
@@ -220,7 +229,8 @@ namespace VMMAP.Models
             {
                 ini.SetIniValue(szLoginSection, szIPadrEntry, ipAddr);
                 ini.SetIniValue(szLoginSection, szUserEntry, user);
-                ini.SetIniValue(szLoginSection, szPassEntry, pass);
+                // パスワードはユーザー単位で保護してBase64で保存する
+                ini.SetIniValue(szLoginSection, szPassEntry, pass == string.Empty ? string.Empty : Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(pass), null, DataProtectionScope.CurrentUser)));
                 ini.SetIniValue(szLoginSection, szCheckEntry, check ? 1 : 0);
             }
         }

@@ -45,6 +45,22 @@ public class LoginTests
     }
 
     [Fact]
+    public void TheRememberedPasswordIsNotWrittenAsTypedAndReadsBack()
+    {
+        var ini = TestEnvironment.Ini();
+        // A VMMAP.ini written before holds the password as typed; it still reads as it is.
+        ini.SetIniValue("LOGIN", "PASS", "system1234");
+        ini.login.readIniFile();
+        Assert.Equal("system1234", ini.login.pass);
+
+        ini.login.writeIniFile();
+        Assert.DoesNotContain("system1234", File.ReadAllText(Path.Combine(TestEnvironment.Root, "VMMAP.ini")));
+        ini.login.pass = "";
+        ini.login.readIniFile();
+        Assert.Equal("system1234", ini.login.pass);
+    }
+
+    [Fact]
     public void AnIdleUnitIsLoggedOut()
     {
         using var unit = new StandInUnit();
