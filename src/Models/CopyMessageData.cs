@@ -331,8 +331,9 @@ namespace VMMAP.Models
                     }
                     catch
                     {
-                        // If the size cannot be read, the rest of this item is skipped, yet the
-                        // item is still counted as copied.
+                        // If the size cannot be read, the rest of this item is skipped and the
+                        // run is reported as not complete.
+                        dispNotCopy = true;
                         break;
                     }
                     // Rounds up to whole 4096-byte blocks plus one extra block. Example: 5000
@@ -341,7 +342,15 @@ namespace VMMAP.Models
                     if (VMMAP.Library.Utility.CheckDiskFreeSpace(savePath, chLen) == false)
                     {
                         outOfDiskSpace = true;
-
+                        // This file is not written, so the rollback must leave the target as it is.
+                        if (i == 0)
+                        {
+                            out_inf = "";
+                        }
+                        else
+                        {
+                            out_wav = "";
+                        }
                         break;
                     }
 
@@ -411,6 +420,7 @@ namespace VMMAP.Models
                         OverwriteFileName = Path.GetFileName(item);
                         // The UI polls DisplayOverwrite, shows the dialog, stores
                         // SelectOverwriteType and clears the flag; this thread waits up to cancel.
+                        SelectOverwriteType = OverwriteConfirmFormModel.OverwriteDialogResult.Cancel;
                         DisplayOverwrite = true;
                         while (DisplayOverwrite == true && CancelInstruction == false)
                         {
@@ -419,8 +429,8 @@ namespace VMMAP.Models
                         }
                         OverwriteFileName = "";
                         
-                        // SelectOverwriteType keeps its last value, so a cancel during the wait
-                        // acts on the previous answer.
+                        // SelectOverwriteType is reset before each prompt, so a cancel during the
+                        // wait acts as the dialog's cancel, not on the previous answer.
                         if (SelectOverwriteType == OverwriteConfirmFormModel.OverwriteDialogResult.Yes)
                         {
                             //
@@ -435,6 +445,7 @@ namespace VMMAP.Models
                                 }
                                 catch
                                 {
+                                    dispNotCopy = true;
                                 }
                             }
                             else
@@ -454,6 +465,7 @@ namespace VMMAP.Models
                                 }
                                 catch
                                 {
+                                    dispNotCopy = true;
                                 }
                             }
                             // suspendFlag lets the voice file of the same item overwrite without
@@ -475,6 +487,7 @@ namespace VMMAP.Models
                                 }
                                 catch
                                 {
+                                    dispNotCopy = true;
                                 }
                             }
                             else
@@ -494,6 +507,7 @@ namespace VMMAP.Models
                                 }
                                 catch
                                 {
+                                    dispNotCopy = true;
                                 }
                             }
                         }

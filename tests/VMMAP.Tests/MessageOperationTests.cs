@@ -4,6 +4,7 @@ using System.Text;
 using Microsoft.Win32;
 using VMMAP.Library;
 using VMMAP.Models;
+using Answer = VMMAP.OverwriteConfirmFormModel.OverwriteDialogResult;
 
 namespace VMMAP.Tests;
 
@@ -184,6 +185,71 @@ public class MessageOperationTests
         Assert.False(File.Exists(messages[1]) || File.Exists(Path.ChangeExtension(messages[1], ".vminf")));
         answer.Stop();
         form.Close();
+    }
+
+    /// <summary>Copies the messages into the folder as the main form does: each overwrite prompt gets the next answer (null: Cancel in the progress window).</summary>
+    private static CopyMessageData CopyTo(string target, List<string> messages, params Answer?[] answers)
+    {
+        var copy = new CopyMessageData();
+        var next = new Queue<Answer?>(answers);
+        Assert.True(copy.PreCheck(true, messages));
+        copy.CopyFileToSpecifiedFolder(true, messages, target);
+        TestEnvironment.PumpUntil(() =>
+        {
+            if (copy.DisplayOverwrite && !copy.CancelInstruction)
+            {
+                Answer? answer = next.Dequeue();
+                if (answer == null)
+                {
+                    copy.CancelInstruction = true;
+                }
+                else
+                {
+                    copy.SelectOverwriteType = answer.Value;
+                    copy.DisplayOverwrite = false;
+                }
+            }
+            return !copy.IsRunning;
+        });
+        return copy;
+    }
+
+    [Fact]
+    public void CopyOverEarlierCopiesOverwritesOnlyWhatItMayAndReportsWhatItCouldNot()
+    {
+        CreateDownloadFolder(out string[] messages);
+        string target = TestEnvironment.NewFolder("copy");
+        foreach (string message in messages)
+        {
+            TestEnvironment.AddMessage(target, Path.GetFileNameWithoutExtension(message), "01", "0999999999", "2023/12/01 08:00:00");
+        }
+        string[] copies = messages.Select(m => Path.Combine(target, Path.GetFileName(m))).ToArray();
+        byte[] earlier = Record(copies[1]);
+
+        // Yes for the first message, then Cancel in the progress window while the second one asks.
+        using (var copy = CopyTo(target, messages.ToList(), Answer.Yes, null))
+        {
+            Assert.Equal(Record(messages[0]), Record(copies[0]));
+            Assert.Equal(earlier, Record(copies[1]));
+        }
+
+        // Yes, but the record there is in use: the copy is not reported as complete.
+        using (File.Open(Path.ChangeExtension(copies[1], ".vminf"), FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+        using (var copy = CopyTo(target, new List<string> { messages[1] }, Answer.Yes))
+        {
+            Assert.DoesNotContain(CopyMessageData.ExecuteStatus.Complete, copy.ExecuteResultList);
+        }
+
+        // A voice file larger than the free space: the voice file already there stays.
+        using (var voice = File.OpenWrite(messages[0]))
+        {
+            voice.SetLength(1L << 43);
+        }
+        using (var copy = CopyTo(target, new List<string> { messages[0] }, Answer.Yes))
+        {
+            Assert.Equal(CopyMessageData.ExecuteStatus.ErrorOutOfDiskSpace, Assert.Single(copy.ExecuteResultList));
+            Assert.True(File.Exists(copies[0]));
+        }
     }
 
     [Fact]
