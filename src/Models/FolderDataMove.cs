@@ -69,7 +69,7 @@ namespace VMMAP.Models
                 });
 
                 // Runs on this same background thread, so Result is ready right away. If the move
-                // throws, the empty catch leaves FolderMoveResult at 0.
+                // throws, the catch reports it as a failed step (-3).
                 task.RunSynchronously();
 
                 // Obtain the return value of the folder move process
@@ -77,7 +77,7 @@ namespace VMMAP.Models
             }
             catch
             {
-
+                FolderMoveResult = -3;
             }
             finally
             {

@@ -188,5 +188,11 @@ public class BoxesTests
         }
         Assert.Equal(withSystemResponses, File.Exists(Path.Combine(folder, "outou", "202401151030_Mon_001_00000.vminf")));
         Assert.Empty(Field<TreeView>(form, "TreeViewSelectBox").Nodes["内線ボックス"].Nodes);
+
+        // With the download folder gone, the move fails and says so.
+        Directory.Delete(folder, true);
+        seen = Answering(() => Field<ToolStripMenuItem>(form, "ToolStripMenuItemMoveDataFromDownload").PerformClick(),
+            Reply(DialogResult.Yes), Reply(DialogResult.OK));
+        Assert.Equal("エラー|フォルダの移動に失敗しました。", seen[1]);
     }
 }
