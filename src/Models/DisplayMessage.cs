@@ -1107,8 +1107,7 @@ namespace VMMAP.Models
             {
                 // IsRunning is cleared in finally so the spinning wait loop in CreateRecordingData
                 // always ends, even when the load throws; the exception itself is swallowed, and
-                // RecordingSysResData then keeps whatever value it had when the throw happened,
-                // which may be null.
+                // RecordingSysResData then holds the table with the rows read before the throw.
                 IsRunning = false;
             }
         }
@@ -1201,6 +1200,9 @@ namespace VMMAP.Models
             var statusInfoCol = new DataColumn("FileStatusInfo");
             statusInfoCol.DataType = Type.GetType("VMMAP.Models.FileStatusInfo");
             data.Columns.Add(statusInfoCol);
+            // Set before any folder is read, so a load that throws still returns a table with
+            // these columns and the rows read so far.
+            RecordingSysResData = data;
 
             var fileManager = new FileManager();
 
@@ -1525,6 +1527,8 @@ namespace VMMAP.Models
             var statusInfo = new DataColumn("FileStatusInfo");
             statusInfo.DataType = Type.GetType("VMMAP.Models.FileStatusInfo");
             data.Columns.Add(statusInfo);
+            // As in ProcCreateRecordingData: a load that throws still returns a table with these columns.
+            RecordingSysResData = data;
 
             // Path.Combine returns just the folder name when CurrentFolder is empty, so an equal
             // result means no current folder is set, and an empty table is returned.
