@@ -13,7 +13,12 @@ Built on Debian's python3-pyftpdlib, with what the unit does beyond plain FTP (s
   * ABOR gets exactly one reply.
 A message is a pair <base>.vminf (its record: KEY=value lines, Shift-JIS) and <base>.vmdat (voice).
 
-Usage: unit.py DATA_FOLDER [--config unit.ini] [--port N] [--banner TEXT]
+Answers a real unit can also give, for tests of the program's relogin:
+  --fail RETR|NLST  answers the download of a response (RETR), or a file listing (NLST with a
+                    pattern), with "451 local error"; --fail-count N: only the first N of them.
+  --refuse-relogin  refuses (530) every login after the first one.
+
+Usage: unit.py DATA_FOLDER [--config unit.ini] [--port N] [--banner TEXT] [--fail CMD [--fail-count N]] [--refuse-relogin]
 The seed tree is created in DATA_FOLDER when it holds no rusuroku folder yet.
 """
 import argparse
@@ -24,7 +29,7 @@ import re
 import sys
 import time
 
-from pyftpdlib.authorizers import DummyAuthorizer
+from pyftpdlib.authorizers import AuthenticationFailed, DummyAuthorizer
 from pyftpdlib.handlers import FTPHandler
 from pyftpdlib.servers import FTPServer
 
@@ -75,9 +80,29 @@ def read_record(path):
         return {}
 
 
+class UnitAuthorizer(DummyAuthorizer):
+    refuse_relogin = False
+    logins = 0
+
+    def validate_authentication(self, username, password, handler):
+        super().validate_authentication(username, password, handler)
+        if self.refuse_relogin and self.logins > 0:
+            raise AuthenticationFailed('Login refused.')
+        self.logins += 1
+
+
 class UnitHandler(FTPHandler):
     timeout = 3600
     auth_failed_timeout = 0.1
+    fail_command = None
+    fail_count = -1
+
+    def _fail(self, cmd):
+        if cmd != self.fail_command or UnitHandler.fail_count == 0:
+            return False
+        UnitHandler.fail_count -= 1
+        self.respond('451 Requested action aborted: local error in processing.')
+        return True
 
     def pre_process_command(self, line, cmd, arg):
         if self.authenticated and cmd in ('NLST', 'RETR', 'DELE'):
@@ -106,6 +131,8 @@ class UnitHandler(FTPHandler):
         if pattern == '' or os.path.isdir(self.fs.ftp2fs(pattern)):
             folder = self.fs.ftp2fs(pattern or self.fs.cwd)
             paths = [os.path.join(folder, name) for name in sorted(os.listdir(folder))] if os.path.isdir(folder) else []
+        elif self._fail('NLST'):
+            return
         else:
             paths = self._matches(pattern)
         if not paths:
@@ -121,6 +148,8 @@ class UnitHandler(FTPHandler):
         self.push_dtp_data(''.join(lines).encode('cp932'), cmd='NLST')
 
     def unit_RETR(self, arg):
+        if self._fail('RETR'):
+            return
         matches = [p for p in self._matches(arg) if os.path.isfile(p)]
         if not matches:
             self.respond('550 No such file or directory.')
@@ -203,17 +232,22 @@ def main():
     parser.add_argument('--config', default=os.path.join(here, 'unit.ini'))
     parser.add_argument('--port', type=int)
     parser.add_argument('--banner')
+    parser.add_argument('--fail', choices=('RETR', 'NLST'))
+    parser.add_argument('--fail-count', type=int, default=-1)
+    parser.add_argument('--refuse-relogin', action='store_true')
     args = parser.parse_args()
     config = configparser.ConfigParser()
     config.read(args.config, encoding='utf-8')
     root = os.path.abspath(args.data)
     if not os.path.isdir(os.path.join(root, 'rusuroku')):
         seed(root)
-    authorizer = DummyAuthorizer()
+    authorizer = UnitAuthorizer()
+    authorizer.refuse_relogin = args.refuse_relogin
     for user, password in config['users'].items():
         authorizer.add_user(user, password, root, perm='elradfmwMT')
     UnitHandler.authorizer = authorizer
     UnitHandler.banner = args.banner or config['unit']['banner']
+    UnitHandler.fail_command, UnitHandler.fail_count = args.fail, args.fail_count
     server = FTPServer((config['unit']['host'], args.port or config['unit'].getint('port')), UnitHandler)
     print('unit ready', flush=True)
     server.serve_forever()

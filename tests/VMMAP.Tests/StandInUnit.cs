@@ -8,7 +8,8 @@ internal sealed class StandInUnit : IDisposable
 {
     private readonly Process process;
 
-    public StandInUnit(string host = "127.0.0.1", string banner = null)
+    /// <param name="options">unit.py options for answers a test needs (see the top of unit.py).</param>
+    public StandInUnit(string host = "127.0.0.1", string banner = null, string options = null)
     {
         Host = host;
         string folder = TestEnvironment.NewFolder("unit");
@@ -22,7 +23,7 @@ internal sealed class StandInUnit : IDisposable
         File.WriteAllText(hostConfig, File.ReadAllText(Path.Combine(root, "stubs", "device", "unit.ini")).Replace("host = 127.0.0.1", "host = " + host));
         var info = new ProcessStartInfo("/usr/bin/python3")
         {
-            Arguments = $"\"{Path.Combine(root, "stubs", "device", "unit.py")}\" \"{Data}\" --config \"{hostConfig}\"" + (banner == null ? "" : $" --banner \"{banner}\""),
+            Arguments = $"\"{Path.Combine(root, "stubs", "device", "unit.py")}\" \"{Data}\" --config \"{hostConfig}\"" + (banner == null ? "" : $" --banner \"{banner}\"") + (options == null ? "" : " " + options),
             UseShellExecute = false,
             RedirectStandardOutput = true,
             RedirectStandardError = true,
