@@ -525,7 +525,7 @@ namespace VMMAP.Comm
                 // Each listing runs in the directory just changed to, so the CWD steps must stay
                 // in this order: root, then /rusuroku, then /naisen.
                 result = GetAllFolderListSingleFolder(ref rootFolderList, "NLST");
-                if (result < 0) { return result; }
+                if (result != 0) { return result; }
                 /* ルスロクフォルダに移動 */
                 try
                 {
@@ -553,7 +553,7 @@ namespace VMMAP.Comm
                 // For the root and rusuroku listings a 550 is returned to the caller as a device
                 // error; only the naisen listing below treats 550 as empty.
                 result = GetAllFolderListSingleFolder(ref rusurokuFolderList, "NLST");
-                if (result < 0) { return result; }
+                if (result != 0) { return result; }
 
                 /* 内線フォルダに移動 */
                 try
