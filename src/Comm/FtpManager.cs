@@ -179,7 +179,7 @@ namespace VMMAP.Comm
 			// useSmp is false only from code that already holds smp, such as waitSuccessLogin.
 			if (useSmp == true)
 			{
-				smp.Wait(30000);
+				smp.Wait(smpWaitTime);
 			}
 
 			try
@@ -538,7 +538,7 @@ namespace VMMAP.Comm
 			this.FtpLogout(false);
 
 			// ログイン
-			if (this.FtpLogin() == FtpComm.eFTP_RESULT.PermitError)
+			if (this.FtpLogin() != FtpComm.eFTP_RESULT.Success)
 			{
 				// The half-open session is closed again, so the next attempt starts from a fresh
 				// connection.
@@ -1173,7 +1173,7 @@ namespace VMMAP.Comm
 				bool retryLogin = false;
 				// Repeats the listing while the helper reports a successful relogin; any non-zero
 				// result ends the whole download.
-				while (nRetryCnt < retryMax)
+				while (true)
 				{
 					retryLogin = false;
 					ret = this.getServerFileListDetail(pathFtp, ref szRcvBuff, ref retryLogin);
@@ -1220,6 +1220,8 @@ namespace VMMAP.Comm
 				// vmdat/vminfファイルを判定してファイル数と総ファイルサイズを算出
 				List<string> listDwnFiles = new List<string>();
 				ulong sizeTotal = 0;
+				nCnt = 0;
+				bfore.Clear();
 				ret = this.decodeFileListToVmdatFileCount(pathApp, fOutou, fmg, szRcvBuff, ref nCnt, ref sizeTotal, ref listDwnFiles, ref bfore, ref fExecDel);
 				if (ret != 0)
 				{
@@ -1255,7 +1257,6 @@ namespace VMMAP.Comm
 				total = nCnt;
 
 				//WHOLE DOWNLOAD
-				nRetryCnt = 0;
 				// Creates and uploads the cofile, starting over with a fresh cofile each time
 				// uploadCoFile reports a relogin.
 				while (nRetryCnt < retryMax)
@@ -2618,11 +2619,6 @@ namespace VMMAP.Comm
 						smp.Release();
 						CommonData.Instance.logoutTimer.StartTimer();
 						return ret;
-					}
-					if (retryLogin == true)
-					{
-						nRetryCnt = 0;
-						break;
 					}
 				}
 

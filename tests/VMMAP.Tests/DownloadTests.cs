@@ -24,10 +24,20 @@ public class DownloadTests : IDisposable
         unit.Dispose();
     }
 
-    private static void Run(Action start)
+    private static void Run(Action start, int seconds = 60)
     {
         start();
-        TestEnvironment.PumpUntil(() => !DownloadManager.Instance.IsRunning, 60);
+        TestEnvironment.PumpUntil(() => !DownloadManager.Instance.IsRunning, seconds);
+    }
+
+    /// <summary>Logs in to a stand-in unit started with the options instead (each relogin waits about a minute).</summary>
+    private StandInUnit FailingUnit(string options)
+    {
+        FtpManager.instance().FtpLogout(true);
+        unit.Dispose();
+        var failing = new StandInUnit(options: options);
+        Assert.Equal(0, FtpManager.instance().FtpLogin());
+        return failing;
     }
 
     private static string Result() =>
@@ -138,5 +148,37 @@ public class DownloadTests : IDisposable
             Directory.GetFiles(Path.Combine(unit.Data, "rusuroku", "01")).Select(Path.GetFileName).OrderBy(n => n));
         Assert.Equal(3, Record("rusuroku/01", "20240115103000_Mon_01_00001").file_info.sts_nDown);
         Assert.Equal(1, Record("rusuroku/01", "20240116090500_Tue_01_00002").file_info.sts_nDown);
+    }
+
+    [Fact]
+    public void AVoiceDownloadThatNeedsAReloginIsDoneAgainAndTheIdleLogoutWaitsForIt()
+    {
+        using var failing = FailingUnit("--fail RETR --fail-count 1");
+        CommonData.Instance.LoginStatus = true;
+        string voice = TestEnvironment.AddMessage(Path.Combine(folder, "rusuroku", "02"), "20240201120000_Thu_02_00001", "02", "0529998888", "2024/02/01 12:00:00", down: 0);
+
+        DownloadManager.Instance.DwnDatFile(new List<string> { voice });
+        // The response is on the unit: the download holds the connection until it has logged in again.
+        TestEnvironment.PumpUntil(() => Directory.GetFiles(Path.Combine(failing.Data, "rusuroku", "02"), "RESPONSE_*").Length > 0);
+        var idleLogout = Task.Run(() => typeof(LogoutTimer).GetMethod("OnTimer", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(CommonData.Instance.logoutTimer, null));
+        TestEnvironment.PumpUntil(() => !DownloadManager.Instance.IsRunning, 200);
+        idleLogout.Wait();
+
+        Assert.Equal("Complete", Result());
+        Assert.True(File.Exists(voice));
+        Assert.False(CommonData.Instance.LoginStatus);
+    }
+
+    [Theory]
+    [InlineData("--fail RETR", true)]                     // every relogin works, every response download fails
+    [InlineData("--fail NLST --refuse-relogin", false)]   // the listing fails, every relogin is refused
+    public void AUnitThatKeepsFailingEndsInACommunicationErrorAfterThreeRelogins(string options, bool voice)
+    {
+        using var failing = FailingUnit(options);
+
+        Run(() => DownloadManager.Instance.GetCheckedBoxFile(new List<string> { "02" }, new List<string>(),
+            voice ? DownloadManager.DownloadKind.VoiceInfo : DownloadManager.DownloadKind.Info), 300);
+
+        Assert.Equal("CommunicationError", Result());
     }
 }
