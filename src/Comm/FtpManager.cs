@@ -1584,7 +1584,9 @@ namespace VMMAP.Comm
 			string szRcvBuff = string.Empty;
 			bool retryLogin = false;
 			// サーバーファイルリスト取得
-			while (nRetryCnt < retryMax)
+			// Repeats the listing after each successful relogin; getServerFileList ends it with an
+			// error once the relogins are used up.
+			while (true)
 			{
 				retryLogin = false;
 				ret = this.getServerFileList(pathFtp, ref szRcvBuff, ref retryLogin);
