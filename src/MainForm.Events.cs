@@ -729,9 +729,10 @@ namespace VMMAP
                         FileStatusInfo curFileStatusInfo = (FileStatusInfo)item.Cells["FileStatusInfo"].Value;
                         string fullpath = (string)item.Cells["FullPath"].Value;
 
-                        // sts_bFlg is toggled in step with the mark column and written back
-                        // through FileManager, so the stored status follows the grid.
-                        if (curFileStatusInfo.file_info.sts_bFlg == 1)
+                        // sts_bFlg is toggled in step with the mark column (any nonzero byte shows
+                        // as marked) and written back through FileManager, so the stored status
+                        // follows the grid.
+                        if (curFileStatusInfo.file_info.sts_bFlg != 0)
                         {
                             curFileStatusInfo.file_info.sts_bFlg = 0;
                         }

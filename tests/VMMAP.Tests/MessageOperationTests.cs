@@ -56,17 +56,22 @@ public class MessageOperationTests
     public void MarkWritesTheMarkIntoTheRecordAndClearsItAgain()
     {
         string folder = CreateDownloadFolder(out string[] messages);
+        // The second record's flag byte is nonzero without bit 0: it shows as marked.
+        byte[] record = Record(messages[1]);
+        record[0] = 0x80;
+        File.WriteAllBytes(Path.ChangeExtension(messages[1], ".vminf"), record);
         using var form = ShowMainForm(folder);
         var grid = Field<DataGridView>(form, "DataGridViewVoiceDataList");
 
         Select(grid, messages[0]);
         Field<ToolStripButton>(form, "ToolStripButtonMarkOp").PerformClick();
         Assert.Equal(1, Record(messages[0])[0]);
-        Assert.Equal(0, Record(messages[1])[0]);
+        Assert.Equal(0x80, Record(messages[1])[0]);
 
-        Select(grid, messages[0]);
+        Select(grid, messages[0], messages[1]);
         Field<ToolStripButton>(form, "ToolStripButtonMarkOp").PerformClick();
         Assert.Equal(0, Record(messages[0])[0]);
+        Assert.Equal(0, Record(messages[1])[0]);
         form.Close();
     }
 
