@@ -274,6 +274,9 @@ namespace VMMAP.Models
                 isParentNodeExpanded[3] = treeV.Nodes[REC_BOX].IsExpanded;
                 isParentNodeExpanded[4] = treeV.Nodes[CST_BOX].IsExpanded;
             }
+            // The callers read SelectedNode after the rebuild, so no removed node may stay
+            // selected; Mono, unlike Windows, keeps a cleared node as the selection.
+            treeV.SelectedNode = null;
             treeV.Nodes.Clear();
 
             var cst_vw = new TreeNode(CST_VIW);

@@ -230,6 +230,10 @@ public class MessageOperationTests
         Assert.True(File.Exists(moved) && File.Exists(Path.ChangeExtension(moved, ".vminf")));
         Assert.False(File.Exists(messages[1]) || File.Exists(Path.ChangeExtension(messages[1], ".vminf")));
         answer.Stop();
+
+        // The copy rebuilt the box tree; changing the box names afterwards still works.
+        Assert.Equal(3, Answering(() => ((ToolStripMenuItem)Field<ContextMenuStrip>(form, "ContextSelectBox").Items["ChangeBoxName"]).PerformClick(),
+            dialog => Field<Button>(dialog, "ButtonOK").PerformClick(), Reply(DialogResult.Yes), Reply(DialogResult.OK)).Count);
         form.Close();
     }
 
