@@ -405,7 +405,7 @@ namespace VMMAP
                     }
 
                     // Counted once per row whether or not anything changed, so the progress value
-                    // always reaches EditTotalCount.
+                    // reaches EditTotalCount unless a row throws, which ButtonOK_Click reports.
                     EditCurrentCount++;
                 }
             }
