@@ -37,8 +37,7 @@ namespace VMMAP
                     iSelNodeIndex = TreeViewSelectBox.SelectedNode.Index;
                 }
 
-                DialogResult dlgres = form.ShowDialog();
-                if (dlgres == DialogResult.OK)
+                if (form.ShowDialog() == DialogResult.OK)
                 {
                     //移動・コピー時のサブメニュー更新
                     ChangeCopyMoveMenu();
@@ -75,9 +74,8 @@ namespace VMMAP
         //ダウンロードフォルダから移動
         private void MoveDataFromDownload()
         {
-            bool move_dlg = false;
             //移動先のパス取得
-            string DstPath = FolderDataMove.MakeDstFldName(move_dlg);
+            string DstPath = FolderDataMove.MakeDstFldName(false);
 
             //フォルダ移動確認メッセージボックス表示(はい:実行 いいえ:中止)
             if (MessageBox.Show(
@@ -344,8 +342,8 @@ namespace VMMAP
             }
         }
 
-        //DataGeidView用ソート・マーク・再生の場合は逆ソートも行う
-        private void DataGeidViewSortRows(int cindex, bool orderToggle)
+        //DataGridView用ソート・マーク・再生の場合は逆ソートも行う
+        private void DataGridViewSortRows(int cindex, bool orderToggle)
         {
             // A negative index, such as a click on the row-header column, sorts nothing.
             if (cindex < 0)
@@ -368,7 +366,7 @@ namespace VMMAP
             SortOrder sortOrder;
 
             //前回と同じ列の場合はソート向きを決定する
-            if (DataGeidViewOldSortColumnIndex == cindex)
+            if (DataGridViewOldSortColumnIndex == cindex)
             {
                 ListSortDirection direction;
 
@@ -377,13 +375,13 @@ namespace VMMAP
                 if (orderToggle)
                 {
                     direction =
-                        (DataGeidViewOldSortOrder == SortOrder.Descending) ?
+                        (DataGridViewOldSortOrder == SortOrder.Descending) ?
                             ListSortDirection.Ascending : ListSortDirection.Descending;
                 }
                 else
                 {
                     direction =
-                        (DataGeidViewOldSortOrder == SortOrder.Descending) ?
+                        (DataGridViewOldSortOrder == SortOrder.Descending) ?
                             ListSortDirection.Descending : ListSortDirection.Ascending;
                 }
 
@@ -396,9 +394,9 @@ namespace VMMAP
             }                       
 
             //他の列のソートグリフを消去
-            if (DataGeidViewOldSortColumnIndex >= 0 && DataGeidViewOldSortColumnIndex != cindex && DataGeidViewOldSortColumnIndex < DataGridViewVoiceDataList.Columns.Count)
+            if (DataGridViewOldSortColumnIndex >= 0 && DataGridViewOldSortColumnIndex != cindex && DataGridViewOldSortColumnIndex < DataGridViewVoiceDataList.Columns.Count)
             {
-                DataGridViewVoiceDataList.Columns[DataGeidViewOldSortColumnIndex].HeaderCell.SortGlyphDirection = SortOrder.None;
+                DataGridViewVoiceDataList.Columns[DataGridViewOldSortColumnIndex].HeaderCell.SortGlyphDirection = SortOrder.None;
             }
 
             SortOrder settingSortGlyphOrder;
@@ -424,14 +422,14 @@ namespace VMMAP
             }
 
             //現在選択中のファイル(フルパス)を保存
-            List<string> currrentRows = new List<string>();
+            List<string> currentRows = new List<string>();
             // Selected rows are remembered by FullPath because their row indexes change after
             // sorting. Hidden rows are skipped.
             foreach (DataGridViewRow currentSltRow in DataGridViewVoiceDataList.SelectedRows)
             {
                 if (currentSltRow.Visible == true)
                 {
-                    currrentRows.Add((string)currentSltRow.Cells["FullPath"].Value);
+                    currentRows.Add((string)currentSltRow.Cells["FullPath"].Value);
                 }
             }
 
@@ -440,8 +438,7 @@ namespace VMMAP
             DataView dv = ((DataTable)DataGridViewVoiceDataList.DataSource).DefaultView;
 
             // ソートの設定        
-            string gridvDispParam = columnName + (sortOrder == SortOrder.Ascending ? " ASC" : " DESC");
-            dv.Sort = gridvDispParam;
+            dv.Sort = columnName + (sortOrder == SortOrder.Ascending ? " ASC" : " DESC");
 
             //矢印グリフ再描画
             if (dgvColumn.SortMode != DataGridViewColumnSortMode.NotSortable)
@@ -457,8 +454,8 @@ namespace VMMAP
 
             //行の再選択処理
             DataGridViewVoiceDataList.ClearSelection();
-            currrentRows.Reverse();
-            foreach (string setvalue in currrentRows)
+            currentRows.Reverse();
+            foreach (string setvalue in currentRows)
             {
                 // Only the first visible row with a matching path is selected for each saved path.
                 foreach (DataGridViewRow accessRow in DataGridViewVoiceDataList.Rows)
@@ -475,8 +472,8 @@ namespace VMMAP
 
             // The column is stored only after a successful sort. The next call uses it to decide
             // whether this is the same column.
-            DataGeidViewOldSortColumnIndex = cindex;
-            DataGeidViewOldSortOrder = settingSortGlyphOrder;
+            DataGridViewOldSortColumnIndex = cindex;
+            DataGridViewOldSortOrder = settingSortGlyphOrder;
 
             //マーク付け・再生のソートの場合上を表示する
             if (orderToggle)

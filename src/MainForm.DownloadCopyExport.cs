@@ -96,10 +96,10 @@ namespace VMMAP
             VmmApIniFileData.instance().export.exName = Path.GetFileName(newFilePath) ?? string.Empty;
 
             // Check filepath.
-            int retrun_int = 0;
+            int driveResult = 0;
             // The folder and name are saved before these checks, so a rejected path is still
             // offered the next time the dialog opens.
-            if (!Library.Utility.Instance.ChkDrive(VmmApIniFileData.instance().export.exPath, true, ref retrun_int, false))
+            if (!Library.Utility.Instance.ChkDrive(VmmApIniFileData.instance().export.exPath, true, ref driveResult, false))
             {
                 return;
             }
@@ -130,7 +130,7 @@ namespace VMMAP
             form.Show(this);
 
             // Sort data grid. (since ExportListCsv component is not able to access DataGridViewColumn.)
-            var dataGridViewColumns = new List<ExportListCsv.CsvColumn>();
+            var csvColumns = new List<ExportListCsv.CsvColumn>();
 
             foreach (DataGridViewColumn column in DataGridViewVoiceDataList.Columns)
             {
@@ -143,11 +143,11 @@ namespace VMMAP
                     Text = column.HeaderText,
                     Visible = column.Visible,
                 };
-                dataGridViewColumns.Add(c);
+                csvColumns.Add(c);
             }
             // The columns are put in display order rather than creation order, so the CSV matches
             // what the user sees after reordering columns.
-            var columns = dataGridViewColumns.OrderBy(s => s.Index);
+            var columns = csvColumns.OrderBy(s => s.Index);
 
             var rows = new List<DataGridViewRow>();
             // omit hide row (filtered).
@@ -327,13 +327,13 @@ namespace VMMAP
 
                     // select replace folder.
 
-                    List<string> talkGroups = VmmApIniFileData.instance().disp.selFolder.ToList();
+                    List<string> folderHistory = VmmApIniFileData.instance().disp.selFolder.ToList();
 
                     // The loop keeps dropping missing folders and trying the first item in the
                     // combo box until it finds a folder that exists or the list is empty.
                     do
                     {
-                        foreach (string s in talkGroups)
+                        foreach (string s in folderHistory)
                         {
                             if (s == download_cb)
                             {
@@ -405,7 +405,7 @@ namespace VMMAP
                 DeleteFilterEdit();
 
                 // -1 means no sort column, so the next click on a header starts a fresh sort.
-                DataGeidViewOldSortColumnIndex = -1;
+                DataGridViewOldSortColumnIndex = -1;
 
                 // display information.
                 ChangeInformationList(TreeViewSelectBox.SelectedNode, true, true);
@@ -512,7 +512,7 @@ namespace VMMAP
                 {
                     // If the user cancels choosing a folder, the form is enabled again before the
                     // early return.
-                    if (!SelectDownloaFolder())
+                    if (!SelectDownloadFolder())
                     {
                         Enabled = true;
                         return;
@@ -674,12 +674,12 @@ namespace VMMAP
 
                             // If the total number of files exceeds the maximum, offer to move the folder.
 
-                            int i = DisplayMessage.Instance.GetTotalFileCount(string.Empty);              // Let’s count how many files 
+                            int totalFileCount = DisplayMessage.Instance.GetTotalFileCount(string.Empty);              // Let’s count how many files 
 
                             // The files are counted only after a complete download; moving is
                             // offered only when the count is strictly greater than
                             // MaxFolderMoveCount.
-                            if (i <= MaxFolderMoveCount)
+                            if (totalFileCount <= MaxFolderMoveCount)
                             {
                                 MessageBox.Show(ResourceString.Download_DownloadComplete, ResourceString.Download_Complete, MessageBoxButtons.OK, MessageBoxIcon.Information);
                             }
@@ -692,11 +692,11 @@ namespace VMMAP
                                 if (MessageBox.Show(string.Format(ResourceString.FolderMove_MaxConfirmMsg, Path.GetFileName(pathFolderDst)), ResourceString.FolderMove_ConfirmTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                                 {
                                     // To display progress bar.
-                                    var form2 = new ProgressBarForm(ProgressBarFormPresenter.DisplayType.Normal, ResourceString.FolderMove_MovingTitle, ResourceString.FolderMove_MovingMsg, false)
+                                    var moveProgressForm = new ProgressBarForm(ProgressBarFormPresenter.DisplayType.Normal, ResourceString.FolderMove_MovingTitle, ResourceString.FolderMove_MovingMsg, false)
                                     {
                                         StartPosition = FormStartPosition.CenterParent
                                     };
-                                    form2.Show(this);
+                                    moveProgressForm.Show(this);
 
                                     // move folder.
                                     FolderDataMove folderDataMove = new FolderDataMove
@@ -709,13 +709,13 @@ namespace VMMAP
                                     // waits for the move to finish.
                                     while (folderDataMove.IsRunning)
                                     {
-                                        form2.presenter.SetProgressBarOnlyMaximum(folderDataMove.FolderMoveTotalCount);
-                                        form2.presenter.SetProgressBarOnlyValue(folderDataMove.FolderMoveCurrentCount);
+                                        moveProgressForm.presenter.SetProgressBarOnlyMaximum(folderDataMove.FolderMoveTotalCount);
+                                        moveProgressForm.presenter.SetProgressBarOnlyValue(folderDataMove.FolderMoveCurrentCount);
                                         Application.DoEvents();
                                     }
 
-                                    form2.Close();
-                                    form2.Dispose();
+                                    moveProgressForm.Close();
+                                    moveProgressForm.Dispose();
 
                                     var resultFolderMove = folderDataMove.FolderMoveResult;
 
@@ -782,13 +782,13 @@ namespace VMMAP
 
             // Login no needed.
 
-            int retrun_int = 0;
+            int driveResult = 0;
             // The drive is checked only for a non-empty folder; an empty folder is caught by the
             // check just below.
             if (mainFolder != string.Empty)
             {
-                retrun_int = 0;
-                if (!Library.Utility.Instance.ChkDriveSetPath(mainFolder, true, ref retrun_int, false))
+                driveResult = 0;
+                if (!Library.Utility.Instance.ChkDriveSetPath(mainFolder, true, ref driveResult, false))
                 {
                     return;
                 }
@@ -823,9 +823,9 @@ namespace VMMAP
             }
 
             // Check drive.
-            retrun_int = 0;
+            driveResult = 0;
             // The drive is checked a second time, now for the box parent folder.
-            if (!Library.Utility.Instance.ChkDriveSetPath(mainFolder, true, ref retrun_int, false))
+            if (!Library.Utility.Instance.ChkDriveSetPath(mainFolder, true, ref driveResult, false))
             {
                 return;
             }
@@ -840,10 +840,10 @@ namespace VMMAP
                     Enabled = false;
 
                     // To display progress bar.
-                    string progressTile = copyFlag ? ResourceString.Copy : ResourceString.Move;
+                    string operationName = copyFlag ? ResourceString.Copy : ResourceString.Move;
                     // The progress form is created before PreCheck but shown only when PreCheck
                     // passes; it is closed and disposed in both cases.
-                    var form = new ProgressBarForm(ProgressBarFormPresenter.DisplayType.WithCancel, string.Format(ResourceString.CopyMessage_ProgressBarTitle, progressTile), string.Format(ResourceString.CopyMessage_ProgressBarText, progressTile), false)
+                    var form = new ProgressBarForm(ProgressBarFormPresenter.DisplayType.WithCancel, string.Format(ResourceString.CopyMessage_ProgressBarTitle, operationName), string.Format(ResourceString.CopyMessage_ProgressBarText, operationName), false)
                     {
                         StartPosition = FormStartPosition.CenterParent
                     };

@@ -29,9 +29,9 @@ namespace VMMAP
             {
                 return;
             }
-            var riparam = 0;
+            var driveResult = 0;
             // Drive connection check
-            if (!Utility.Instance.ChkDrive(String.Empty, true, ref riparam, false))
+            if (!Utility.Instance.ChkDrive(String.Empty, true, ref driveResult, false))
             {
                 return;
             }
@@ -176,12 +176,12 @@ namespace VMMAP
 
                 // Remove cell selection
                 this.DataGridViewVoiceDataList.CurrentCell = null;
-                var riparam = 0;
+                var columnIndex = 0;
                 // The loop keeps the index of the last selected column and uses it to restore the
                 // current cell. If no column is selected, it falls back to column 0.
                 foreach (var r in DataGridViewVoiceDataList.SelectedColumns)
                 {
-                    riparam = ((DataGridViewColumn)r).Index;
+                    columnIndex = ((DataGridViewColumn)r).Index;
                 }
                 // Clear all filtering
                 foreach (DataGridViewRow item in this.DataGridViewVoiceDataList.Rows)
@@ -191,7 +191,7 @@ namespace VMMAP
                     // When it is true, nothing is selected.
                     if (!settingFlg && this.DataGridViewVoiceDataList.CurrentCell == null)
                     {
-                        DataGridViewVoiceDataList.CurrentCell = item.Cells[riparam];
+                        DataGridViewVoiceDataList.CurrentCell = item.Cells[columnIndex];
                     }
                 }
                 // Disable filter flag
@@ -598,18 +598,18 @@ namespace VMMAP
                 {
                     //-----
                     // ① Drive connection check
-                    bool flag = false;
+                    bool playable = false;
                     String fullpath = (string)item.Cells["FullPath"].Value;
 
                     // Drive connection check
-                    var riparam = 0;
+                    var driveResult = 0;
                     // Empty system-response slots have no path; net48's GetDirectoryName throws on ""
                     String folder = fullpath == "" ? null : Path.GetDirectoryName(fullpath);
                     if (folder != null)
                     {
                         // If the drive check fails for any selected row, playback is abandoned
                         // entirely, including rows that were already collected.
-                        if (!Utility.Instance.ChkDriveSetPath(folder, true, ref riparam, false))
+                        if (!Utility.Instance.ChkDriveSetPath(folder, true, ref driveResult, false))
                         {
                             return;
                         }
@@ -625,7 +625,7 @@ namespace VMMAP
                             (string)item.Cells["Deleted"].Value == "3" || 
                             (string)item.Cells["Deleted"].Value == "7"))
                         {
-                            flag = true;
+                            playable = true;
                         }
                     }
                     else
@@ -633,10 +633,10 @@ namespace VMMAP
                         //  System response message selected
                         if (File.Exists(fullpath))
                         {
-                            flag = true;
+                            playable = true;
                         }
                     }
-                    if (flag)
+                    if (playable)
                     {
                         sortKeyList.Add(item.Index, fullpath);
                     }
@@ -893,9 +893,9 @@ namespace VMMAP
                 return;
             }
 
-            var riparam = 0;
+            var driveResult = 0;
             // Drive connection check
-            if (!Utility.Instance.ChkDrive(VmmApIniFileData.instance().folder.folder, true, ref riparam, false))
+            if (!Utility.Instance.ChkDrive(VmmApIniFileData.instance().folder.folder, true, ref driveResult, false))
             {
                 return;
             }
@@ -905,7 +905,7 @@ namespace VMMAP
             // "No" must be an integer string; int.Parse throws otherwise. The original string is
             // passed on to AddMessage, and the parsed number is used only in the overwrite prompt.
             var no = (string)DataGridViewVoiceDataList.SelectedRows[0].Cells["No"].Value;
-            var nono = int.Parse(no);
+            var messageNumber = int.Parse(no);
             if (DataGridViewVoiceDataList.SelectedRows[0].Cells["FullPath"].Value != null)
             {
                 fullpath = (string)DataGridViewVoiceDataList.SelectedRows[0].Cells["FullPath"].Value;
@@ -915,7 +915,7 @@ namespace VMMAP
             // Overwrite process for existing message
             if (fullpath != string.Empty)
             {
-                if (MessageBox.Show(string.Format(ResourceString.AddMessage_OverWriteQuestion, nono),
+                if (MessageBox.Show(string.Format(ResourceString.AddMessage_OverWriteQuestion, messageNumber),
                             ResourceString.AddMessage_Confirm, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No)
                 {
                     return;

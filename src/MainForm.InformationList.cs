@@ -124,7 +124,7 @@ namespace VMMAP
             }
 
             // System-response rows keep their natural order and cannot be sorted. Recording rows
-            // are sorted in code through DataGeidViewSortRows, which is why they use Programmatic
+            // are sorted in code through DataGridViewSortRows, which is why they use Programmatic
             // rather than Automatic.
             if (RecordingInformationListFlag == RecordingInformationType.SystemResponseMessage)
             {
@@ -162,7 +162,7 @@ namespace VMMAP
             {
                 // The remembered sort column is reapplied after filtering. Passing -1, as after a
                 // folder change, resets it.
-                DataGeidViewSortRows(DataGeidViewOldSortColumnIndex, false);
+                DataGridViewSortRows(DataGridViewOldSortColumnIndex, false);
             }
 
             //ツリーの更新で表示を切り替えた場合は画面の表示と選択行の記録を行わない
@@ -330,7 +330,7 @@ namespace VMMAP
         /// <summary>
         /// データフォルダーを選択
         /// </summary>
-        private bool SelectDownloaFolder()
+        private bool SelectDownloadFolder()
         {
             bool ResultFolder = false;
             string currentFolder = CommonData.Instance.CurrentFolder;
@@ -367,8 +367,7 @@ namespace VMMAP
             } while (Utility.PathIsNetworkPath(selectedPath) && MessageBox.Show(ResourceString.Download_ConfirmNetworkFolderText, ResourceString.Download_ConfirmDrive, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No);
 
             //デフォルトフォルダの設定
-            string? DefaultFolder = Path.GetDirectoryName(selectedPath);
-            VmmApIniFileData.instance().folder.folder = DefaultFolder ?? "";
+            VmmApIniFileData.instance().folder.folder = Path.GetDirectoryName(selectedPath) ?? "";
 
             // The folder is downloaded only when logged in and the manager accepts it as a target.
             // Otherwise it is opened as-is and the method returns true.
@@ -391,7 +390,7 @@ namespace VMMAP
                         VmmApIniFileData.instance().disp.disp[i] = "";
                     }
                     DeleteFilterEdit();
-                    DataGeidViewOldSortColumnIndex = -1;
+                    DataGridViewOldSortColumnIndex = -1;
                     // A null node falls back to ParentText and NodeText, which were just cleared,
                     // so the grid is emptied.
                     this.ChangeInformationList(TreeViewSelectBox.SelectedNode);
@@ -415,7 +414,7 @@ namespace VMMAP
                     VmmApIniFileData.instance().disp.disp[i] = "";
                 }
                 DeleteFilterEdit();
-                DataGeidViewOldSortColumnIndex = -1;
+                DataGridViewOldSortColumnIndex = -1;
                 this.ChangeInformationList(TreeViewSelectBox.SelectedNode);
                 TextBoxSelectBox.Text = ResourceString.SelectLeftTree;
                 return true;
@@ -435,8 +434,7 @@ namespace VMMAP
             var progressBar = new ProgressBarForm(ProgressBarFormPresenter.DisplayType.Normal, ResourceString.Download_DownloadingTitle, ResourceString.Download_DownloadingMsg, false);
             progressBar.StartPosition = FormStartPosition.CenterScreen;
 
-            string? DefaultFolder = Path.GetDirectoryName(selectedPath);
-            VmmApIniFileData.instance().folder.folder = DefaultFolder ?? "";
+            VmmApIniFileData.instance().folder.folder = Path.GetDirectoryName(selectedPath) ?? "";
 
             DownloadManager.Instance.DwnComp = false;
             progressBar.Show(this);
@@ -504,7 +502,7 @@ namespace VMMAP
             }
 
             string selectFolder = "";
-            if (!this.SelectSaveFoilder(ref selectFolder))
+            if (!this.SelectSaveFolder(ref selectFolder))
             {
                 return;
             }
@@ -586,13 +584,12 @@ namespace VMMAP
         /// <summary>
         /// ファイル保存先を指定
         /// </summary>
-        private bool SelectSaveFoilder(ref string selectFolder)
+        private bool SelectSaveFolder(ref string selectFolder)
         {
             do
             {
                 FolderBrowserDialogCommon.Description = ResourceString.GuidanceSpecifySaveFolder;
-                string defaultFolder = VmmApIniFileData.instance().wav.wsPath;
-                FolderBrowserDialogCommon.SelectedPath = defaultFolder;
+                FolderBrowserDialogCommon.SelectedPath = VmmApIniFileData.instance().wav.wsPath;
                 // A missing or empty saved path falls back to My Documents before the dialog
                 // opens.
                 if (FolderBrowserDialogCommon.SelectedPath == "" || !Directory.Exists(FolderBrowserDialogCommon.SelectedPath))

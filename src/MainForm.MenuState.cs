@@ -138,17 +138,17 @@ namespace VMMAP
                 // DropDownItems[2], whose first two children are disabled; reordering either menu
                 // in the designer silently shifts which items these indexes reach, and the casts
                 // assume ToolStripMenuItem at both levels.
-                var drd = ContextRecordingInformationRc.Items[3] as ToolStripMenuItem;
-                var drdd = drd!.DropDownItems[2] as ToolStripMenuItem;
-                var drddd = drdd!.DropDownItems;
-                drddd[0].Enabled = false;
-                drddd[1].Enabled = false;
+                var rcOperationMenu = ContextRecordingInformationRc.Items[3] as ToolStripMenuItem;
+                var rcEraseMenu = rcOperationMenu!.DropDownItems[2] as ToolStripMenuItem;
+                var rcEraseItems = rcEraseMenu!.DropDownItems;
+                rcEraseItems[0].Enabled = false;
+                rcEraseItems[1].Enabled = false;
                 // The voice information context menu is addressed by the same positions one level
                 // shallower: the first two children of Items[3].
-                var drdds = ContextRecordingInformationSr.Items[3] as ToolStripMenuItem;
-                var drddds = drdds!.DropDownItems;
-                drddds[0].Enabled = false;
-                drddds[1].Enabled = false;
+                var srEraseMenu = ContextRecordingInformationSr.Items[3] as ToolStripMenuItem;
+                var srEraseItems = srEraseMenu!.DropDownItems;
+                srEraseItems[0].Enabled = false;
+                srEraseItems[1].Enabled = false;
             }
             else
             {
@@ -245,8 +245,7 @@ namespace VMMAP
                 {
                     if (item is ToolStripMenuItem toolMenu)
                     {
-                        ToolStripItem wk = toolMenu;
-                        SetEnabledToolStripMenuItem(wk, false);
+                        SetEnabledToolStripMenuItem(toolMenu, false);
                     }
                 }
             }
@@ -474,13 +473,13 @@ namespace VMMAP
 
                 //詳細情報画像のコンテキストメニュー
                 ContextRecordingInformationRc.Items[2].Enabled = false;  //操作
-                // Only the first two entries of the delete submenu are disabled here; any further
+                // Only the first two entries of the operation submenu (copy and move) are disabled here; any further
                 // entries keep the enabled state set by the reset.
-                var sp1 = ContextRecordingInformationRc.Items[3] as ToolStripMenuItem;
-                var sp11 = sp1!.DropDownItems[0] as ToolStripMenuItem;
-                SetEnabledToolStripMenuItem(sp11, false);
-                var sp12 = sp1!.DropDownItems[1] as ToolStripMenuItem;
-                SetEnabledToolStripMenuItem(sp12, false);
+                var operationMenu = ContextRecordingInformationRc.Items[3] as ToolStripMenuItem;
+                var copyMenu = operationMenu!.DropDownItems[0] as ToolStripMenuItem;
+                SetEnabledToolStripMenuItem(copyMenu, false);
+                var moveMenu = operationMenu!.DropDownItems[1] as ToolStripMenuItem;
+                SetEnabledToolStripMenuItem(moveMenu, false);
                 ContextRecordingInformationRc.Items[5].Enabled = false;  //転送
                 if (TreeViewSelectBox.SelectedNode != null && TreeViewSelectBox.SelectedNode.Parent != null)
                 {
@@ -613,10 +612,10 @@ namespace VMMAP
                 //音声情報画像のコンテキストメニュー
                 ContextRecordingInformationSr.Items[0].Enabled = false;  //ベル
                 ContextRecordingInformationSr.Items[2].Enabled = false; //操作
-                ((ContextRecordingInformationSr.Items[3] as ToolStripMenuItem)!).Enabled = false;    //音声情報
-                (((ContextRecordingInformationSr.Items[3] as ToolStripMenuItem)!).DropDownItems[0] as ToolStripMenuItem)!.Enabled = false;
-                (((ContextRecordingInformationSr.Items[3] as ToolStripMenuItem)!).DropDownItems[1] as ToolStripMenuItem)!.Enabled = false;
-                (((ContextRecordingInformationSr.Items[3] as ToolStripMenuItem)!).DropDownItems[2] as ToolStripMenuItem)!.Enabled = false;
+                ContextRecordingInformationSr.Items[3].Enabled = false;    //音声情報
+                (ContextRecordingInformationSr.Items[3] as ToolStripMenuItem)!.DropDownItems[0].Enabled = false;
+                (ContextRecordingInformationSr.Items[3] as ToolStripMenuItem)!.DropDownItems[1].Enabled = false;
+                (ContextRecordingInformationSr.Items[3] as ToolStripMenuItem)!.DropDownItems[2].Enabled = false;
                 ContextRecordingInformationSr.Items[5].Enabled = false;  //転送
 
                 if (DataGridViewVoiceDataList.SelectedRows.Count > 1)

@@ -25,8 +25,8 @@ namespace VMMAP
         private bool ComboBoxDownloadFolderInitial = true;
 
         //一覧のソート情報（-1:ソートなし）
-        private int DataGeidViewOldSortColumnIndex = -1;
-        private SortOrder DataGeidViewOldSortOrder = SortOrder.None;
+        private int DataGridViewOldSortColumnIndex = -1;
+        private SortOrder DataGridViewOldSortOrder = SortOrder.None;
 
         //ダウンロードフォルダのピン止め
         private bool DownloadFolderPinnedFlag = false;
@@ -99,7 +99,7 @@ namespace VMMAP
             DataGridViewVoiceDataList.ColumnDisplayIndexChanged += DataGridViewVoiceDataList_ColumnDisplayIndexChanged;
             DataGridViewVoiceDataList.DataSourceChanged += DataGridViewVoiceDataList_DataSourceChanged;
             DataGridViewVoiceDataList.CellFormatting += DataGridViewVoiceDataList_CellFormatting;
-            ToolStripButtonSelectDownloadFolder.Click += (sender, e) => SelectDownloaFolder();
+            ToolStripButtonSelectDownloadFolder.Click += (sender, e) => SelectDownloadFolder();
             ToolStripButtonPinned.Click += ContextDownloadFolder_Click;
             ToolStripButtonUpdateDisplayDsp.Click += (sender, e) => UpdateCurrentViewByAd();
         }
@@ -144,7 +144,7 @@ namespace VMMAP
         {
             if (RecordingInformationListFlag == RecordingInformationType.RecordingMessage)
             {
-                DataGeidViewSortRows(e.ColumnIndex, true);
+                DataGridViewSortRows(e.ColumnIndex, true);
             }
         }
 

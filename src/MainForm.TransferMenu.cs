@@ -33,7 +33,7 @@ namespace VMMAP
             {
                 RunLogin(true);
             }
-            if (!CommonData.Instance.LoginStatus || (CommonData.Instance.CurrentFolder == string.Empty && !SelectDownloaFolder()))
+            if (!CommonData.Instance.LoginStatus || (CommonData.Instance.CurrentFolder == string.Empty && !SelectDownloadFolder()))
             {
                 return;
             }

@@ -25,7 +25,7 @@ namespace VMMAP
             for (int i = 0; i <= 6; i++)
             {
                 ToolStripMenuItem toolStripMenuItem = new ToolStripMenuItem();
-                ToolStripSeparator toolStripseparator = new ToolStripSeparator();
+                ToolStripSeparator separator = new ToolStripSeparator();
                 switch (i)
                 {
                 //カスタム表示
@@ -43,61 +43,61 @@ namespace VMMAP
                     // ClearCustomViewSetting.
                     while (j < 4)
                     {
-                        ToolStripMenuItem toolStripMenuItem2 = new ToolStripMenuItem();
-                        string text2 = toolStripMenuItem.Name;
+                        ToolStripMenuItem customViewItem = new ToolStripMenuItem();
+                        string parentName = toolStripMenuItem.Name;
                         switch (j)
                         {
                         case 0:
-                            toolStripMenuItem2.Name = text2 + "Custom1";
-                            toolStripMenuItem2.Text = ResourceString.Custom1;
+                            customViewItem.Name = parentName + "Custom1";
+                            customViewItem.Text = ResourceString.Custom1;
                             if (i == 0)
                             {
-                                toolStripMenuItem2.Click += EditingCustomView1_Click;
+                                customViewItem.Click += EditingCustomView1_Click;
                             }
                             else
                             {
-                                toolStripMenuItem2.Click += ClearCustomView1_Click;
+                                customViewItem.Click += ClearCustomView1_Click;
                             }
                             break;
                         case 1:
-                            toolStripMenuItem2.Name = text2 + "Custom2";
-                            toolStripMenuItem2.Text = ResourceString.Custom2;
+                            customViewItem.Name = parentName + "Custom2";
+                            customViewItem.Text = ResourceString.Custom2;
                             if (i == 0)
                             {
-                                toolStripMenuItem2.Click += EditingCustomView2_Click;
+                                customViewItem.Click += EditingCustomView2_Click;
                             }
                             else
                             {
-                                toolStripMenuItem2.Click += ClearCustomView2_Click;
+                                customViewItem.Click += ClearCustomView2_Click;
                             }
                             break;
                         case 2:
-                            toolStripMenuItem2.Name = text2 + "Custom3";
-                            toolStripMenuItem2.Text = ResourceString.Custom3;
+                            customViewItem.Name = parentName + "Custom3";
+                            customViewItem.Text = ResourceString.Custom3;
                             if (i == 0)
                             {
-                                toolStripMenuItem2.Click += EditingCustomView3_Click;
+                                customViewItem.Click += EditingCustomView3_Click;
                             }
                             else
                             {
-                                toolStripMenuItem2.Click += ClearCustomView3_Click;
+                                customViewItem.Click += ClearCustomView3_Click;
                             }
                             break;
                         case 3:
-                            toolStripMenuItem2.Name = text2 + "Custom4";
-                            toolStripMenuItem2.Text = ResourceString.Custom4;
+                            customViewItem.Name = parentName + "Custom4";
+                            customViewItem.Text = ResourceString.Custom4;
                             if (i == 0)
                             {
-                                toolStripMenuItem2.Click += EditingCustomView4_Click;
+                                customViewItem.Click += EditingCustomView4_Click;
                             }
                             else
                             {
-                                toolStripMenuItem2.Click += ClearCustomView4_Click;
+                                customViewItem.Click += ClearCustomView4_Click;
                             }
                             break;
                         }
-                        toolStripMenuItem.DropDownItems.Add(toolStripMenuItem2);
-                        checked { ++j; }
+                        toolStripMenuItem.DropDownItems.Add(customViewItem);
+                        j++;
                     }
                     break;
                 }
@@ -114,7 +114,7 @@ namespace VMMAP
                     int j = 0;
                     while (j < 2)
                     {
-                        ToolStripMenuItem toolStripMenuItem3 = new ToolStripMenuItem();
+                        ToolStripMenuItem boxKindItem = new ToolStripMenuItem();
                         switch (j)
                         {
                         case 0:
@@ -122,34 +122,34 @@ namespace VMMAP
                             // Sub-item 0 is for extension boxes and sub-item 1 is for
                             // answering-machine boxes. The Delete menu passes this as box kind 1
                             // or 2 to SetDeleteContextMenu.
-                            toolStripMenuItem3.Name = ((j == 0) ? "ForExtensionBox" : "ForAnsweringMachineBox");
-                            toolStripMenuItem3.Text = ((j == 0) ? ResourceString.ForExtensionBox : ResourceString.ForAnsweringMachineBox);
+                            boxKindItem.Name = ((j == 0) ? "ForExtensionBox" : "ForAnsweringMachineBox");
+                            boxKindItem.Text = ((j == 0) ? ResourceString.ForExtensionBox : ResourceString.ForAnsweringMachineBox);
                             if (i == 3)
                             {
                                 if (j == 0)
                                 {
-                                    toolStripMenuItem3.Click += ContextMenuStripMenu_CreateExtMenuClick;
+                                    boxKindItem.Click += ContextMenuStripMenu_CreateExtMenuClick;
                                 }
                                 else
                                 {
-                                    toolStripMenuItem3.Click += ContextMenuStripMenu_CreateAnsMenuClick;
+                                    boxKindItem.Click += ContextMenuStripMenu_CreateAnsMenuClick;
                                 }
                             }
                             else if(i == 4)
                             {
                                 if (j== 0)
                                 {
-                                    SetDeleteContextMenu(1, ref toolStripMenuItem3);
+                                    SetDeleteContextMenu(1, ref boxKindItem);
                                 }
                                 else
                                 {
-                                    SetDeleteContextMenu(2, ref toolStripMenuItem3);
+                                    SetDeleteContextMenu(2, ref boxKindItem);
                                 }
                             }
                             break;
                         }
-                        toolStripMenuItem.DropDownItems.Add(toolStripMenuItem3);
-                        checked { ++j; }
+                        toolStripMenuItem.DropDownItems.Add(boxKindItem);
+                        j++;
                     }
                         // This adds the Create/Delete box menu item to the strip at this point,
                         // and the shared step after the switch adds it again.
@@ -172,7 +172,7 @@ namespace VMMAP
                 // above is named but never added; only the separator goes into the strip.
                 if (i == 2 || i == 5)
                 {
-                    contextMenuStrip.Items.Add(toolStripseparator);
+                    contextMenuStrip.Items.Add(separator);
                 }
                 else
                 {
@@ -192,8 +192,8 @@ namespace VMMAP
                 //フィルター解除
                 DeleteFilterEdit();
 
-                //DataGeidの列表示位置を表示リストの順番にするためキャッシュをクリアする。
-                DataGeidViewOldSortColumnIndex = -1;
+                //DataGridの列表示位置を表示リストの順番にするためキャッシュをクリアする。
+                DataGridViewOldSortColumnIndex = -1;
 
                 // The sort cache is cleared just before the rebuild so the columns follow the
                 // display-list order for the newly selected node.
@@ -261,8 +261,8 @@ namespace VMMAP
                 // is in progress.
                 ColumnDisplayIndexChanging = true;
 
-                //DataGeidの列表示位置を表示リストの順番にするためキャッシュをクリアする。
-                DataGeidViewOldSortColumnIndex = -1;
+                //DataGridの列表示位置を表示リストの順番にするためキャッシュをクリアする。
+                DataGridViewOldSortColumnIndex = -1;
                 ChangeInformationList(TreeViewSelectBox.SelectedNode, false, true);
 
                 ColumnDisplayIndexChanging = false;
@@ -287,16 +287,16 @@ namespace VMMAP
         private void CustomViewSetting(int n)
         {
             //カスタムビュー設定画面
-            using (CustomViewForm cf1 = new CustomViewForm(n))
+            using (CustomViewForm customViewForm = new CustomViewForm(n))
             {
                 //OKボタンが押された場合
-                if (cf1.ShowDialog() == DialogResult.OK)
+                if (customViewForm.ShowDialog() == DialogResult.OK)
                 {
                     String disp;
 
                     //カスタムビュー設定の作成
-                    List<string> ansName = cf1.GetAnsStringList();
-                    List<string> extName = cf1.GetExtStringList();
+                    List<string> ansName = customViewForm.GetAnsStringList();
+                    List<string> extName = customViewForm.GetExtStringList();
                     disp = "";
                     // The display text joins each box list with commas. When both lists are
                     // present they are separated by a comma and two spaces. For example, answering
@@ -326,8 +326,8 @@ namespace VMMAP
 
                     //選択BOXの更新
                     //1行目の表示（ルートのノードの名前、子ノードの名前を連結したもの）
-                    String bc="";
-                    String bt="";
+                    String boxKindName="";
+                    String boxName="";
 
                     // For a root node, both parts of the heading are the node's own text. For a
                     // child node, the first part is the parent's text and the second is the
@@ -336,21 +336,21 @@ namespace VMMAP
                     {
                         if (TreeViewSelectBox.SelectedNode.Parent == null)
                         {
-                            bc = TreeViewSelectBox.SelectedNode.Text;
-                            bt = TreeViewSelectBox.SelectedNode.Text;
+                            boxKindName = TreeViewSelectBox.SelectedNode.Text;
+                            boxName = TreeViewSelectBox.SelectedNode.Text;
                         }
                         else
                         {
-                            bc = TreeViewSelectBox.SelectedNode.Parent.Text;
-                            bt = TreeViewSelectBox.SelectedNode.Text;
+                            boxKindName = TreeViewSelectBox.SelectedNode.Parent.Text;
+                            boxName = TreeViewSelectBox.SelectedNode.Text;
                         }
                     }
 
                     DeleteFilterEdit();
                     //テキストボックスの更新
-                    DisplayMessage.Instance.SetSelectBox(ref TextBoxSelectBox, bc, bt, LabelSize);
+                    DisplayMessage.Instance.SetSelectBox(ref TextBoxSelectBox, boxKindName, boxName, LabelSize);
                     // ソート情報を初期化しておく
-                    DataGeidViewOldSortColumnIndex = -1;
+                    DataGridViewOldSortColumnIndex = -1;
                     
                     // The sort-column cache is reset before rebuilding, so the grid columns come
                     // back in the order of the edited view rather than the last sort.
