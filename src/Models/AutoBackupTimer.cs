@@ -67,9 +67,6 @@ namespace VMMAP.Models
             //
             // タイマーを一時停止する
             _autobackup_timer.Stop();
-            // Always true here, so the finally block always re-arms the timer, subject only to the
-            // BakUpTmRun check inside StartTimer.
-            bool restartTimer = true;
             // Exceptions from the backup are swallowed so a failed run still reaches the finally
             // block and schedules the next check.
             try
@@ -85,10 +82,7 @@ namespace VMMAP.Models
             {
                 //
                 // バックアップを実施しない場合も、次のタイマー発火条件をチェックするため停止しない
-                if (restartTimer)
-                {
-                    StartTimer();
-                }
+                StartTimer();
             }
         }
     }

@@ -171,7 +171,7 @@ namespace VMMAP.Models
             // operation as running.
             this.IsRunning = true;
             // 複写処理を並列処理で実行する
-            Task task = Task.Run(() =>
+            Task.Run(() =>
             {
                 ExecuteTask(copyFlag, copyList, savePath);
             });
@@ -197,7 +197,7 @@ namespace VMMAP.Models
                 // RunSynchronously runs CopyData on this background thread; the Task wrapper adds
                 // no parallelism.
                 task.RunSynchronously();
-                bool wrtResult = task.Result;
+                _ = task.Result;
             }
             catch
             {
@@ -226,11 +226,11 @@ namespace VMMAP.Models
             string src = "";
             string fname = "";
             string out_fil = "";
-            string dst_inf = "";
+            string src_inf = "";
             string out_inf = "";
-            string dst_dat = "";
+            string src_dat = "";
             string out_dat = "";
-            string dst_wav = "";
+            string src_wav = "";
             string out_wav = "";
             bool result = false;
             bool allYes = false;
@@ -277,11 +277,11 @@ namespace VMMAP.Models
                 src = item;
                 fname = Path.GetFileName(item);
                 out_fil = Path.Combine(savePath, fname);
-                dst_inf = "";
+                src_inf = "";
                 out_inf = "";
-                dst_dat = "";
+                src_dat = "";
                 out_dat = "";
-                dst_wav = "";
+                src_wav = "";
                 out_wav = "";
 
                 //
@@ -304,7 +304,7 @@ namespace VMMAP.Models
                         // The out_/dst_ pairs record what was written for this item so
                         // ProcRemainingFiles can undo it on cancel or disk full.
                         out_inf = out_fil;
-                        dst_inf = src;
+                        src_inf = src;
                     }
                     else if ( i == 1)
                     {
@@ -316,7 +316,7 @@ namespace VMMAP.Models
                             continue;
                         }                       
                         out_wav = out_fil;
-                        dst_wav = src;
+                        src_wav = src;
                     }
                     long fl = 0;
                     try
@@ -537,7 +537,7 @@ namespace VMMAP.Models
                     if (this.CancelInstruction == true)
                     {
                         // 残り処理
-                        ProcRemainingFiles(copyFlag, out_inf, dst_inf, out_dat, dst_dat, out_wav, dst_wav);
+                        ProcRemainingFiles(copyFlag, out_inf, src_inf, out_dat, src_dat, out_wav, src_wav);
                         return false;
                     }
                 }
@@ -560,7 +560,7 @@ namespace VMMAP.Models
             }
             if (outOfDiskSpace == true)
             {
-                ProcRemainingFiles(copyFlag, out_inf, dst_inf, out_dat, dst_dat, out_wav, dst_wav);
+                ProcRemainingFiles(copyFlag, out_inf, src_inf, out_dat, src_dat, out_wav, src_wav);
             }
             //
             // 1秒待機する
@@ -651,15 +651,15 @@ namespace VMMAP.Models
         /// </summary>
         /// <param name="copyFlag">複写・移動の種別（true=複写、false=移動）</param>
         /// <param name="tmpDstInf">実行中断時の情報ファイル</param>
-        /// <param name="tmpOutInf">実行中断時の情報ファイル(-+0)</param>
+        /// <param name="tmpSrcInf">実行中断時の情報ファイル(-+0)</param>
         /// <param name="tmpDstDat">実行中断時の音声ファイル</param>
-        /// <param name="tmpOutDat">実行中断時の音声ファイル(-+0)</param>
+        /// <param name="tmpSrcDat">実行中断時の音声ファイル(-+0)</param>
         /// <param name="tmpDstWav">実行中断時の音声ファイル</param>
-        /// <param name="tmpOutWav">実行中断時の音声ファイル(-+0)</param>
+        /// <param name="tmpSrcWav">実行中断時の音声ファイル(-+0)</param>
         private void ProcRemainingFiles(bool copyFlag,
-            string tmpDstInf, string tmpOutInf,
-            string tmpDstDat, string tmpOutDat,
-            string tmpDstWav, string tmpOutWav)
+            string tmpDstInf, string tmpSrcInf,
+            string tmpDstDat, string tmpSrcDat,
+            string tmpDstWav, string tmpSrcWav)
         {
             // For a copy the target file is deleted; for a move it is moved back to the source.
             // Each path pair is skipped when empty or when the file is missing.
@@ -683,7 +683,7 @@ namespace VMMAP.Models
                     // 移動
                     try
                     {
-                        File.Move(tmpDstInf, tmpOutInf);
+                        File.Move(tmpDstInf, tmpSrcInf);
                     }
                     catch
                     {
@@ -710,7 +710,7 @@ namespace VMMAP.Models
                     // 移動
                     try
                     {
-                        File.Move(tmpDstDat, tmpOutDat);
+                        File.Move(tmpDstDat, tmpSrcDat);
                     }
                     catch
                     {
@@ -737,7 +737,7 @@ namespace VMMAP.Models
                     // 移動
                     try
                     {
-                        File.Move(tmpDstWav, tmpOutWav);
+                        File.Move(tmpDstWav, tmpSrcWav);
                     }
                     catch
                     {

@@ -40,7 +40,7 @@ namespace VMMAP.Models
         public const string InitFolderName = "新規フォルダー";
 
 
-        // #1:シングルトンインスタンスを作成
+        // シングルトンインスタンスを作成
         private static readonly CustomBoxFolder instance = new CustomBoxFolder();
 
         private CustomBoxFolder()
@@ -130,8 +130,7 @@ namespace VMMAP.Models
             // Length is counted in code page 932 bytes, so a double-byte character counts as two;
             // at most 20 bytes are allowed. With .NET 6 this encoding needs a code-pages provider
             // registered.
-            int len = Encoding.GetEncoding(932).GetByteCount(boxName);
-            if (len > 20)
+            if (Encoding.GetEncoding(932).GetByteCount(boxName) > 20)
             {
                 return Result;
             }
@@ -140,8 +139,7 @@ namespace VMMAP.Models
             // 入力値チェック
             //
             Result = ResultType.ErrorInputValue;
-            char[] invalidString = Path.GetInvalidFileNameChars();
-            if (boxName.IndexOfAny(invalidString) >= 0)
+            if (boxName.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0)
             {
                 return Result;
             }

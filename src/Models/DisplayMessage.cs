@@ -114,7 +114,7 @@ namespace VMMAP.Models
                 sysAllItemCount = 0;
                 foreach (DataGridViewRow row in gridV.Rows)
                 {
-                    if (row.Visible && (string)row.Cells["FullPAth"].Value != "")
+                    if (row.Visible && (string)row.Cells["FullPath"].Value != "")
                     {
                         sysAllItemCount++;
                     }
@@ -267,7 +267,7 @@ namespace VMMAP.Models
             // Expansion is saved only when the tree already has all five top nodes, which happens
             // only when a folder is configured. On a first build, or with four nodes, the previous
             // state is dropped.
-            if (parentNodeCount == 5)
+            if (parentNodeCount == TreeItemCount)
             {
                 isParentNodeExpanded[1] = treeV.Nodes[CST_VIW].IsExpanded;
                 isParentNodeExpanded[2] = treeV.Nodes[EXT_BOX].IsExpanded;
@@ -325,20 +325,20 @@ namespace VMMAP.Models
                 }
 
                 var name = Path.GetFileName(folder);
-                var id = name;
-                string label = "";
-                fileManager.ReadBoxName(folder, ref label);
+                var displayText = name;
+                string boxName = "";
+                fileManager.ReadBoxName(folder, ref boxName);
                 // A box with a stored name shows as "number(name)"; that display text is the label
                 // used elsewhere to find the item again.
-                if (label != "")
+                if (boxName != "")
                 {
-                    id = name + "(" + label + ")";
+                    displayText = name + "(" + boxName + ")";
                 }
 
-                NaisenItems.Add(new ItemFormat("N" + name, name, id));
-                var treeItem = new TreeNode(id);
+                NaisenItems.Add(new ItemFormat("N" + name, name, displayText));
+                var treeItem = new TreeNode(displayText);
 
-                treeItem.Name = id;
+                treeItem.Name = displayText;
 
                 ext_box.Nodes.Add(treeItem);
             }
@@ -362,19 +362,19 @@ namespace VMMAP.Models
                 // Answering-machine ids carry an "R" prefix before the folder name, while the name
                 // field holds the plain folder name used when paths are built.
                 var name = "R" + Path.GetFileName(folder);
-                var id = name;
-                string label = "";
-                fileManager.ReadBoxName(folder, ref label);
-                if (label != "")
+                var displayText = name;
+                string boxName = "";
+                fileManager.ReadBoxName(folder, ref boxName);
+                if (boxName != "")
                 {
-                    id = name + "(" + label + ")";
+                    displayText = name + "(" + boxName + ")";
                 }
 
                 RusuItems.Add(
-                    new ItemFormat(name, Path.GetFileName(folder), id));
-                var treeItem = new TreeNode(id);
+                    new ItemFormat(name, Path.GetFileName(folder), displayText));
+                var treeItem = new TreeNode(displayText);
 
-                treeItem.Name = id;
+                treeItem.Name = displayText;
 
                 rec_box.Nodes.Add(treeItem);
             }
@@ -409,7 +409,7 @@ namespace VMMAP.Models
                 treeV.Enabled = false;
             }
 
-            if (parentNodeCount == 5)
+            if (parentNodeCount == TreeItemCount)
             {
                 if (isParentNodeExpanded[1])
                 {
@@ -475,20 +475,20 @@ namespace VMMAP.Models
                 SetSelectBox(ref textB, parentText, nodeText, labelSize);
             }
         }
-        double getStrWidht(string str, Label labelSize)
+        double getStrWidth(string str, Label labelSize)
         {
             labelSize.Text = str;
-            var strWidth = str.Length;
+            var strLength = str.Length;
             // This does not measure pixels. It returns the label width minus the character count,
             // or the full label width if the string is longer than the label. Setting the label
             // text here can also change that width when the label auto-sizes.
-            if (strWidth * 1 > labelSize.Width)
+            if (strLength * 1 > labelSize.Width)
             {
                 return labelSize.Width;
             }
             else
             {
-                return (labelSize.Width - strWidth * 1);
+                return (labelSize.Width - strLength * 1);
             }
         }
         // すべて選択ボックスのフォルダ名を返す
@@ -527,18 +527,17 @@ namespace VMMAP.Models
                     var extBox = "";
 
                     double w = 0;
-                    Size s = textB.ClientSize;
-                    int m_length = s.Width;
+                    int m_length = textB.ClientSize.Width;
 
                     var boxname = string.Empty;
 
                     var Pad = false;
-                    // Wrapping estimate: w adds up a value per name from getStrWidht, and once it
+                    // Wrapping estimate: w adds up a value per name from getStrWidth, and once it
                     // reaches the text box client width, a line break goes after the next comma.
                     // The starting offsets make room for the "box type:" prefix.
-                    w = getStrWidht(ResourceString.AnsweringMachineBox + ":", labelSize) - 25;// 回転光が文字列の一部と重なって表示される場合があるのでマージンをとる
+                    w = getStrWidth(ResourceString.AnsweringMachineBox + ":", labelSize) - 25;// 回転光が文字列の一部と重なって表示される場合があるのでマージンをとる
                     Pad = false;
-                    foreach (var s1 in ansStr)
+                    foreach (var ansFolder in ansStr)
                     {
                         if (defaultBox != string.Empty)
                         {
@@ -550,19 +549,19 @@ namespace VMMAP.Models
                             }
                         }
 
-                        boxname = Path.GetFileName(s1);
+                        boxname = Path.GetFileName(ansFolder);
                         defaultBox += boxname;
 
-                        w = w + getStrWidht(boxname + ",", labelSize);
+                        w = w + getStrWidth(boxname + ",", labelSize);
                         if (m_length <= w)
                         {
                             Pad = true;
                             w = 0;
                         }
                     }
-                    w = getStrWidht(ResourceString.ExtensionBox + ":", labelSize) - 5;
+                    w = getStrWidth(ResourceString.ExtensionBox + ":", labelSize) - 5;
                     Pad = false;
-                    foreach (var s2 in extStr)
+                    foreach (var extFolder in extStr)
                     {
                         if (extBox != string.Empty)
                         {
@@ -574,10 +573,10 @@ namespace VMMAP.Models
                             }
                         }
 
-                        boxname = Path.GetFileName(s2);
-                        extBox += Path.GetFileName(s2);
+                        boxname = Path.GetFileName(extFolder);
+                        extBox += Path.GetFileName(extFolder);
 
-                        w = w + getStrWidht(boxname + ",", labelSize);
+                        w = w + getStrWidth(boxname + ",", labelSize);
                         if (m_length <= w)
                         {
                             Pad = true;
@@ -653,12 +652,12 @@ namespace VMMAP.Models
                     }
                     break;
                 case CST_BOX:
-                    string fullpath = Path.Combine(Path.Combine(CommonData.Instance.CurrentFolder, ResourceString.NaisenFolderName), nText);
+                    string path_n = Path.Combine(Path.Combine(CommonData.Instance.CurrentFolder, ResourceString.NaisenFolderName), nText);
                     string path_r = Path.Combine(Path.Combine(CommonData.Instance.CurrentFolder, ResourceString.RusurokuFolderName), nText);
                     // A custom box name counts only if it exists as a folder under either the
                     // extension or answering-machine folder. Otherwise the name is cleared, and
                     // the empty id below brings up the select-from-tree prompt.
-                    if (!Library.Utility.PathIsDirectory(fullpath) && !Library.Utility.PathIsDirectory(path_r))
+                    if (!Library.Utility.PathIsDirectory(path_n) && !Library.Utility.PathIsDirectory(path_r))
                     {
                         nText = "";
                     }
@@ -823,9 +822,9 @@ namespace VMMAP.Models
             // Columns named in the ini column list are shown and ordered after the mark column,
             // starting from display index 1. An empty entry stops the inner scan for that slot, so
             // an empty slot matches nothing.
-            for (var i = 0; i < 13; i++)
+            for (var i = 0; i < VmmApIniFileData.DISP_INFO.COLUM_NUM_MAX; i++)
             {
-                for (var j = 0; j < 13; j++)
+                for (var j = 0; j < VmmApIniFileData.DISP_INFO.COLUM_NUM_MAX; j++)
                 {
                     // Only the first 13 columns can be matched; columns 13 to 17 stay hidden
                     // whatever the ini says.
@@ -845,9 +844,9 @@ namespace VMMAP.Models
 
             // The deleted-column list continues the same display order but hides each column it
             // matches, so hidden columns sit after all the visible ones.
-            for (var i = 0; i < 13; i++)
+            for (var i = 0; i < VmmApIniFileData.DISP_INFO.COLUM_NUM_MAX; i++)
             {
-                for (var j = 0; j < 13; j++)
+                for (var j = 0; j < VmmApIniFileData.DISP_INFO.COLUM_NUM_MAX; j++)
                 {
                     if (gridV.Columns[j].HeaderText == ConvIniToHeader(VmmApIniFileData.instance().disp.delColum[i]))
                     {
@@ -1094,13 +1093,13 @@ namespace VMMAP.Models
         {
             try
             {
-                var task1 = new Task(
+                var task = new Task(
                     () =>
                     this.ProcCreateRecordingData(dispNo, id));
                 // RunSynchronously runs the load on this pool thread, so IsRunning is cleared only
                 // after ProcCreateRecordingData has returned and RecordingSysResData is already
                 // set.
-                task1.RunSynchronously();
+                task.RunSynchronously();
             }
             catch
             {
@@ -1119,10 +1118,10 @@ namespace VMMAP.Models
         {
             try
             {
-                var task1 = new Task(
+                var task = new Task(
                     () =>
                     this.ProcCreateSysResData(dispNo));
-                task1.RunSynchronously();
+                task.RunSynchronously();
             }
             catch
             {
@@ -1262,9 +1261,9 @@ namespace VMMAP.Models
                 if (BoxDirs.Count == 0)
                 {
                     //フォルダ情報.vmicに内線ボックスの情報はないため、強制的に全部みる
-                    var path1 = Path.Combine(CommonData.Instance.CurrentFolder, ResourceString.NaisenFolderName);
+                    var naisenPath = Path.Combine(CommonData.Instance.CurrentFolder, ResourceString.NaisenFolderName);
                     var AllpathList = new List<string>();
-                    Utility.Instance.GetAllFolderFromFolder(ref AllpathList, path1);
+                    Utility.Instance.GetAllFolderFromFolder(ref AllpathList, naisenPath);
                     foreach (var item in AllpathList)
                     {
                         if (fileManager.IsPcMakeFolder(item) == 1)
@@ -1277,9 +1276,9 @@ namespace VMMAP.Models
                         }
                     }
 
-                    var path2 = Path.Combine(CommonData.Instance.CurrentFolder, ResourceString.RusurokuFolderName);
+                    var rusuPath = Path.Combine(CommonData.Instance.CurrentFolder, ResourceString.RusurokuFolderName);
                     AllpathList = new List<string>();
-                    Utility.Instance.GetAllFolderFromFolder(ref AllpathList, path2);
+                    Utility.Instance.GetAllFolderFromFolder(ref AllpathList, rusuPath);
                     foreach (var item in AllpathList)
                     {
                         if (fileManager.IsPcMakeFolder(item) == 1)
@@ -1467,21 +1466,21 @@ namespace VMMAP.Models
                 currentIndex += index;
                 while (true)
                 {
-                    string t = parentFolder;
+                    string boxPath = parentFolder;
                     index = boxNames.IndexOf(",");
                     if (index == -1)
                     {
                         boxNames = boxNames.Replace("?", ",");
-                        t = Path.Combine(t, boxNames);
-                        if (Directory.Exists(t))
+                        boxPath = Path.Combine(boxPath, boxNames);
+                        if (Directory.Exists(boxPath))
                         {
                             if (isExtBox)
                             {
-                                listExt.Add(t);
+                                listExt.Add(boxPath);
                             }
                             else
                             {
-                                listAns.Add(t);
+                                listAns.Add(boxPath);
                             }
                         }
                         currentIndex += boxNames.Length;
@@ -1491,16 +1490,16 @@ namespace VMMAP.Models
                     string boxName = boxNames.Substring(0, index);
                     boxName = boxName.Replace("?", ",");
 
-                    t = Path.Combine(t, boxName);
-                    if (Directory.Exists(t))
+                    boxPath = Path.Combine(boxPath, boxName);
+                    if (Directory.Exists(boxPath))
                     {
                         if (isExtBox)
                         {
-                            listExt.Add(t);
+                            listExt.Add(boxPath);
                         }
                         else
                         {
-                            listAns.Add(t);
+                            listAns.Add(boxPath);
                         }
                     }
                     boxNames = boxNames.Substring(index + 1);
@@ -1514,7 +1513,7 @@ namespace VMMAP.Models
             var data = new DataTable();
             var fileManager = new FileManager();
 
-            var status = new List<FileStatusInfo>();
+            var statusInfos = new List<FileStatusInfo>();
 
             var path = Path.Combine(CommonData.Instance.CurrentFolder, ResourceString.OutouFolderName);
 
@@ -1527,9 +1526,9 @@ namespace VMMAP.Models
             data.Columns.Add(new DataColumn("MessageName"));
             data.Columns.Add(new DataColumn("FileName"));
             data.Columns.Add(new DataColumn("FullPath"));
-            var statusInfo = new DataColumn("FileStatusInfo");
-            statusInfo.DataType = Type.GetType("VMMAP.Models.FileStatusInfo");
-            data.Columns.Add(statusInfo);
+            var statusInfoCol = new DataColumn("FileStatusInfo");
+            statusInfoCol.DataType = Type.GetType("VMMAP.Models.FileStatusInfo");
+            data.Columns.Add(statusInfoCol);
             // As in ProcCreateRecordingData: a load that throws still returns a table with these columns.
             RecordingSysResData = data;
 
@@ -1541,15 +1540,13 @@ namespace VMMAP.Models
                 return;
             }
 
-            if (fileManager.ReadInfoAll(path, ref status) < 0)
+            if (fileManager.ReadInfoAll(path, ref statusInfos) < 0)
             {
                 RecordingSysResData = data;
                 return;
             }
 
-            Int64 count = 0;
-            count += fileManager.GetFileCount(path);
-            OpenTotalCount = (int)count;
+            OpenTotalCount = (int)fileManager.GetFileCount(path);
 
             sysAllItemCount = 0;
 
@@ -1559,22 +1556,22 @@ namespace VMMAP.Models
             for (int i = 1; i <= SysResMsgMax; i++)
             {
                 bool matched = false;
-                foreach (var s in status)
+                foreach (var statusInfo in statusInfos)
                 {
                     // 応答メッセ
-                    if (s.file_info.sts_szBoxNo == i.ToString("000"))
+                    if (statusInfo.file_info.sts_szBoxNo == i.ToString("000"))
                     {
                         sysAllItemCount++;
 
                         var dtRow = data.NewRow();
                         dtRow[0] = i.ToString("000");
-                        dtRow[1] = (s.file_info.sts_bFlg != 0) ? " " : "";
-                        dtRow[2] = (s.file_info.sts_bPlay != 0) ? CheckedImg : null;
-                        dtRow[3] = s.file_info.sts_szRecTime;
-                        dtRow[4] = s.file_info.sts_szCalled_Name;
-                        dtRow[5] = Path.GetFileName(s.file_info.sts_szFileNm);
-                        dtRow[6] = s.file_info.sts_szFileNm;
-                        dtRow[7] = s;
+                        dtRow[1] = (statusInfo.file_info.sts_bFlg != 0) ? " " : "";
+                        dtRow[2] = (statusInfo.file_info.sts_bPlay != 0) ? CheckedImg : null;
+                        dtRow[3] = statusInfo.file_info.sts_szRecTime;
+                        dtRow[4] = statusInfo.file_info.sts_szCalled_Name;
+                        dtRow[5] = Path.GetFileName(statusInfo.file_info.sts_szFileNm);
+                        dtRow[6] = statusInfo.file_info.sts_szFileNm;
+                        dtRow[7] = statusInfo;
                         data.Rows.Add(dtRow);
                         matched = true;
 

@@ -102,7 +102,7 @@ namespace VMMAP.Models
             /// bytes hold 5 characters and 520 bytes hold 260. All sizes are even so no character
             /// is split.
             /// </summary>
-            private const int SIZE_sts_szBoxN = 10;
+            private const int SIZE_sts_szBoxNo = 10;
             private const int SIZE_sts_szBoxName = 42;
             private const int SIZE_sts_szCalled_Num = 66;
             private const int SIZE_sts_szCalled_Name = 66;
@@ -119,7 +119,7 @@ namespace VMMAP.Models
                 _sts_nDown = 0;
                 _sts_bProtect = 0;
 
-                _sts_szBoxNo = new byte[SIZE_sts_szBoxN];
+                _sts_szBoxNo = new byte[SIZE_sts_szBoxNo];
                 _sts_szBoxName = new byte[SIZE_sts_szBoxName];
                 _sts_szCalled_Num = new byte[SIZE_sts_szCalled_Num];
                 _sts_szCalled_Name = new byte[SIZE_sts_szCalled_Name];

@@ -184,17 +184,16 @@ namespace VMMAP.Models
             {
                 return (-3);
             }
-            var cnt = dirlist.Count;
             try
             {
                 // dirlist holds the old source paths. Creating them again gives an empty copy of
                 // the original folder tree. Children are listed before their parents, and
                 // CreateDirectory builds any missing parents.
-                foreach (string l in dirlist)
+                foreach (string dirPath in dirlist)
                 {
-                    if (l != string.Empty)
+                    if (dirPath != string.Empty)
                     {
-                        Directory.CreateDirectory(l);
+                        Directory.CreateDirectory(dirPath);
                     }
                 }
             }
@@ -204,23 +203,23 @@ namespace VMMAP.Models
             }
 
             //Copy inf.ini using a slightly complicated method
-            foreach (string l in inflist)
+            foreach (string infPath in inflist)
             {
-                if (l != string.Empty)
+                if (infPath != string.Empty)
                 {
-                    string sorceInf = l;
+                    string sourceInf = infPath;
                     if (bComm)
                     {
                         // Replace changes every match of the source path within the string, not
                         // only the leading one.
-                        sorceInf = sorceInf.Replace(srcFullName, dstFullName);
+                        sourceInf = sourceInf.Replace(srcFullName, dstFullName);
                     }
                     else
                     {
-                        sorceInf = sorceInf.Replace(srcFullName, dstFullName);
+                        sourceInf = sourceInf.Replace(srcFullName, dstFullName);
                     }
 
-                    File.Copy(sorceInf, l, true);
+                    File.Copy(sourceInf, infPath, true);
                 }
             }
 

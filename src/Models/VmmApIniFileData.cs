@@ -68,8 +68,8 @@ namespace VMMAP.Models
         public const string szHindoEntry = "HINDO";
         public const string szYoubiEntry = "YOUBI";
         public const string szHiEntry = "HI";
-        public const string szJikoubiHHEntry = "JIKOKUHH";
-        public const string szJikoubiMMEntry = "JIKOKUMM";
+        public const string szJikokuHHEntry = "JIKOKUHH";
+        public const string szJikokuMMEntry = "JIKOKUMM";
         public const string szZenkaiBiEntry = "ZENKAIBI";
         public const string szZenkaiKaEntry = "ZENKAIKA";
         public const string szYoteibiEntry = "YOTEIBI";
@@ -95,7 +95,7 @@ namespace VMMAP.Models
         public const string szNaisenSection = "naisen";
 
         public const string szDebugSection = "DEBUG";
-        public const string szVisbleInVerEntry = "VISIBLE_IN_VER";
+        public const string szVisibleInVerEntry = "VISIBLE_IN_VER";
 
         public const string szWavSaveSection = "WavSave";
         public const string szWsEnable = "Enable";
@@ -127,36 +127,36 @@ namespace VMMAP.Models
 
         public class DEBUG_INFO
         {
-            public bool visbleInternalVersion;
+            public bool visibleInternalVersion;
             VmmApIniFileData ini;
 
             public DEBUG_INFO(VmmApIniFileData ini)
             {
                 this.ini = ini;
-                visbleInternalVersion = false;
+                visibleInternalVersion = false;
             }
             public void readIniFile()
             {
-                uint visible = ini.GetIniValue(VmmApIniFileData.szDebugSection, VmmApIniFileData.szVisbleInVerEntry, 0);
-                this.visbleInternalVersion = (visible == 1);
+                uint visible = ini.GetIniValue(VmmApIniFileData.szDebugSection, VmmApIniFileData.szVisibleInVerEntry, 0);
+                this.visibleInternalVersion = (visible == 1);
             }
         }
         public class VERSION_INFO
         {
-            public string assseblyVersion;
+            public string assemblyVersion;
             public string fileVersion;
             VmmApIniFileData ini;
 
             public VERSION_INFO(VmmApIniFileData ini)
             {
                 this.ini = ini;
-                this.assseblyVersion = string.Empty;
+                this.assemblyVersion = string.Empty;
                 this.fileVersion = string.Empty;
             }
             public void readIniFile()
             {
                 fileVersion = ini.GetIniValue(szVersionSection, szFileVersion, string.Empty);
-                assseblyVersion = ini.GetIniValue(szVersionSection, szAssemblyVersion, string.Empty);
+                assemblyVersion = ini.GetIniValue(szVersionSection, szAssemblyVersion, string.Empty);
             }
             public void writeIniFile()
             {
@@ -164,7 +164,7 @@ namespace VMMAP.Models
                 string? asmFileVer = System.Diagnostics.FileVersionInfo.GetVersionInfo(System.Reflection.Assembly.GetExecutingAssembly().Location).FileVersion;
                 if (asmFileVer != null)
                 {
-                    ini.SetIniValue(szVersionSection, szFileVersion, asmFileVer.ToString());
+                    ini.SetIniValue(szVersionSection, szFileVersion, asmFileVer);
                 }
                 Version? asmVer = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
                 if (asmVer != null)
@@ -299,8 +299,8 @@ namespace VMMAP.Models
                     delColum.Add(work);
                 }
                 int checkSpaceCol = colum.IndexOf(strDelete);
-                int checSpaceDelCol = delColum.IndexOf(strDelete);
-                if ( checkSpaceCol < 0 && checSpaceDelCol < 0 )
+                int checkSpaceDelCol = delColum.IndexOf(strDelete);
+                if ( checkSpaceCol < 0 && checkSpaceDelCol < 0 )
                 {
                     // ｽﾍﾟｰｽの列以外は、全て＋１してる列が戻ってきてるので戻す。このままだとマニュアル画面表示が合わない
                     colum.Insert(0, strDelete);
@@ -599,9 +599,9 @@ namespace VMMAP.Models
                 youbi = (youbi < 0) ? 0 : youbi;
                 hi = (int)ini.GetIniValue(szBakUpSection, szHiEntry, 1);
                 hi = (hi < 0) ? 1 : hi; 
-                jikokuhh = (int)ini.GetIniValue(szBakUpSection, szJikoubiHHEntry, 0);
+                jikokuhh = (int)ini.GetIniValue(szBakUpSection, szJikokuHHEntry, 0);
                 jikokuhh = (jikokuhh < 0) ? 0 : jikokuhh;
-                jikokumm = (int)ini.GetIniValue(szBakUpSection, szJikoubiMMEntry, 0);
+                jikokumm = (int)ini.GetIniValue(szBakUpSection, szJikokuMMEntry, 0);
                 jikokumm = (jikokumm < 0) ? 0 : jikokumm;
                 zenkaibi = ini.GetIniValue(szBakUpSection, szZenkaiBiEntry, string.Empty);
                 zenkaika = (int)ini.GetIniValue(szBakUpSection, szZenkaiKaEntry, 0);
@@ -629,8 +629,8 @@ namespace VMMAP.Models
                 ini.SetIniValue(szBakUpSection, szHindoEntry, hindo);
                 ini.SetIniValue(szBakUpSection, szYoubiEntry, youbi);
                 ini.SetIniValue(szBakUpSection, szHiEntry, hi);
-                ini.SetIniValue(szBakUpSection, szJikoubiHHEntry, jikokuhh);
-                ini.SetIniValue(szBakUpSection, szJikoubiMMEntry, jikokumm);
+                ini.SetIniValue(szBakUpSection, szJikokuHHEntry, jikokuhh);
+                ini.SetIniValue(szBakUpSection, szJikokuMMEntry, jikokumm);
                 ini.SetIniValue(szBakUpSection, szZenkaiBiEntry, zenkaibi);
                 ini.SetIniValue(szBakUpSection, szZenkaiKaEntry, zenkaika);
                 ini.SetIniValue(szBakUpSection, szYoteibiEntry, yoteibi);
@@ -757,10 +757,10 @@ namespace VMMAP.Models
                 for (int i = NAISEN_BOX_MIN; i <= NAISEN_BOX_MAX; i++)
                 {
                     string key = i.ToString("000");
-                    uint b = ini.GetIniValue(szNaisenSection, key, 1000);
-                    if (b == 0 || b == 1)
+                    uint work = ini.GetIniValue(szNaisenSection, key, 1000);
+                    if (work == 0 || work == 1)
                     {
-                        this.boxes.Add(key, b == 1);
+                        this.boxes.Add(key, work == 1);
                     }
                 }
             }
