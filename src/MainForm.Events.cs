@@ -1110,7 +1110,7 @@ namespace VMMAP
             // Always storage terminate thread
             AlwaysDownload.Instance.Stop();
             // Wait for thread to close
-            while (AlwaysDownload.Instance.GetRunStatus() != AlwaysDownload.RuningStatus.Stop)
+            while (AlwaysDownload.Instance.GetRunStatus() != AlwaysDownload.RunningStatus.Stop)
             {
                 ;
             }

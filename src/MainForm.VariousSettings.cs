@@ -20,7 +20,7 @@ namespace VMMAP
 
             //常時ダウンロードを停止して、変更した設定で開始し直す
             AlwaysDownload.Instance.Stop();
-            while (AlwaysDownload.Instance.GetRunStatus() != AlwaysDownload.RuningStatus.Stop)
+            while (AlwaysDownload.Instance.GetRunStatus() != AlwaysDownload.RunningStatus.Stop)
             {
                 Application.DoEvents();
             }

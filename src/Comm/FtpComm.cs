@@ -48,8 +48,7 @@ namespace VMMAP.Comm
 
         private void ftpClientRequest(object sender, ProtocolMessageEventArgs e)
         {
-            string ss = string.Empty;
-            ss = "Request: " + e.RequestCommand;
+            string ss = "Request: " + e.RequestCommand;
             bool isPassword = string.Equals(e.RequestCommand, "PASS", StringComparison.OrdinalIgnoreCase);
             foreach (string req in e.RequestParameters)
             {
@@ -105,8 +104,6 @@ namespace VMMAP.Comm
         ///                      1 : システムエラー）</returns>
         public int Connect(string ipAddr)
         {
-            int result;
-
             // Connect only records the host; the FTP client is created in Login, so an existing
             // client means the previous connection was not released.
             if (this.ftpClient != null)
@@ -119,10 +116,8 @@ namespace VMMAP.Comm
 
             this.SetCurDirAPP(""); /* アプリケーションカレントディレクトリ初期化 */
 
-            result = 0;
-
             /* 処理結果を戻す */
-            return result;
+            return 0;
         }
 
         /// <summary>
@@ -226,17 +221,17 @@ namespace VMMAP.Comm
             {
                 if (result == 0)
                 {
-                    foreach (FtpReply l in ftpSession.ReplyConnect)
+                    foreach (FtpReply reply in ftpSession.ReplyConnect)
                     {
-                        if (l.Code == 220)
+                        if (reply.Code == 220)
                         {
                             bool bFindDevType = false;
-                            foreach (string ss in l.Lines)
+                            foreach (string line in reply.Lines)
                             {
                                 // A 220 greeting that lacks this device-type text means a
                                 // different device answered, so login reports 3 even though
                                 // authentication succeeded; only the first 220 reply is checked.
-                                if (ss.IndexOf(CheckDeviceType) >= 0)
+                                if (line.IndexOf(CheckDeviceType) >= 0)
                                 {
                                     bFindDevType = true;
                                     break;
@@ -254,7 +249,7 @@ namespace VMMAP.Comm
                         }
                         else
                         {
-                            Logger.TraceTextData(l.Code.ToString());
+                            Logger.TraceTextData(reply.Code.ToString());
                         }
                     }
                 }
@@ -400,7 +395,7 @@ namespace VMMAP.Comm
                     }
 
                     /* データ転送 */
-                    byte[] sendWork = new byte[recvBufSizeOnce];    /* 一時バッファ */
+                    byte[] recvBuff = new byte[recvBufSizeOnce];    /* 一時バッファ */
                     // The whole listing is collected into one fixed buffer of recvBufSizeAll
                     // bytes; the loop copies at the running offset, so a listing longer than this
                     // buffer makes Array.Copy throw and the outer catch returns -1.
@@ -426,13 +421,13 @@ namespace VMMAP.Comm
                         }
 
                         /* データ受信処理 */
-                        size = response.Read(sendWork, 0, sendWork.Length);
+                        size = response.Read(recvBuff, 0, recvBuff.Length);
                         if (size <= 0)
                         {
                             break;
                         }
 
-                        Array.Copy(sendWork, 0, recvBufAll, allSize, size);
+                        Array.Copy(recvBuff, 0, recvBufAll, allSize, size);
 
                         allSize += size;
                     }
@@ -744,7 +739,7 @@ namespace VMMAP.Comm
         ///                      -1 : システムエラー
         ///                      -2 : キャンセル
         ///                      上記以外 : 機器エラー）</returns>
-        public int DownloadFile(string pathFtp, string pathApp = "", bool bAllways = false)
+        public int DownloadFile(string pathFtp, string pathApp = "", bool bAlways = false)
         {
             int result = -1;
             if (this.ftpClient == null || this.ftpSession == null)
@@ -814,9 +809,9 @@ namespace VMMAP.Comm
                                     bIsAbort = true;
                                     break;
                                 }
-                                // bAllways adds a second cancel flag, CancelFlgAd, checked
+                                // bAlways adds a second cancel flag, CancelFlgAd, checked
                                 // alongside CancelFlg in every cancel test.
-                                if (bAllways)
+                                if (bAlways)
                                 {
                                     if (CommonData.Instance.CancelFlgAd == 1)
                                     {
@@ -863,7 +858,7 @@ namespace VMMAP.Comm
                     }
                     else
                     {
-                        if (bAllways)
+                        if (bAlways)
                         {
                             if (CommonData.Instance.CancelFlgAd == 1)
                             {
@@ -915,7 +910,7 @@ namespace VMMAP.Comm
                     }
                     else
                     {
-                        if (bAllways)
+                        if (bAlways)
                         {
                             if (CommonData.Instance.CancelFlgAd == 1)
                             {
@@ -1002,9 +997,9 @@ namespace VMMAP.Comm
             try
             {
 
-                int recvSize = 0;
-                int remainSize = 0;
-                int readSize = 0;
+                int unsentSize = 0;
+                int sentSize = 0;
+                int writeSize = 0;
                 int cnt = 0;
                 using (FtpStream dataStream = this.ftpSession.OpenDataStream(false, TimeSpan.FromSeconds(10), TimeSpan.FromSeconds(10), FtpTransferMode.Passive, FtpStreamMode.Write))
                 {
@@ -1022,23 +1017,23 @@ namespace VMMAP.Comm
                     }
 
                     /* データ転送 */
-                    recvSize = length;
+                    unsentSize = length;
                     // Data goes out in chunks of at most 1024 bytes; for length 2500 the writes
                     // are 1024, 1024 and 452.
-                    readSize = (recvSize < 1024) ? recvSize : 1024;
-                    remainSize = 0;
+                    writeSize = (unsentSize < sendBufSizeOnce) ? unsentSize : sendBufSizeOnce;
+                    sentSize = 0;
                     try
                     {
                         cnt = 0;
                         while (true)
                         {
-                            dataStream.Write(sendData, remainSize, readSize);
-                            remainSize += readSize;
-                            recvSize -= readSize;
-                            readSize = (recvSize < 1024) ? recvSize : 1024;
+                            dataStream.Write(sendData, sentSize, writeSize);
+                            sentSize += writeSize;
+                            unsentSize -= writeSize;
+                            writeSize = (unsentSize < sendBufSizeOnce) ? unsentSize : sendBufSizeOnce;
                             // The exit check comes after the write, so a length of 0 still
                             // performs one zero-length write.
-                            if (recvSize <= 0)
+                            if (unsentSize <= 0)
                             {
                                 break;
                             }
@@ -1048,7 +1043,7 @@ namespace VMMAP.Comm
                             {
                                 System.Threading.Tasks.Task.Delay(1).Wait();
                             }
-                            // A cancel leaves remainSize below length, which turns the result into
+                            // A cancel leaves sentSize below length, which turns the result into
                             // -1 below and skips reading the transfer reply.
                             if (CommonData.Instance.CancelFlg == 1)
                             {
@@ -1066,7 +1061,7 @@ namespace VMMAP.Comm
                     }
 
                     /* 引数で指定した数 送信できなかった場合 */
-                    if (length != remainSize)
+                    if (length != sentSize)
                     {
                         /* 処理結果を「システムエラー」に変更 */
                         result = -1;
@@ -1189,7 +1184,7 @@ namespace VMMAP.Comm
         /// Reads one pending reply from the control channel; the lines are handed back even when
         /// the code is rejected.
         /// </summary>
-        public int GetResponce(ref string[] line)
+        public int GetResponse(ref string[] line)
         {
             int result = -1;
             if (this.ftpClient == null || this.ftpSession == null)

@@ -647,18 +647,18 @@ namespace VMMAP.Comm
 		/// <param name="nCnt">ファイルカウント格納先</param>
 		/// <param name="sizeTotal">ファイルサイズ格納先</param>
 		/// <param name="listDwnFiles">ダウンロードファイル格納先</param>
-		/// <param name="bfore">車票以外の格納先</param>
+		/// <param name="before">車票以外の格納先</param>
 		/// <param name="fExecDel">削除ファイルの有無</param>
 		/// <returns>0：正常終了,！0：エラーコード</returns>
 		private int decodeFileListToVmdatFileCount(string pathApp, bool fOutou, FileManager fmg,
-			string szRcvBuff, ref int nCnt, ref ulong sizeTotal, ref List<string> listDwnFiles, ref List<string> bfore, ref bool fExecDel)
+			string szRcvBuff, ref int nCnt, ref ulong sizeTotal, ref List<string> listDwnFiles, ref List<string> before, ref bool fExecDel)
 		{
 			// Splits the listing into '\r' records. For each vmdat/vminf entry not yet held
 			// locally, it adds the name to listDwnFiles, the size estimate to sizeTotal and one to
-			// nCnt. nCnt, sizeTotal and bfore are only added to here, never reset.
+			// nCnt. nCnt, sizeTotal and the before list are only added to here, never reset.
 			string buff = string.Empty;
-			string proofBuff = string.Empty;
-			string equeBuff = string.Empty;
+			string vminfPath = string.Empty;
+			string aacPath = string.Empty;
 			foreach (char c in szRcvBuff)
 			{
 				// 改行検出
@@ -691,10 +691,10 @@ namespace VMMAP.Comm
 							// restored, with leading blanks trimmed.
 							string filename = Utility.Right(buff, 33);
 							filename = filename.TrimStart();
-							proofBuff = pathApp + "\\" + filename;
-							proofBuff = proofBuff.Replace(".vmdat", ".vminf");
-							equeBuff = pathApp + "\\" + filename;
-							equeBuff = equeBuff.Replace(".vmdat", ".aac");
+							vminfPath = pathApp + "\\" + filename;
+							vminfPath = vminfPath.Replace(".vmdat", ".vminf");
+							aacPath = pathApp + "\\" + filename;
+							aacPath = aacPath.Replace(".vmdat", ".aac");
 
 							if (fOutou)
 							{
@@ -703,7 +703,7 @@ namespace VMMAP.Comm
 								// Outou entries are looked up by FileManager instead. -1 raises
 								// the global CancelFlg and aborts with eDriveNoSpace; any other
 								// non-zero value means not yet fetched.
-								int retOutou = fmg.OutouFileSerch(pathApp, filename, ref returnPath);
+								int retOutou = fmg.OutouFileSearch(pathApp, filename, ref returnPath);
 								if (retOutou == -1)
 								{
 									CommonData.Instance.CancelFlg = 1;
@@ -721,25 +721,25 @@ namespace VMMAP.Comm
 							}
 							else
 							{
-								bool findFlg = false;
-								bool findFlg2 = false;
+								bool vminfFound = false;
+								bool aacFound = false;
 								// vminfファイルの有無
-								findFlg = fmg.FindFile(proofBuff);
-								findFlg2 = fmg.FindFile(equeBuff);
+								vminfFound = fmg.FindFile(vminfPath);
+								aacFound = fmg.FindFile(aacPath);
 								// A vmdat counts as already fetched only when both its .vminf and
 								// its .aac exist under pathApp.
-								if (findFlg == false || findFlg2 == false)
+								if (vminfFound == false || aacFound == false)
 								{
 									// 未取得
 									listDwnFiles.Add(filename);
 									sizeTotal += (ulong)size;
 									nCnt++;
 								}
-								// Every listed vmdat is recorded under its .vminf name in bfore,
+								// Every listed vmdat is recorded under its .vminf name in the before list,
 								// fetched or not. autoDelAfterSetFileInfo later compares this list
 								// with what remains on the server.
 								filename = filename.Replace(".vmdat", ".vminf");
-								bfore.Add(filename);
+								before.Add(filename);
 							}
 							buff = string.Empty;
 						}
@@ -827,7 +827,7 @@ namespace VMMAP.Comm
 		/// <summary>
 		/// コパイファイルをアップする
 		/// </summary>
-		private int uploadCoFile(string pathApp, FileManager fmg, string filename, string cofile, int fi_size, byte[] fi_data, ref bool retryLogin, ref int dstCount, bool bAllways)
+		private int uploadCoFile(string pathApp, FileManager fmg, string filename, string cofile, int fi_size, byte[] fi_data, ref bool retryLogin, ref int dstCount, bool bAlways)
 		{
 			// 処理結果
 			int ret = -1;
@@ -854,9 +854,9 @@ namespace VMMAP.Comm
 			ret = this.FtpUploadFile(filename, cofile, fi_data, fi_size, false);
 			
 				// Cancels are checked after the upload, whatever its result. CancelFlgAd counts
-				// only when bAllways is set, CancelFlg always, and both delete the local cofile.
+				// only when bAlways is set, CancelFlg always, and both delete the local cofile.
 				Thread.Sleep(1);
-				if (bAllways && CommonData.Instance.CancelFlgAd == 1)
+				if (bAlways && CommonData.Instance.CancelFlgAd == 1)
 				{
 					fmg.DeleteCoFile(cofile);   // コパイファイル削除
 					CommonData.Instance.CancelFlgAd = 0;
@@ -915,7 +915,7 @@ namespace VMMAP.Comm
 			return ret;
 		}
 
-		private int downloadCoFile(string pathApp, FileManager fmg, string strAst, string cofile, string cofileName, ref bool retryLogin, ref int dstCount, bool bAllways = false)
+		private int downloadCoFile(string pathApp, FileManager fmg, string strAst, string cofile, string cofileName, ref bool retryLogin, ref int dstCount, bool bAlways = false)
 		{
 			// 処理結果
 			int ret = -1;
@@ -931,7 +931,7 @@ namespace VMMAP.Comm
 
 			// strAst is a wildcard ending in the last five characters of the cofile name, so every
 			// server file with that ending is fetched into pathApp.
-			ret = comm.DownloadFile(strAst, cofileName, bAllways);
+			ret = comm.DownloadFile(strAst, cofileName, bAlways);
 			if (ret != FtpComm.eFTP_RESULT.Success)
 			{
 				// A full drive takes precedence over the transfer error and is reported as
@@ -1016,10 +1016,10 @@ namespace VMMAP.Comm
 			return ret;
 		}
 
-		private int autoDelAfterSetFileInfo(string pathFtp, string pathApp, FileManager fmg, List<string> bfore, ref bool bADel)
+		private int autoDelAfterSetFileInfo(string pathFtp, string pathApp, FileManager fmg, List<string> before, ref bool bADel)
 		{
 			int ret = -1;
-			List<string> serBfore = new List<string>();
+			List<string> serverBefore = new List<string>();
 			// ftpからフォルダにあるファイル一覧を取得
 			string szRcvBuffVminf = string.Empty;
 			// The server is listed again after the vminf delete. Local entries whose names still
@@ -1045,13 +1045,13 @@ namespace VMMAP.Comm
 						else { buffVminf = buffVminf.Replace("vmdat", ".vmdat"); }
 
 						// The listing has its dots stripped, so both extensions are restored
-						// before comparing with the .vminf names in bfore.
+						// before comparing with the .vminf names in the before list.
 						buffVminf = buffVminf.Replace("vminf", ".vminf");
 						if (buffVminf.IndexOf("vminf") >= 0)
 						{
 							// The last 33 characters are taken as the file name.
 							buffVminf = Utility.Right(buffVminf, 33);
-							serBfore.Add(buffVminf);
+							serverBefore.Add(buffVminf);
 						}
 						buffVminf = string.Empty;
 					}
@@ -1075,13 +1075,13 @@ namespace VMMAP.Comm
 
 			bool flgDel = false;
 			FileStatusInfo fileInfo = new FileStatusInfo();
-			foreach (string s in bfore)
+			foreach (string s in before)
 			{
 				flgDel = false;
-				// Every bfore entry whose name no longer appears on the server is updated.
-				if (serBfore.Count > 0)
+				// Every entry of the before list whose name no longer appears on the server is updated.
+				if (serverBefore.Count > 0)
 				{
-					if (serBfore.IndexOf(s) < 0)
+					if (serverBefore.IndexOf(s) < 0)
 						flgDel = true;
 				}
 				else flgDel = true;
@@ -1090,10 +1090,10 @@ namespace VMMAP.Comm
 					// bADel reports that at least one name qualified, even if its local file is
 					// missing.
 					bADel = true;
-					string proofBuff = pathApp + "\\" + s;
-					if (fmg.FindFile(proofBuff))
+					string vminfPath = pathApp + "\\" + s;
+					if (fmg.FindFile(vminfPath))
 					{
-						if (!fmg.ReadInfoOne(proofBuff, ref fileInfo))
+						if (!fmg.ReadInfoOne(vminfPath, ref fileInfo))
 						{
 							// A read or write failure raises the global CancelFlg and stops the
 							// loop, yet the method still returns 0.
@@ -1108,7 +1108,7 @@ namespace VMMAP.Comm
 							statusdown = 3; //本体パイロット未取得（故障未検出）
 						fileInfo.file_info.sts_nDown = statusdown;
 
-						if (!fmg.UpdateInfo(proofBuff, ref fileInfo))
+						if (!fmg.UpdateInfo(vminfPath, ref fileInfo))
 						{
 							CommonData.Instance.CancelFlg = 1;
 							break;
@@ -1129,7 +1129,7 @@ namespace VMMAP.Comm
 		/// <param name="total">総件数</param>
 		/// <param name="dstCount">ダウンロード済み件数</param>
 		/// <returns>0：正常終了,！0：エラーコード</returns>
-		public int FtpDownloadAllFile(string pathFtp, string pathApp, ref int total, ref int dstCount, bool update = true, bool bAllways = false)
+		public int FtpDownloadAllFile(string pathFtp, string pathApp, ref int total, ref int dstCount, bool update = true, bool bAlways = false)
 		{
 			// 処理結果
 			int ret = 0;
@@ -1163,7 +1163,7 @@ namespace VMMAP.Comm
 
 			string cofile = string.Empty;
 			string cofileName = string.Empty;
-			List<string> bfore = new List<string>();
+			List<string> before = new List<string>();
 			// Reset once per call; every helper below advances this shared counter.
 			nRetryCnt = 0;
 			while (true)
@@ -1195,7 +1195,7 @@ namespace VMMAP.Comm
 				}
 				Thread.Sleep(1);
 				// Cancel is polled after the listing. CancelFlg gives eCancel; CancelFlgAd, only
-				// with bAllways, gives eCancelAll and is cleared.
+				// with bAlways, gives eCancelAll and is cleared.
 				if (CommonData.Instance.CancelFlg == 1)
 				{
 					//満タンで処理中断
@@ -1205,7 +1205,7 @@ namespace VMMAP.Comm
 					ret = eCancel;
 					return ret;
 				}
-				if (bAllways && CommonData.Instance.CancelFlgAd == 1)
+				if (bAlways && CommonData.Instance.CancelFlgAd == 1)
 				{
 					//満タンで処理中断
 					smp.Release();
@@ -1221,8 +1221,8 @@ namespace VMMAP.Comm
 				List<string> listDwnFiles = new List<string>();
 				ulong sizeTotal = 0;
 				nCnt = 0;
-				bfore.Clear();
-				ret = this.decodeFileListToVmdatFileCount(pathApp, fOutou, fmg, szRcvBuff, ref nCnt, ref sizeTotal, ref listDwnFiles, ref bfore, ref fExecDel);
+				before.Clear();
+				ret = this.decodeFileListToVmdatFileCount(pathApp, fOutou, fmg, szRcvBuff, ref nCnt, ref sizeTotal, ref listDwnFiles, ref before, ref fExecDel);
 				if (ret != 0)
 				{
 					smp.Release();
@@ -1245,7 +1245,7 @@ namespace VMMAP.Comm
 				}
 				// Free space must cover the estimate plus one spare 4096 block. On failure
 				// dstCount holds the number of files that would have been fetched.
-				if (!Utility.CheckDiskFreeSpace(pathApp, (ulong)sizeTotal + 4096))
+				if (!Utility.CheckDiskFreeSpace(pathApp, sizeTotal + 4096))
 				{
 					dstCount = nCnt;
 					smp.Release();
@@ -1276,9 +1276,9 @@ namespace VMMAP.Comm
 					cofileName = Path.GetFileName(cofile);
 
 					// コパイファイル転送
-					string filename1 = pathFtp + "/" + cofileName;
+					string ftpCofile = pathFtp + "/" + cofileName;
 					retryLogin = false;
-					ret = uploadCoFile(pathApp, fmg, filename1, cofile, fi_size, fi_data, ref retryLogin, ref dstCount, bAllways);
+					ret = uploadCoFile(pathApp, fmg, ftpCofile, cofile, fi_size, fi_data, ref retryLogin, ref dstCount, bAlways);
 					if (ret != 0)
 					{
 						dstCount = 0;
@@ -1295,7 +1295,7 @@ namespace VMMAP.Comm
 				string strAst = pathFtp + "/*." + Utility.Right(cofileName, 5);
 				retryLogin = false;
 				// A relogin during the download restarts the outer loop from the listing.
-				ret = downloadCoFile(pathApp, fmg, strAst, cofile, cofileName, ref retryLogin, ref dstCount, bAllways);
+				ret = downloadCoFile(pathApp, fmg, strAst, cofile, cofileName, ref retryLogin, ref dstCount, bAlways);
 				if (ret != 0)
 				{
 					dstCount = 0;
@@ -1309,7 +1309,7 @@ namespace VMMAP.Comm
 
 			Thread.Sleep(1);
 			// A CancelFlgAd raised during the transfer still aborts before ReadCoFile runs.
-			if (bAllways && CommonData.Instance.CancelFlgAd == 1)
+			if (bAlways && CommonData.Instance.CancelFlgAd == 1)
 			{
 				dstCount = 0;
 				smp.Release();
@@ -1384,7 +1384,7 @@ namespace VMMAP.Comm
 						// skipped.
 						if (ret != eFileNotExist)
 						{
-							ret = autoDelAfterSetFileInfo(pathFtp, pathApp, fmg, bfore, ref bADel);	// VMMAPフォルダのファイル情報更新
+							ret = autoDelAfterSetFileInfo(pathFtp, pathApp, fmg, before, ref bADel);	// VMMAPフォルダのファイル情報更新
 						}
 					}
 					// 定期取得要因の時
@@ -1431,7 +1431,7 @@ namespace VMMAP.Comm
 			string szRcvBuff, ref int nCnt, ref ulong sizeTotal, ref List<string> listDwnFiles)
 		{
 			string buff = string.Empty;
-			string proofBuff = string.Empty;
+			string vminfPath = string.Empty;
 			// Works on the short listing from getServerFileList; each whole record, dot restored,
 			// is used as the local file name.
 			foreach (char c in szRcvBuff)
@@ -1450,10 +1450,8 @@ namespace VMMAP.Comm
 							// add 768.
 							int size = 256;         // vminf
 
-							proofBuff = pathApp + "\\" + buff;
-							bool findFlg = false;
-							findFlg = fmg.FindFile(proofBuff);
-							if (findFlg == false)
+							vminfPath = pathApp + "\\" + buff;
+							if (fmg.FindFile(vminfPath) == false)
 							{   // コパイ側に存在しない場合
 								sizeTotal += (ulong)size;
 								listDwnFiles.Add(buff);       // 未取得リストに追加
@@ -1578,7 +1576,7 @@ namespace VMMAP.Comm
 
 			comm.SetCurDirAPP(pathApp);
 
-			string filename = string.Empty;
+			string cofile = string.Empty;
 			string cofileName = string.Empty;
 			nRetryCnt = 0;
 			string szRcvBuff = string.Empty;
@@ -1628,7 +1626,7 @@ namespace VMMAP.Comm
 			}
 			// Space for the vminf estimate plus 4098 bytes of margin: 10 missing files need 2560 +
 			// 4098 = 6658 bytes free.
-			if (!Utility.CheckDiskFreeSpace(pathApp, ((ulong)sizeTotal) + 4098))
+			if (!Utility.CheckDiskFreeSpace(pathApp, sizeTotal + 4098))
 			{
 				dstCount = 0;
 				smp.Release();
@@ -1651,7 +1649,7 @@ namespace VMMAP.Comm
 					// コバイファイル作成
 					int fi_size = 0;
 					byte[] fi_data = new byte[1];
-					ret = createCoFile(pathApp, fmg, listDwnFiles, false, ref filename, ref fi_size, ref fi_data, ref dstCount);
+					ret = createCoFile(pathApp, fmg, listDwnFiles, false, ref cofile, ref fi_size, ref fi_data, ref dstCount);
 					if (ret != 0)
 					{
 						dstCount = 0;
@@ -1660,12 +1658,12 @@ namespace VMMAP.Comm
 						return ret;
 					}
 
-					cofileName = Path.GetFileName(filename);
+					cofileName = Path.GetFileName(cofile);
 
 					// コパイファイル転送
-					string filename1 = pathFtp + "/" + cofileName;
+					string ftpCofile = pathFtp + "/" + cofileName;
 					retryLogin = false;
-					ret = uploadCoFile(pathApp, fmg, filename1, filename, fi_size, fi_data, ref retryLogin, ref dstCount, false);
+					ret = uploadCoFile(pathApp, fmg, ftpCofile, cofile, fi_size, fi_data, ref retryLogin, ref dstCount, false);
 					if (ret != 0)
 					{
 						dstCount = 0;
@@ -1681,7 +1679,7 @@ namespace VMMAP.Comm
 				// コパイファイル転送（ダウンロード）
 				string strAst = pathFtp + "/*." + Utility.Right(cofileName, 5);
 				retryLogin = false;
-				ret = downloadCoFile(pathApp, fmg, strAst, filename, cofileName, ref retryLogin, ref dstCount, false);
+				ret = downloadCoFile(pathApp, fmg, strAst, cofile, cofileName, ref retryLogin, ref dstCount, false);
 				if (ret != 0)
 				{
 					smp.Release();
@@ -1697,10 +1695,10 @@ namespace VMMAP.Comm
 			try
 			{
 				List<string> resultFileNames = new List<string>();
-				read_ret = fmg.ReadCoFile(pathApp, filename, ref resultFileNames);
+				read_ret = fmg.ReadCoFile(pathApp, cofile, ref resultFileNames);
 				if (read_ret == eOverCapacity)
 				{
-					fmg.DeleteCoFile(filename);
+					fmg.DeleteCoFile(cofile);
 					dstCount = 0;
 					if (resultFileNames != null)
 					{
@@ -1710,7 +1708,7 @@ namespace VMMAP.Comm
 					CommonData.Instance.logoutTimer.StartTimer();
 
 					ret = eOverCapacity;
-					fmg.DeleteCoFile(filename);
+					fmg.DeleteCoFile(cofile);
 					return ret;
 				}
 				if (read_ret == -1)
@@ -1726,13 +1724,13 @@ namespace VMMAP.Comm
 					return ret;
 				}
 
-				fmg.DeleteCoFile(filename);   // コパイファイル削除
+				fmg.DeleteCoFile(cofile);   // コパイファイル削除
 			}
 			catch (Exception)
 			{
 				smp.Release();
 				CommonData.Instance.logoutTimer.StartTimer();
-				fmg.DeleteCoFile(filename);
+				fmg.DeleteCoFile(cofile);
 				ret = -1;
 				return ret;
 			}
@@ -1822,10 +1820,10 @@ namespace VMMAP.Comm
 			string buff = string.Empty;
 			string fileDest = string.Empty;
 			string proofBuff = string.Empty;
-			string equeBuff = string.Empty;
+			string aacPath = string.Empty;
 			string fna = string.Empty;
 			List<string> listDwnFiles = new List<string>();
-			List<string> bfore = new List<string>();
+			List<string> before = new List<string>();
 			ulong total_size = 0;
 			int cnt = 0;
 			// ファイル数カウント = <CR>の数
@@ -2074,16 +2072,16 @@ namespace VMMAP.Comm
 								proofBuff = fileDest + "\\" + fna;
 								proofBuff = proofBuff.Replace(".vmdat", ".vminf");
 
-								equeBuff = fileDest + "\\" + fna;
-								equeBuff = equeBuff.Replace(".vmdat", ".aac");
-								bool findFlg = false;
-								bool findFlg2 = false;
+								aacPath = fileDest + "\\" + fna;
+								aacPath = aacPath.Replace(".vmdat", ".aac");
+								bool vminfFound = false;
+								bool aacFound = false;
 								// vminfファイルの有無
-								findFlg = fmg.FindFile(proofBuff);
-								findFlg2 = fmg.FindFile(equeBuff);
+								vminfFound = fmg.FindFile(proofBuff);
+								aacFound = fmg.FindFile(aacPath);
 								// Fetched only if its .vminf or .aac is missing from that
 								// destination.
-								if (findFlg == false || findFlg2 == false)
+								if (vminfFound == false || aacFound == false)
 								{   // コパイ側に存在しない場合
 
 									// Same estimate as for local downloads: 20000 bytes gives (4 +
@@ -2096,7 +2094,7 @@ namespace VMMAP.Comm
 									resultBakList.Add(fileDest);
 								}
 								fna = fna.Replace(".vmdat", ".vminf");
-								bfore.Add(fna);
+								before.Add(fna);
 								buff = string.Empty;
 							}
 						}
@@ -2138,7 +2136,7 @@ namespace VMMAP.Comm
 				total = cnt;
 
 				//　コバイファイル作成
-				string strFileName1 = string.Empty;
+				string cofileName = string.Empty;
 				int fi_size = 0;
 				byte[] fi_data = new byte[1];
 				// proofBuff holds the cofile path from here on.
@@ -2149,11 +2147,11 @@ namespace VMMAP.Comm
 					CommonData.Instance.logoutTimer.StartTimer();
 					return ret;
 				}
-				strFileName1 = Path.GetFileName(proofBuff);
+				cofileName = Path.GetFileName(proofBuff);
 
 				//　ファイル転送（Upload）
-				string filename1 = pathFtp + "/" + strFileName1;
-				ret = FtpUploadFile(filename1, proofBuff, fi_data, fi_size, false);
+				string ftpCofile = pathFtp + "/" + cofileName;
+				ret = FtpUploadFile(ftpCofile, proofBuff, fi_data, fi_size, false);
 				if (ret != 0)
 				{
 					fmg.DeleteCoFile(proofBuff);
@@ -2169,9 +2167,9 @@ namespace VMMAP.Comm
 				}
 
 				//　ファイル転送（Download（Cofileを受領））
-				string filename2 = pathFtp + "/*." + Utility.Right(strFileName1, 5);
+				string strAst = pathFtp + "/*." + Utility.Right(cofileName, 5);
 				comm.SetCurDirAPP(fileDest);
-				ret = comm.DownloadFile(filename2, strFileName1, false);
+				ret = comm.DownloadFile(strAst, cofileName, false);
 				if (ret != 0)
 				{
 					int retChk = 0;
@@ -2248,7 +2246,7 @@ namespace VMMAP.Comm
 					ret = autoDelVminf(pathFtp, fileDest);	// FTPサーバのvminfファイル削除
 					if (ret != eFileNotExist)
 					{
-						ret = autoDelAfterSetFileInfo(pathFtp, fileDest, fmg, bfore, ref bADel);	// VMMAPフォルダのファイル情報更新
+						ret = autoDelAfterSetFileInfo(pathFtp, fileDest, fmg, before, ref bADel);	// VMMAPフォルダのファイル情報更新
 					}
 				}
 			}
@@ -2332,7 +2330,7 @@ namespace VMMAP.Comm
 
 			string buff = string.Empty;
 			string fileDest = string.Empty;
-			string proofBuff = string.Empty;
+			string cofile = string.Empty;
 			string fna = string.Empty;
 			List<string> listDwnFiles = new List<string>();
 			ulong total_size = 0;
@@ -2406,7 +2404,7 @@ namespace VMMAP.Comm
 							string returnPath = string.Empty;
 							// -1 raises the global CancelFlg and aborts as eDriveNoSpace; non-zero
 							// means the file is not in fileDest yet.
-							int result = fmg.OutouFileSerch(fileDest, fna, ref returnPath);
+							int result = fmg.OutouFileSearch(fileDest, fna, ref returnPath);
 							if (result == -1)
 							{
 								CommonData.Instance.CancelFlg = 1;
@@ -2459,7 +2457,7 @@ namespace VMMAP.Comm
 				ret = 0;
 				return ret;
 			}
-			if (!Utility.CheckDiskFreeSpace(fileDest, (ulong)total_size + 4098))
+			if (!Utility.CheckDiskFreeSpace(fileDest, total_size + 4098))
 			{
 				AutoBackup.Instance.FolderIniWriteTimeOfErr();
 				smp.Release();
@@ -2471,24 +2469,24 @@ namespace VMMAP.Comm
 			total = cnt;
 
 			//　コバイファイル作成
-			string strFileName1 = string.Empty;
+			string cofileName = string.Empty;
 			int fi_size = 0;
 			byte[] fi_data = new byte[1];
-			ret = createCoFile(bakfolder, fmg, listDwnFiles, true, ref proofBuff, ref fi_size, ref fi_data, ref dstCount);
+			ret = createCoFile(bakfolder, fmg, listDwnFiles, true, ref cofile, ref fi_size, ref fi_data, ref dstCount);
 			if (ret != 0)
 			{
 				smp.Release();
 				CommonData.Instance.logoutTimer.StartTimer();
 				return ret;
 			}
-			strFileName1 = Path.GetFileName(proofBuff);
+			cofileName = Path.GetFileName(cofile);
 
 			//　ファイル転送（Upload）
-			string filename1 = pathFtp + strFileName1;
-			ret = this.FtpUploadFile(filename1, proofBuff, fi_data, fi_size,false);
+			string ftpCofile = pathFtp + cofileName;
+			ret = this.FtpUploadFile(ftpCofile, cofile, fi_data, fi_size,false);
 			if (ret != 0)
 			{
-				fmg.DeleteCoFile(proofBuff);
+				fmg.DeleteCoFile(cofile);
 				CommonData.Instance.CancelFlgAd = 0;
 				AutoBackup.Instance.FolderIniWrite(iniBakFolder, AutoBackup.Instance.GetNowDt(), 1, 0);
 				CommonData.Instance.SetExecFlgOh(false);
@@ -2499,9 +2497,9 @@ namespace VMMAP.Comm
 			}
 
 			//　ファイル転送（Download（Cofileを受領））
-			string filename2 = pathFtp + "*." + Utility.Right(strFileName1, 5);
+			string strAst = pathFtp + "*." + Utility.Right(cofileName, 5);
 			comm.SetCurDirAPP(bakfolder);
-			ret = comm.DownloadFile(filename2, strFileName1, false);
+			ret = comm.DownloadFile(strAst, cofileName, false);
 			if (ret != 0)
 			{
 				int retChk = 0;
@@ -2513,7 +2511,7 @@ namespace VMMAP.Comm
 					ret = eDriveNoSpace;
 					return ret;
 				}
-				fmg.DeleteCoFile(proofBuff);
+				fmg.DeleteCoFile(cofile);
 				if (ret == FtpComm.eFTP_RESULT.StatusError_Timeout)
 				{
 					dstCount = 0;
@@ -2528,7 +2526,7 @@ namespace VMMAP.Comm
 					CommonData.Instance.logoutTimer.StartTimer();
 					return 550;
 				}
-				fmg.DeleteCoFile(proofBuff);
+				fmg.DeleteCoFile(cofile);
 				dstCount = 0;
 				smp.Release();
 				CommonData.Instance.logoutTimer.StartTimer();
@@ -2538,7 +2536,7 @@ namespace VMMAP.Comm
 
 			List<string> resultFileNames = new List<string>();
 			// For outou, the cofile and the fetched files live in bakfolder.
-			read_ret = fmg.ReadCoFile(bakfolder, proofBuff, ref resultFileNames, true, true);
+			read_ret = fmg.ReadCoFile(bakfolder, cofile, ref resultFileNames, true, true);
 			if (read_ret == -1)
 			{
 				// On this path dstCount is left at -1.
@@ -2549,7 +2547,7 @@ namespace VMMAP.Comm
 				ret = eDriveNoSpace;
 				return ret;
 			}
-			fmg.DeleteCoFile(proofBuff);   // コパイファイル削除
+			fmg.DeleteCoFile(cofile);   // コパイファイル削除
 			// Overcapacity still records the run with flags 1, 1 and returns eOverCapacity once
 			// the cofile is deleted; any other result records 0, 1.
 			if (read_ret == eOverCapacity)
@@ -2600,7 +2598,7 @@ namespace VMMAP.Comm
 			comm.SetCurDirAPP(pathApp);
 
 			//DAT
-			string filename = string.Empty;
+			string cofile = string.Empty;
 			int nRetry = 0;
 			bool retryLogin = false;
 			nRetryCnt = 0;
@@ -2615,7 +2613,7 @@ namespace VMMAP.Comm
 					ret = this.waitSuccessLogin(ref retryLogin);
 					if (ret != 0)
 					{
-						fmg.DeleteCoFile(filename);   // コパイファイル削除
+						fmg.DeleteCoFile(cofile);   // コパイファイル削除
 						CommonData.Instance.CancelFlgAd = 0;
 						CommonData.Instance.SetExecFlgOh(false);
 						smp.Release();
@@ -2629,7 +2627,7 @@ namespace VMMAP.Comm
 				// This dstCount only satisfies the helper signatures; its value is not used
 				// afterwards.
 				int dstCount = 0;
-				ret = createCoFile(pathApp, fmg, fileList, true, ref filename, ref fi_size, ref fi_data, ref dstCount);
+				ret = createCoFile(pathApp, fmg, fileList, true, ref cofile, ref fi_size, ref fi_data, ref dstCount);
 				if (ret != 0)
 				{
 					smp.Release();
@@ -2637,12 +2635,12 @@ namespace VMMAP.Comm
 					return ret;
 				}
 
-				string cofileName = Path.GetFileName(filename);
+				string cofileName = Path.GetFileName(cofile);
 
 				// コパイファイル転送
-				string filename1 = pathFtp + "/" + cofileName;
+				string ftpCofile = pathFtp + "/" + cofileName;
 				retryLogin = false;
-				ret = uploadCoFile(pathApp, fmg, filename1, filename, fi_size, fi_data, ref retryLogin, ref dstCount, false);
+				ret = uploadCoFile(pathApp, fmg, ftpCofile, cofile, fi_size, fi_data, ref retryLogin, ref dstCount, false);
 				if (ret != 0)
 				{
 					smp.Release();
@@ -2658,7 +2656,7 @@ namespace VMMAP.Comm
 				// コパイファイル転送（ダウンロード）
 				string strAst = pathFtp + "/*." + Utility.Right(cofileName, 5);
 				retryLogin = false;
-				ret = downloadCoFile(pathApp, fmg, strAst, filename, cofileName, ref retryLogin, ref dstCount, false);
+				ret = downloadCoFile(pathApp, fmg, strAst, cofile, cofileName, ref retryLogin, ref dstCount, false);
 				if (ret != 0)
 				{
 					smp.Release();
@@ -2680,7 +2678,7 @@ namespace VMMAP.Comm
 			if (nRetryCnt > 3)
 			{
 				ret = -1;
-				fmg.DeleteCoFile(filename);   // コパイファイル削除
+				fmg.DeleteCoFile(cofile);   // コパイファイル削除
 				CommonData.Instance.CancelFlgAd = 0;
 				CommonData.Instance.SetExecFlgOh(false);
 				smp.Release();
@@ -2693,7 +2691,7 @@ namespace VMMAP.Comm
 			{
 				// resultFileNames starts as null here, unlike the other callers.
 				List<string> resultFileNames = null;
-				read_ret = fmg.ReadCoFile(pathApp, filename, ref resultFileNames, true);
+				read_ret = fmg.ReadCoFile(pathApp, cofile, ref resultFileNames, true);
 				if (read_ret == -1)
 				{
 					smp.Release();
@@ -2701,11 +2699,11 @@ namespace VMMAP.Comm
 					ret = eDriveNoSpace;
 					return ret;
 				}
-				fmg.DeleteCoFile(filename);   // コパイファイル削除
+				fmg.DeleteCoFile(cofile);   // コパイファイル削除
 			}
 			catch (Exception)
 			{
-				fmg.DeleteCoFile(filename);   // コパイファイル削除
+				fmg.DeleteCoFile(cofile);   // コパイファイル削除
 				smp.Release();
 				CommonData.Instance.logoutTimer.StartTimer();
 				ret = -1;

@@ -74,17 +74,17 @@ namespace VMMAP.Comm
         /// <returns>正常に終了した場合はTrueを返す</returns>
         public static bool TraceTextData(string strText)
         {
-            string strReault = null;
+            string strResult = null;
 
             try
             {
                 // ログに時間を付与する。
-                strReault = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss.fff");
-                strReault += " : ";
-                strReault += strText;
+                strResult = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss.fff");
+                strResult += " : ";
+                strResult += strText;
 
                 // ログを設定する。
-                Records.Add(strReault);
+                Records.Add(strResult);
 
                 // ログをファイル出力する
                 TraceOutput();

@@ -20,13 +20,13 @@ namespace VMMAP.Library
         //音声ファイル数の上限（設定値 1:20000 2:10000 3:5000）
         private static readonly int[] UpperLimits = { 20000, 20000, 10000, 5000 };
 
-        public enum RuningStatus
+        public enum RunningStatus
         {
             Stop,
             Run,
         }
 
-        private volatile RuningStatus runStatus = RuningStatus.Stop;
+        private volatile RunningStatus runStatus = RunningStatus.Stop;
         private volatile bool stopRequest;
         private MainForm mainForm;
 
@@ -48,13 +48,13 @@ namespace VMMAP.Library
         public void Start(MainForm form)
         {
             var ini = VmmApIniFileData.instance();
-            if (runStatus == RuningStatus.Run || !ini.download.always || ini.folder.folderAlways == string.Empty || ini.disp.dsp_data.folderNameAlways == string.Empty)
+            if (runStatus == RunningStatus.Run || !ini.download.always || ini.folder.folderAlways == string.Empty || ini.disp.dsp_data.folderNameAlways == string.Empty)
             {
                 return;
             }
             mainForm = form;
             stopRequest = false;
-            runStatus = RuningStatus.Run;
+            runStatus = RunningStatus.Run;
             new Thread(Run) { IsBackground = true }.Start();
         }
 
@@ -66,7 +66,7 @@ namespace VMMAP.Library
             stopRequest = true;
         }
 
-        public RuningStatus GetRunStatus()
+        public RunningStatus GetRunStatus()
         {
             return runStatus;
         }
@@ -107,7 +107,7 @@ namespace VMMAP.Library
             }
             finally
             {
-                runStatus = RuningStatus.Stop;
+                runStatus = RunningStatus.Stop;
             }
         }
 

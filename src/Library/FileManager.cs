@@ -344,7 +344,7 @@ namespace VMMAP.Library
         /// システム応答メッセージがダウンロード済みか（名前の日時は名前の変更で変わるため、末尾10文字で照合する）
         /// </summary>
         /// <returns>0:ダウンロード済み -1:フォルダにアクセスできない 1:未ダウンロード</returns>
-        public int OutouFileSerch(string pathApp, string fileName, ref string returnPath)
+        public int OutouFileSearch(string pathApp, string fileName, ref string returnPath)
         {
             try
             {

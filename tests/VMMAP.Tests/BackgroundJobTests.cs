@@ -58,11 +58,11 @@ public class BackgroundJobTests
             using var form = new MainForm();
             form.Show();
             TestEnvironment.PumpUntil(() => Directory.Exists(Path.Combine(always, "outou")) && Directory.GetFiles(Path.Combine(always, "outou"), "*.aac").Length == 3, 60);
-            Assert.Equal(AlwaysDownload.RuningStatus.Run, AlwaysDownload.Instance.GetRunStatus());
+            Assert.Equal(AlwaysDownload.RunningStatus.Run, AlwaysDownload.Instance.GetRunStatus());
             Assert.Equal(6, Directory.GetFiles(always, "*.vminf", SearchOption.AllDirectories).Length - 3);
 
             form.Close();
-            Assert.Equal(AlwaysDownload.RuningStatus.Stop, AlwaysDownload.Instance.GetRunStatus());
+            Assert.Equal(AlwaysDownload.RunningStatus.Stop, AlwaysDownload.Instance.GetRunStatus());
             Assert.False(CommonData.Instance.LoginStatus);
         }
         finally

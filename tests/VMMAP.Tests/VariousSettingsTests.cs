@@ -34,7 +34,7 @@ public class VariousSettingsTests : IDisposable
     {
         // 途中で失敗しても後のテストに常時ダウンロードとログインを残さない
         AlwaysDownload.Instance.Stop();
-        TestEnvironment.PumpUntil(() => AlwaysDownload.Instance.GetRunStatus() == AlwaysDownload.RuningStatus.Stop);
+        TestEnvironment.PumpUntil(() => AlwaysDownload.Instance.GetRunStatus() == AlwaysDownload.RunningStatus.Stop);
         FtpManager.instance().FtpLogout(true);
         CommonData.Instance.LoginStatus = false;
         ini.rusuroku.boxes.Clear();
