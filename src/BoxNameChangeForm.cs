@@ -375,8 +375,7 @@ namespace VMMAP
             var fileManager = new FileManager();
             // Total is the row count of both lists; with no rows the maximum is 0 and the loops
             // are skipped.
-            int count = ans.Count + ext.Count;
-            EditTotalCount = count;
+            EditTotalCount = ans.Count + ext.Count;
             EditCurrentCount = 0;
             if (ans.Count > 0)
             {
@@ -497,9 +496,9 @@ namespace VMMAP
                             // Directory.Move would fail on an existing target and leave the rename
                             // half done.
                             string extDirectory = Path.Combine(Path.Combine(CommonData.Instance.CurrentFolder, VMMAP.Properties.ResourceString.NaisenFolderName), newname);
-                            string ansDirecotry = Path.Combine(Path.Combine(CommonData.Instance.CurrentFolder, VMMAP.Properties.ResourceString.RusurokuFolderName), newname);
+                            string ansDirectory = Path.Combine(Path.Combine(CommonData.Instance.CurrentFolder, VMMAP.Properties.ResourceString.RusurokuFolderName), newname);
                             if (Utility.PathIsDirectory(extDirectory) ||
-                                Utility.PathIsDirectory(ansDirecotry))
+                                Utility.PathIsDirectory(ansDirectory))
                             {
                                 bRet = false;
                                 break;
@@ -536,9 +535,9 @@ namespace VMMAP
                         if (newname != "" && oldDirectory != newDirectory)
                         {
                             string extDirectory = Path.Combine(Path.Combine(CommonData.Instance.CurrentFolder, VMMAP.Properties.ResourceString.NaisenFolderName), newname);
-                            string ansDirecotry = Path.Combine(Path.Combine(CommonData.Instance.CurrentFolder, VMMAP.Properties.ResourceString.RusurokuFolderName), newname);
+                            string ansDirectory = Path.Combine(Path.Combine(CommonData.Instance.CurrentFolder, VMMAP.Properties.ResourceString.RusurokuFolderName), newname);
                             if (Utility.PathIsDirectory(extDirectory) ||
-                                Utility.PathIsDirectory(ansDirecotry))
+                                Utility.PathIsDirectory(ansDirectory))
                             {
                                 bRet = false;
                                 break;

@@ -30,7 +30,7 @@ namespace VMMAP
 
         public void SetInitialValue()
         {
-            string _rusurokuFolder;
+            string boxRootFolder;
             string currentFolder = CommonData.Instance.CurrentFolder;
             FileManager fileManager = new();
 
@@ -39,9 +39,9 @@ namespace VMMAP
             model.itemExt.Clear();
 
             //留守録
-            _rusurokuFolder = Path.Combine(currentFolder, ResourceString.RusurokuFolderName);
+            boxRootFolder = Path.Combine(currentFolder, ResourceString.RusurokuFolderName);
             List<string> folderListRus = new List<string>();
-            Utility.Instance.GetAllFolderFromFolder(ref folderListRus, _rusurokuFolder);
+            Utility.Instance.GetAllFolderFromFolder(ref folderListRus, boxRootFolder);
             foreach (string folder in folderListRus)
             {
                 // Folders without inf.ini are skipped, so only configured boxes get a row.
@@ -66,9 +66,9 @@ namespace VMMAP
             }
 
             //内線
-            _rusurokuFolder = Path.Combine(currentFolder, ResourceString.NaisenFolderName);
+            boxRootFolder = Path.Combine(currentFolder, ResourceString.NaisenFolderName);
             List<string> folderListNai = new List<string>();
-            Utility.Instance.GetAllFolderFromFolder(ref folderListNai, _rusurokuFolder);
+            Utility.Instance.GetAllFolderFromFolder(ref folderListNai, boxRootFolder);
             foreach (string folder in folderListNai)
             {
                 if (File.Exists(Path.Combine(folder, "inf.ini")))

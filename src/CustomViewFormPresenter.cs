@@ -29,7 +29,7 @@ namespace VMMAP
 
         public void SetInitialValue()
         {
-            string _rusurokuFolder;
+            string boxRootFolder;
             string currentFolder = CommonData.Instance.CurrentFolder;
             FileManager fileManager = new();
 
@@ -51,9 +51,9 @@ namespace VMMAP
             DisplayMessage.DisassemblyDispFolder(ref listRusurokuFolder, ref listNaisenFolder, _newDispPath);
 
             //留守録
-            _rusurokuFolder = Path.Combine(currentFolder, ResourceString.RusurokuFolderName);
+            boxRootFolder = Path.Combine(currentFolder, ResourceString.RusurokuFolderName);
             List<string> folderListRus = new List<string>();
-            Utility.Instance.GetAllFolderFromFolder(ref folderListRus, _rusurokuFolder);
+            Utility.Instance.GetAllFolderFromFolder(ref folderListRus, boxRootFolder);
             foreach (string folder in folderListRus)
             {
                 // Only folders with inf.ini are listed.
@@ -80,9 +80,9 @@ namespace VMMAP
             }
 
             //内線
-            _rusurokuFolder = Path.Combine(currentFolder, ResourceString.NaisenFolderName);
+            boxRootFolder = Path.Combine(currentFolder, ResourceString.NaisenFolderName);
             List<string> folderListNai = new List<string>();
-            Utility.Instance.GetAllFolderFromFolder(ref folderListNai, _rusurokuFolder);
+            Utility.Instance.GetAllFolderFromFolder(ref folderListNai, boxRootFolder);
             foreach (string folder in folderListNai)
             {
                 if (File.Exists(Path.Combine(folder, "inf.ini")))

@@ -95,11 +95,11 @@ namespace VMMAP
             this.ipText.BringToFront();
 
             // IPアドレス入力フォームのタブ位置を指定する
-            foreach (Control f in this.Controls)
+            foreach (Control control in this.Controls)
             {
-                if (f.GetType() == typeof(IPTextBox))
+                if (control.GetType() == typeof(IPTextBox))
                 {
-                    ((IPTextBox)f).TabIndex = 1;
+                    control.TabIndex = 1;
                     break;
                 }
             }

@@ -140,15 +140,15 @@ namespace VMMAP
                 {
                     for (int i = 0; i < IpFieldCnt; i++)
                     {
-                        int j = byte.TryParse(ipSplit[i], out byte _iVal) ? _iVal : 0;
+                        int ipFieldValue = byte.TryParse(ipSplit[i], out byte _iVal) ? _iVal : 0;
 
                         if (i < IpFieldCnt - 1)
                         {
-                            stringIpAddr += (j.ToString() + IpFieldDlm.ToString());
+                            stringIpAddr += (ipFieldValue.ToString() + IpFieldDlm.ToString());
                         }
                         else
                         {
-                            stringIpAddr += j.ToString();
+                            stringIpAddr += ipFieldValue.ToString();
                         }
                     }
                 }

@@ -42,7 +42,7 @@ namespace VMMAP
         /// 情報アイコンを返す
         /// </summary>
         /// <returns></returns>
-        public System.Drawing.Image GetQuestionIcon(Size pictureSize)
+        public System.Drawing.Image GetInformationIcon(Size pictureSize)
         {
             Image information = this.GetIconImage(277);
             if (information == null)

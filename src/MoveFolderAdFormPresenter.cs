@@ -66,7 +66,7 @@ namespace VMMAP
         /// <returns></returns>
         public System.Drawing.Image GetInformationIcon(Size pictureSize)
         {
-            return this.model.GetQuestionIcon(pictureSize);
+            return this.model.GetInformationIcon(pictureSize);
         }
 
         #endregion

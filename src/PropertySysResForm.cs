@@ -223,11 +223,11 @@ namespace VMMAP
             VMMAP.Models.FileStatusInfo model_Info = model.Info;
             // Both writes use the same local copy of Info, so UpdateMsgNm sees any change
             // UpdateInfo made through the ref.
-            bool result1 = fileManager.UpdateInfo(model.Path, ref model_Info);
-            bool result3 = fileManager.UpdateMsgNm(model.Path, ref model_Info);
+            bool infoUpdated = fileManager.UpdateInfo(model.Path, ref model_Info);
+            bool msgNameUpdated = fileManager.UpdateMsgNm(model.Path, ref model_Info);
 
             //ファイル名の日時変更（現在日時に変更）
-            if (result1 && result3 != false)
+            if (infoUpdated && msgNameUpdated != false)
             {
                 DateTime dt = DateTime.Now;
                 // The new path keeps everything except the last 30 characters, inserts a 12-digit
@@ -236,7 +236,7 @@ namespace VMMAP
                 // characters hold the old date part followed by a 14-character tail; a shorter
                 // path makes Substring throw. DayOfWeek is 0 for Sunday, so the value passed
                 // ranges 1 to 7.
-                string arrowPath = model.Path.Substring(0, model.Path.Length - 30) + dt.ToString("yyyyMMddHHmm") + "_" + Utility.GetDayOfWeekName((int)dt.DayOfWeek + 1, true) + model.Path.Substring(model.Path.Length - 14, 14);
+                string newPath = model.Path.Substring(0, model.Path.Length - 30) + dt.ToString("yyyyMMddHHmm") + "_" + Utility.GetDayOfWeekName((int)dt.DayOfWeek + 1, true) + model.Path.Substring(model.Path.Length - 14, 14);
 
                 //aacファイルを置き換える
                 try
@@ -247,16 +247,16 @@ namespace VMMAP
                     {
                         // The audio file is moved before its .vminf companion. If the second move
                         // fails, the catch below moves the audio back to its old name.
-                        System.IO.File.Move(model.Path, arrowPath);
+                        System.IO.File.Move(model.Path, newPath);
                         string oldvminfPath = model.Path.Replace(".aac", ".vminf");
-                        string newvminfPath = arrowPath.Replace(".aac", ".vminf");
+                        string newvminfPath = newPath.Replace(".aac", ".vminf");
                         //vminfファイルを置き換える
                         System.IO.File.Move(oldvminfPath, newvminfPath);
                     }
                 }
                 catch
                 {
-                    if (System.IO.File.Exists(arrowPath) && !System.IO.File.Exists(model.Path)) System.IO.File.Move(arrowPath, model.Path);
+                    if (System.IO.File.Exists(newPath) && !System.IO.File.Exists(model.Path)) System.IO.File.Move(newPath, model.Path);
                     System.Windows.Forms.MessageBox.Show(VMMAP.Properties.ResourceString.Property_InputError,
                             VMMAP.Properties.ResourceString.Error,
                             System.Windows.Forms.MessageBoxButtons.OK,

@@ -162,7 +162,7 @@ namespace VMMAP
             }
             else if (sender == ComboBoxBakWk) presenter.SetBakWk(ComboBoxBakWk.SelectedIndex);
             else if (sender == ComboBoxBakDd) presenter.SetBakDd(ComboBoxBakDd.SelectedIndex + 1);
-            else if (sender == ComboBoxBakTiming) presenter.SetBakTimming(ComboBoxBakTiming.SelectedIndex);
+            else if (sender == ComboBoxBakTiming) presenter.SetBakTiming(ComboBoxBakTiming.SelectedIndex);
         }
 
         private void DateTimePickerBakTime_ValueChanged(object sender, EventArgs e)
@@ -211,7 +211,7 @@ namespace VMMAP
         public void AlwaysDownloadUpdate(VariousSettingsFormModel model)
         {
             CheckBoxAlwaysDownload.Checked = model.AlwaysDownload;
-            ComboBoxUpperLimit.SelectedIndex = model.AlwaysDownloadUppderLimit - 1;
+            ComboBoxUpperLimit.SelectedIndex = model.AlwaysDownloadUpperLimit - 1;
             TextBoxAlwaysDownloadFolder.Text = model.AlwaysDownloadPath;
             CheckBoxAlwaysDownload_CheckedChanged(CheckBoxAlwaysDownload, EventArgs.Empty);
         }
@@ -226,7 +226,7 @@ namespace VMMAP
             SetBakEnabled(model.nBakHindo);
         }
 
-        public void ShowErrorrNoBoxes(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
+        public void ShowErrorNoBoxes(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
         {
             MessageBoxEx.Show(this, text, caption, buttons, icon);
         }

@@ -57,7 +57,7 @@ namespace VMMAP
 		/// <summary>
 		/// 事前ダウンロードの上限設定値
 		/// </summary>
-		public int AlwaysDownloadUppderLimit { get; set; } = Limit20000;
+		public int AlwaysDownloadUpperLimit { get; set; } = Limit20000;
 
 		/// <summary>
 		/// 事前ダウンロード先フォルダパス
@@ -176,7 +176,7 @@ namespace VMMAP
 		{
 			// This updates the in-memory settings only; nothing here writes the file.
 			VmmApIniFileData.instance().download.always = this.AlwaysDownload;
-			VmmApIniFileData.instance().download.maxCount = this.AlwaysDownloadUppderLimit;
+			VmmApIniFileData.instance().download.maxCount = this.AlwaysDownloadUpperLimit;
 
 			// Splits the chosen folder into parent and name. For example, "D:\Data\Always" gives
 			// folderAlways "D:\Data\" and folderNameAlways "Always". A root such as "C:\" has no
@@ -288,10 +288,10 @@ namespace VMMAP
 		public List<string> GetDayOfMonth()
 		{
 			List<string> dateList = new();
-			// month runs from 0 to 30, so the list holds "1" to "31".
-			for (int month = 0; month < this.model.dayOfMonth; month++)
+			// day runs from 0 to 30, so the list holds "1" to "31".
+			for (int day = 0; day < this.model.dayOfMonth; day++)
 			{
-				dateList.Add((month + 1).ToString());
+				dateList.Add((day + 1).ToString());
 			}
 
 			return dateList;
@@ -353,7 +353,7 @@ namespace VMMAP
 
 			if ( !existBoxRusuroku && !existBoxNaisen )
 			{
-				this.view.ShowErrorrNoBoxes(
+				this.view.ShowErrorNoBoxes(
 					ResourceString.VariousSettingsForm_ErrorNoBoxesText,
 					ResourceString.VariousSettingsForm_ErrorTitle,
 					MessageBoxButtons.OK,
@@ -388,15 +388,13 @@ namespace VMMAP
 			foreach ( string dir in dirs )
 			{
 				// 特殊フォルダ分除外
-				int status = fileManager.IsPcMakeFolder( dir );
 				// Folders for which IsPcMakeFolder returns 1 are left out of the box list.
-				if ( status == 1 )
+				if ( fileManager.IsPcMakeFolder( dir ) == 1 )
 				{
 					continue;
 				}
 
 				// フォルダ名生成
-				string dirPath = Path.GetDirectoryName( dir );
 				string dirName = Path.GetFileName( dir );
 				// Two forms of the name are built: boxPath is "type/name" for IsAutoDel, and
 				// dirName alone becomes the list and dictionary key.
@@ -435,8 +433,7 @@ namespace VMMAP
 		{
 			// ファイルから読み込んだ情報と、変更後の情報に差分があるかチェック
 			bool modifyAns = this.CheckItemCompare( this.model.itemAnsLoaded, this.model.itemAns );
-			bool modifyExt = false;
-			modifyExt = this.CheckItemCompare( this.model.itemExtLoaded, this.model.itemExt );
+			bool modifyExt = this.CheckItemCompare( this.model.itemExtLoaded, this.model.itemExt );
 
 			// 差分がなければオーケー
 			if ( !modifyAns && !modifyExt )
@@ -446,11 +443,10 @@ namespace VMMAP
 
 			// ファイル情報との変更があった場合は、チェックが入っているかどうか
 			// 一つも入っていなければオーケー
-			bool hadItem = false;
 			// Confirmation is asked only when something changed and at least one box in either
 			// list is checked, even if that box itself was unchanged. Unchecking every box never
 			// asks.
-			hadItem = this.CheckItemExist( this.model.itemAns );
+			bool hadItem = this.CheckItemExist( this.model.itemAns );
 			if ( !hadItem )
 			{
 				hadItem = this.CheckItemExist( this.model.itemExt );
@@ -559,7 +555,7 @@ namespace VMMAP
 		private void SetAlwaysDownloadInit()
 		{
 			this.model.AlwaysDownload = VmmApIniFileData.instance().download.always;
-			this.model.AlwaysDownloadUppderLimit = VmmApIniFileData.instance().download.maxCount;
+			this.model.AlwaysDownloadUpperLimit = VmmApIniFileData.instance().download.maxCount;
 			// Path.Combine of two empty strings yields "", which this screen treats as "no folder
 			// set".
 			this.model.AlwaysDownloadPath = Path.Combine(
@@ -589,8 +585,7 @@ namespace VMMAP
 			string newPath = orgPath;
 			// A trailing backslash is dropped, so "D:\Data\" becomes "D:\Data". For a root like
 			// "C:\", GetDirectoryName returns null and the path is kept as it was.
-			bool isEquals = newPath.EndsWith( "\\" ); // 末尾が区切り文字か
-			if (isEquals)
+			if (newPath.EndsWith( "\\" )) // 末尾が区切り文字か
 			{
 				string folderPath = Path.GetDirectoryName( newPath ) ?? string.Empty;
 				if ( folderPath != string.Empty )
@@ -634,7 +629,6 @@ namespace VMMAP
 		public string GetAlwaysDownloadInitFolder()
 		{
 			string dir = "";
-			bool glaag;
 			if ( this.GetAlwaysDownloadPath() == "" )
 			{
 
@@ -646,7 +640,7 @@ namespace VMMAP
 				{
 					dir = CommonData.Instance.CurrentFolder;
 					string folder = Path.GetFileName( dir );
-					glaag = false;
+					bool isReservedFolderName = false;
 					// The current folder is not offered when its name starts with the download or
 					// backup prefix, the same names AlwaysDownloadJudgeOk refuses.
 					if (
@@ -654,9 +648,9 @@ namespace VMMAP
 						folder.StartsWith( ResourceString.BackupFolderHeaderText )
 					)
 					{
-						glaag = true;
+						isReservedFolderName = true;
 					}
-					if ( !Directory.Exists( dir ) | glaag)
+					if ( !Directory.Exists( dir ) | isReservedFolderName)
 					{
 						dir = ConvertAlwaysDownloadPath( "" );
 					}
@@ -682,14 +676,14 @@ namespace VMMAP
 		/// 過去の録音データを含めた事前ダウンロード対象の音声ファイルの総数を、
 		/// 指定した数以下になるように調整する
 		/// </param>
-		/// <param name="dowloadPath">ファイルのダウンロード先 - インストールフォルダーを使用する以外の場合</param>
+		/// <param name="downloadPath">ファイルのダウンロード先 - インストールフォルダーを使用する以外の場合</param>
 		/// <returns></returns>
-		public bool AlwaysDownloadJudgeOk( bool alwaysDownload, int upperLimit, string dowloadPath )
+		public bool AlwaysDownloadJudgeOk( bool alwaysDownload, int upperLimit, string downloadPath )
 		{
 			if ( alwaysDownload )
 			{
 				// ダウンロードフォルダが未設定の場合にメッセージを表示する。
-				if ( dowloadPath == "" )
+				if ( downloadPath == "" )
 				{
 					_ = this.view.ShowMessageBox(
 						ResourceString.VariousSettingsForm_ErrorNotSelectDownloadFolder,
@@ -701,7 +695,7 @@ namespace VMMAP
 				}
 
 				// 保存先チェック
-				var lastPath = Path.GetFileName( dowloadPath );
+				var lastPath = Path.GetFileName( downloadPath );
 				// Only the last path segment is checked against the prefixes.
 				if (
 					lastPath.StartsWith( ResourceString.DownloadFolderHeaderText ) ||
@@ -723,7 +717,7 @@ namespace VMMAP
 				}
 
 				// ネットワークパスはキャンセルできる
-				if ( Utility.PathIsNetworkPath( dowloadPath ) )
+				if ( Utility.PathIsNetworkPath( downloadPath ) )
 				{
 					// Declining the network-path question cancels. A Yes must still pass the
 					// existence and drive checks below.
@@ -740,9 +734,9 @@ namespace VMMAP
 				}
 
 				// 存在確認
-				if ( !Utility.PathIsDirectory( dowloadPath ) )
+				if ( !Utility.PathIsDirectory( downloadPath ) )
 				{
-					DialogResult result = this.view.ShowMessageBox(
+					_ = this.view.ShowMessageBox(
 						ResourceString.VariousSettingsForm_ErrorNotAccessDownloadFolder,
 						ResourceString.VariousSettingsForm_ErrorTitle,
 						MessageBoxButtons.OK,
@@ -775,17 +769,17 @@ namespace VMMAP
 		/// 過去の録音データを含めた事前ダウンロード対象の音声ファイルの総数を、
 		/// 指定した数以下になるように調整する
 		/// </param>
-		/// <param name="dowloadPath">ファイルのダウンロード先 - インストールフォルダーを使用する以外の場合</param>
+		/// <param name="downloadPath">ファイルのダウンロード先 - インストールフォルダーを使用する以外の場合</param>
 		/// <returns></returns>
-		public void SaveAlwaysDownloadInfo( bool alwaysDownload, int upperLimit, string dowloadPath )
+		public void SaveAlwaysDownloadInfo( bool alwaysDownload, int upperLimit, string downloadPath )
 		{
 			this.model.AlwaysDownload = alwaysDownload;
 			// When always-download is off, the previous limit and path stay in the model and are
 			// saved again unchanged.
 			if ( alwaysDownload )
 			{
-				this.model.AlwaysDownloadUppderLimit = upperLimit;
-				this.model.AlwaysDownloadPath = dowloadPath;
+				this.model.AlwaysDownloadUpperLimit = upperLimit;
+				this.model.AlwaysDownloadPath = downloadPath;
 			}
 			this.model.SaveAlwaysDownload();
 		}
@@ -793,7 +787,7 @@ namespace VMMAP
 		/// <summary>
 		/// 「必ず事前にダウンロードする」フォルダをダウンロードさせる
 		/// </summary>
-		public bool RunDownloadFolder( bool alwaysDownload, int upperLimit, string dowloadPath )
+		public bool RunDownloadFolder( bool alwaysDownload, int upperLimit, string downloadPath )
 		{
 			if ( !alwaysDownload )
 			{
@@ -804,20 +798,20 @@ namespace VMMAP
 			if (VmmApIniFileData.instance().folder.folder == string.Empty )
 			{
 				// An empty main folder is filled with the always-download folder.
-				VmmApIniFileData.instance().folder.folder = dowloadPath;
+				VmmApIniFileData.instance().folder.folder = downloadPath;
 			}
 
 			// ログイン中で同じフォルダが設定済みの場合は何もしない
 			if (CommonData.Instance.LoginStatus &&
 				VmmApIniFileData.instance().download.always )
 			{
-				string str = Path.Combine(
+				string storedPath = Path.Combine(
 					VmmApIniFileData.instance().folder.folderAlways,
 					VmmApIniFileData.instance().disp.dsp_data.folderNameAlways
 				);
 				// Nothing is downloaded when already logged in, always-download is already on in
 				// the settings, and the path matches the stored one.
-				if ( dowloadPath == str )
+				if ( downloadPath == storedPath )
 				{
 					return true;
 				}
@@ -827,8 +821,7 @@ namespace VMMAP
 			CommonData.Instance.WaitSuspend( true );
 
 			// ダウンロードフォルダ存在確認
-			bool loginChkFlg = this.MakeFolderForAlwaysDownload( dowloadPath );
-			if ( !loginChkFlg )
+			if ( !this.MakeFolderForAlwaysDownload( downloadPath ) )
 			{
 				CommonData.Instance.SetExecFlgOh( false );
 				return false;
@@ -846,12 +839,11 @@ namespace VMMAP
 		/// 「必ず事前にダウンロードする」フォルダを作成して
 		/// フォルダをダウンロードする
 		/// </summary>
-		/// <param name="dowloadPath">ファイルのダウンロード先 - インストールフォルダーを使用する以外の場合</param>
-		private bool MakeFolderForAlwaysDownload( string dowloadPath )
+		/// <param name="downloadPath">ファイルのダウンロード先 - インストールフォルダーを使用する以外の場合</param>
+		private bool MakeFolderForAlwaysDownload( string downloadPath )
 		{
-			bool exec = false;
 			var fm = new FileManager();
-			int rt = fm.IsFolderDLOnly( dowloadPath );
+			int rt = fm.IsFolderDLOnly( downloadPath );
 			// A negative result means failure and 1 means there is nothing to download. Any other
 			// value goes on to login and download.
 			if ( rt < 0 )
@@ -869,7 +861,6 @@ namespace VMMAP
 				// The download needs a login, and cancelling the login dialog fails the whole run.
 				if ( InputLogin.ShowDialog() == DialogResult.OK )
 				{
-					exec = true;
 					CommonData.Instance.LoginStatus = true;
 				}
 				else
@@ -884,7 +875,7 @@ namespace VMMAP
 
 			// 常時ダウンロードフォルダのダウンロードを開始
 			bool cancelFlag = false;
-			int ret = this.DownloadFolderForAlwaysDownload( dowloadPath, ref cancelFlag );
+			int ret = this.DownloadFolderForAlwaysDownload( downloadPath, ref cancelFlag );
 			// A negative result means failure and 0 succeeds unless cancelled. A positive result
 			// shows a communication error when the user did not cancel.
 			if ( ret < 0 )
@@ -919,17 +910,16 @@ namespace VMMAP
 		/// 常時ダウンロードフォルダのダウンロードを開始する
 		/// 進捗バーフォームを表示して、進捗を通知する
 		/// </summary>
-		/// <param name="dowloadPath"></param>
+		/// <param name="downloadPath"></param>
 		/// <param name="cancelFlag"></param>
 		/// <returns></returns>
-		private int DownloadFolderForAlwaysDownload( string dowloadPath, ref bool cancelFlag )
+		private int DownloadFolderForAlwaysDownload( string downloadPath, ref bool cancelFlag )
 		{
 			// 設定画面の非活性処理
 			this.view.Enabled = false;
 
 			// The settings form is disabled because Application.DoEvents below keeps processing
 			// its input while the download runs.
-			string path = dowloadPath;
 			ProgressBarForm alwaysDlProgressbarForm = new(
 				ProgressBarFormPresenter.DisplayType.WithCancel,
 				ResourceString.Download_DownloadingTitle,
@@ -940,7 +930,7 @@ namespace VMMAP
 			// DwnComp is cleared before the download starts.
 			DownloadManager.Instance.DwnComp = false;
 			alwaysDlProgressbarForm.Show( this.view );
-			DownloadManager.Instance.DownloadFolder( path );
+			DownloadManager.Instance.DownloadFolder( downloadPath );
 
 
 			// ダウンロード完了待ち
@@ -1045,10 +1035,10 @@ namespace VMMAP
 		/// <summary>
 		/// 自動バックアップタイミング情報格納
 		/// </summary>
-		/// <param name="nTimming"></param>
-		public void SetBakTimming( int nTimming )
+		/// <param name="nTiming"></param>
+		public void SetBakTiming( int nTiming )
 		{
-			this.model.nTiming = nTimming;
+			this.model.nTiming = nTiming;
 		}
 		#endregion
 	}
@@ -1234,11 +1224,11 @@ namespace VMMAP
 			/// <returns></returns>
 			public static bool SetWindowPos( IntPtr hWnd, int x, int y )
 			{
-				// Despite its name, this variable carries the uFlags bits. They keep the current
-				// size, ignore the Z order and do not activate the window. Because of them, the 0
-				// passed as the insert-after window and the 0 width and height have no effect.
-				uint hWndInsertAfter = SWP_NOSIZE | SWP_NOZORDER | SWP_NOACTIVATE;
-				return SetWindowPos( hWnd, 0, x, y, 0, 0, hWndInsertAfter );
+				// The uFlags bits keep the current size, ignore the Z order and do not activate the
+				// window. Because of them, the 0 passed as the insert-after window and the 0 width
+				// and height have no effect.
+				uint uFlags = SWP_NOSIZE | SWP_NOZORDER | SWP_NOACTIVATE;
+				return SetWindowPos( hWnd, 0, x, y, 0, 0, uFlags );
 			}
 		}
 		#endregion
@@ -1339,13 +1329,13 @@ namespace VMMAP
 		private static void Main()
 		{
 			// 多重起動チェック.
-			bool ret;
+			bool createdNew;
 
-			// The named mutex is created already owned. ret is false when another process holds
+			// The named mutex is created already owned. createdNew is false when another process holds
 			// it, and a second copy then shows the message and exits. The first copy keeps the
 			// mutex until ReleaseMutex at the end of Main.
-			System.Threading.Mutex mt = new( true, "ET-VMMAP-Xi", out ret );
-			if (ret == false)
+			System.Threading.Mutex mt = new( true, "ET-VMMAP-Xi", out createdNew );
+			if (createdNew == false)
 			{
 				//別のプロセスが立っているときの処理
 				MessageBox.Show( "Xシリーズ音声ファイル管理はすでに起動しています。", "エラー",
@@ -1355,8 +1345,7 @@ namespace VMMAP
 
 
 			Utility.initializeCodePagesEncodingProvider();
-			string t = Path.Combine(Application.StartupPath, "VMMAP.ini");
-			VmmApIniFileData.instance().SetIniFileName(t);
+			VmmApIniFileData.instance().SetIniFileName(Path.Combine(Application.StartupPath, "VMMAP.ini"));
 			// Settings are read once, before any form exists, and written back once after the main
 			// form closes.
 			VmmApIniFileData.instance().GetIniFileReadAll();

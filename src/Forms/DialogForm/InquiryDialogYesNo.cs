@@ -187,8 +187,7 @@ namespace VMMAP.Forms.DialogForm
                     // No.
                     int sizediff = this.TextMessage.Height - this.LabelSize.Height;
                     this.Height = this.Height + sizediff;
-                    Point loc = new Point();
-                    loc = this.BtnYes.Location;
+                    Point loc = this.BtnYes.Location;
                     loc.Y = loc.Y + sizediff;
                     this.BtnYes.Location = loc;
                     loc = this.BtnNo.Location;
@@ -227,9 +226,9 @@ namespace VMMAP.Forms.DialogForm
 
                 // Without an icon the message is centred, replacing any moveMessageLocX shift. A
                 // 540-wide form with a 420-wide message gives X = 60.
-                Size FormSize = this.Size;
+                Size currentSize = this.Size;
                 Size StrSize = this.TextMessage.Size;
-                int diff = FormSize.Width - StrSize.Width;
+                int diff = currentSize.Width - StrSize.Width;
                 Point TextMessageLoc = this.TextMessage.Location;
                 TextMessageLoc.X = (diff / 2);
                 this.TextMessage.Location = TextMessageLoc;
