@@ -1819,7 +1819,7 @@ namespace VMMAP.Comm
 
 			string buff = string.Empty;
 			string fileDest = string.Empty;
-			string proofBuff = string.Empty;
+			string filePath = string.Empty;
 			string aacPath = string.Empty;
 			string fna = string.Empty;
 			List<string> listDwnFiles = new List<string>();
@@ -2069,15 +2069,15 @@ namespace VMMAP.Comm
 									else if (fol_Tou.CompareTo(fol) == 0)
 										bakfolder = AutoBackup.Instance.BakFolTou;
 								}
-								proofBuff = fileDest + "\\" + fna;
-								proofBuff = proofBuff.Replace(".vmdat", ".vminf");
+								filePath = fileDest + "\\" + fna;
+								filePath = filePath.Replace(".vmdat", ".vminf");
 
 								aacPath = fileDest + "\\" + fna;
 								aacPath = aacPath.Replace(".vmdat", ".aac");
 								bool vminfFound = false;
 								bool aacFound = false;
 								// vminfファイルの有無
-								vminfFound = fmg.FindFile(proofBuff);
+								vminfFound = fmg.FindFile(filePath);
 								aacFound = fmg.FindFile(aacPath);
 								// Fetched only if its .vminf or .aac is missing from that
 								// destination.
@@ -2139,22 +2139,22 @@ namespace VMMAP.Comm
 				string cofileName = string.Empty;
 				int fi_size = 0;
 				byte[] fi_data = new byte[1];
-				// proofBuff holds the cofile path from here on.
-				ret = createCoFile(fileDest, fmg, listDwnFiles, true, ref proofBuff, ref fi_size, ref fi_data, ref dstCount);
+				// filePath holds the cofile path from here on.
+				ret = createCoFile(fileDest, fmg, listDwnFiles, true, ref filePath, ref fi_size, ref fi_data, ref dstCount);
 				if (ret != 0)
 				{
 					smp.Release();
 					CommonData.Instance.logoutTimer.StartTimer();
 					return ret;
 				}
-				cofileName = Path.GetFileName(proofBuff);
+				cofileName = Path.GetFileName(filePath);
 
 				//　ファイル転送（Upload）
 				string ftpCofile = pathFtp + "/" + cofileName;
-				ret = FtpUploadFile(ftpCofile, proofBuff, fi_data, fi_size, false);
+				ret = FtpUploadFile(ftpCofile, filePath, fi_data, fi_size, false);
 				if (ret != 0)
 				{
-					fmg.DeleteCoFile(proofBuff);
+					fmg.DeleteCoFile(filePath);
 					CommonData.Instance.CancelFlgAd = 0;
 					// An upload failure is recorded in the folder INI with flags 1, 0; no relogin
 					// is attempted on this path.
@@ -2181,7 +2181,7 @@ namespace VMMAP.Comm
 						ret = eDriveNoSpace;
 						return ret;
 					}
-					fmg.DeleteCoFile(proofBuff);
+					fmg.DeleteCoFile(filePath);
 					if (ret == FtpComm.eFTP_RESULT.StatusError_Timeout)
 					{
 						dstCount = 0;
@@ -2196,7 +2196,7 @@ namespace VMMAP.Comm
 						CommonData.Instance.logoutTimer.StartTimer();
 						return 550;
 					}
-					fmg.DeleteCoFile(proofBuff);
+					fmg.DeleteCoFile(filePath);
 					dstCount = 0;
 					smp.Release();
 					CommonData.Instance.logoutTimer.StartTimer();
@@ -2205,7 +2205,7 @@ namespace VMMAP.Comm
 				}
 
 				List<string> resultFileNames = new List<string>();
-				read_ret = fmg.ReadCoFile(fileDest, proofBuff, ref resultFileNames, true, false, true);
+				read_ret = fmg.ReadCoFile(fileDest, filePath, ref resultFileNames, true, false, true);
 				if (read_ret == -1)
 				{
 					dstCount = 0;
@@ -2220,7 +2220,7 @@ namespace VMMAP.Comm
 				}
 				// The cofile is deleted before the overcapacity check, so it is kept only on the
 				// -1 path.
-				fmg.DeleteCoFile(proofBuff);   // コパイファイル削除
+				fmg.DeleteCoFile(filePath);   // コパイファイル削除
 				if (read_ret == eOverCapacity)
 				{
 					dstCount = 0;
@@ -2253,7 +2253,7 @@ namespace VMMAP.Comm
 			Logger.TraceTextData("FtpDownloadAllFileBak() :完了");
 			if (read_ret > 0)
 			{
-				fmg.DeleteCoFile(proofBuff);   // コパイファイル削除
+				fmg.DeleteCoFile(filePath);   // コパイファイル削除
 				// A successful run is recorded with flags 0, 0 only when ReadCoFile handled at
 				// least one file.
 				AutoBackup.Instance.FolderIniWrite(bakfolder, AutoBackup.Instance.GetNowDt(), 0, 0);
