@@ -473,8 +473,8 @@ namespace VMMAP
 
                 //詳細情報画像のコンテキストメニュー
                 ContextRecordingInformationRc.Items[2].Enabled = false;  //操作
-                // Only the first two entries of the operation submenu (copy and move) are disabled here; any further
-                // entries keep the enabled state set by the reset.
+                // Only the first two entries of the operation submenu (copy and move) are disabled
+                // here; any further entries keep the enabled state set by the reset.
                 var operationMenu = ContextRecordingInformationRc.Items[3] as ToolStripMenuItem;
                 var copyMenu = operationMenu!.DropDownItems[0] as ToolStripMenuItem;
                 SetEnabledToolStripMenuItem(copyMenu, false);

@@ -141,7 +141,7 @@ namespace VMMAP.Comm
 					}
 					this.stateConnect = false;
 					break;
-				case FtpComm.eFTP_RESULT.LoginError_NotLogin:   // Division
+				case FtpComm.eFTP_RESULT.LoginError_NotLogin:   // Device type
 					// Only the flag is cleared here; no logout or disconnect is sent.
 					this.stateConnect = false;
 					break;
