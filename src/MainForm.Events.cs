@@ -52,15 +52,15 @@ namespace VMMAP
                     // The rows are keyed by grid index so the paths come out in on-screen order
                     // rather than in selection order. Hidden rows are skipped, so rows that a
                     // filter has removed are never deleted.
-                    SortedList<int, string> forList = new();
+                    SortedList<int, string> pathByRowIndex = new();
                     foreach (DataGridViewRow row in DataGridViewVoiceDataList.SelectedRows)
                     {
                         if (row.Visible)
                         {
-                            forList.Add(row.Index, (string)row.Cells["FullPath"].Value);
+                            pathByRowIndex.Add(row.Index, (string)row.Cells["FullPath"].Value);
                         }
                     }
-                    var fullPathList = forList.Values.ToList();
+                    var fullPathList = pathByRowIndex.Values.ToList();
                     // File removal from save destination: process start
                     if (deleteMessage.PreCheck(messageType, deleteType, fullPathList))
                     {

@@ -544,7 +544,7 @@ namespace VMMAP
                 {
                     //保存実行
                     saveSpecifiedFolder.SaveFileToSpecifiedFolder(saveType, filePathList, selectFolder);
-                    bool localShow = false;
+                    bool progressShown = false;
                     while (saveSpecifiedFolder.IsRunning)
                     {
                         // The progress dialog opens only once the saver asks for it, which keeps
@@ -552,10 +552,10 @@ namespace VMMAP
                         // the worker polls.
                         if (saveSpecifiedFolder.DisplayProgressBar)
                         {
-                            if (!localShow)
+                            if (!progressShown)
                             {
                                 progressBar.Show(this);
-                                localShow = true;
+                                progressShown = true;
                             }
                             if (progressBar.presenter.GetCancel())
                             {
@@ -625,15 +625,15 @@ namespace VMMAP
             // The node is remembered by index because SetTreeList rebuilds the tree and replaces
             // the node objects. This assumes the import does not change the tree's shape at those
             // positions.
-            int selectNodeParentLevel1 = -1;
-            int selectNode = -1;
+            int selectNodeParentIndex = -1;
+            int selectNodeIndex = -1;
             if (TreeViewSelectBox.SelectedNode != null)
             {
                 if (TreeViewSelectBox.SelectedNode.Parent != null)
                 {
-                    selectNodeParentLevel1 = TreeViewSelectBox.SelectedNode.Parent.Index;
+                    selectNodeParentIndex = TreeViewSelectBox.SelectedNode.Parent.Index;
                 }
-                selectNode = TreeViewSelectBox.SelectedNode.Index;
+                selectNodeIndex = TreeViewSelectBox.SelectedNode.Index;
             }
 
             string extFolder = VmmApIniFileData.instance().import.imPath;
@@ -719,11 +719,11 @@ namespace VMMAP
             this.Enabled = true;
 
             DisplayMessage.Instance.SetTreeList(ref TreeViewSelectBox);
-            if (selectNode != -1)
+            if (selectNodeIndex != -1)
             {
-                if (selectNodeParentLevel1 != -1)
+                if (selectNodeParentIndex != -1)
                 {
-                    TreeNode node = TreeViewSelectBox.Nodes[selectNodeParentLevel1].Nodes[selectNode];
+                    TreeNode node = TreeViewSelectBox.Nodes[selectNodeParentIndex].Nodes[selectNodeIndex];
                     // This flag marks the reselection as coming from code, so tree selection
                     // handlers can skip their own list refresh. The refresh is done explicitly
                     // below with update=false.
@@ -733,7 +733,7 @@ namespace VMMAP
                 }
                 else
                 {
-                    TreeNode node = TreeViewSelectBox.Nodes[selectNode];
+                    TreeNode node = TreeViewSelectBox.Nodes[selectNodeIndex];
                     TreeViewSelectBoxChanging = true;
                     TreeViewSelectBox.SelectedNode = node;
                     TreeViewSelectBoxChanging = false;

@@ -71,7 +71,7 @@ namespace VMMAP
             return null;
         }
 
-        private static Icon GetIconFromExeDll(string path, int iconIndex, bool iconSize)
+        private static Icon GetIconFromExeDll(string path, int iconIndex, bool isLarge)
         {
             try
             {
@@ -85,8 +85,8 @@ namespace VMMAP
                 DestroyIcon(largeIconHandle);
                 DestroyIcon(smallIconHandle);
 
-                (iconSize ? icon[1] : icon[0]).Dispose();
-                return iconSize ? icon[0] : icon[1];
+                (isLarge ? icon[1] : icon[0]).Dispose();
+                return isLarge ? icon[0] : icon[1];
             }
             catch (Exception)
             {

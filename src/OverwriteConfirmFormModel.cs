@@ -93,9 +93,9 @@ namespace VMMAP
         /// </summary>
         /// <param name="path">Dllファイルパス(デフォルト: shell32.dll)</param>
         /// <param name="iconIndex">アイコンのインデックス</param>
-        /// <param name="iconSize">32x32on true, 16x16on false</param>
+        /// <param name="isLarge">32x32on true, 16x16on false</param>
         /// <returns>生成したアイコンimage型を返す(失敗時はnull)</returns>
-        private static Icon? GetIconFromExeDll(string path, int iconIndex, bool iconSize)
+        private static Icon? GetIconFromExeDll(string path, int iconIndex, bool isLarge)
         {
             Icon? icon;
             try
@@ -121,7 +121,7 @@ namespace VMMAP
                 DestroyIcon(smallIcon);
 
                 // アイコンの返却
-                if (iconSize) { icon = icons[0]; icons[1].Dispose(); }
+                if (isLarge) { icon = icons[0]; icons[1].Dispose(); }
                 else { icon = icons[1]; icons[0].Dispose(); }
             }
             catch (Exception)

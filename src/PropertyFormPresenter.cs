@@ -46,26 +46,26 @@ namespace VMMAP
         /// </summary>
         public void SetInitialValue(){
             FileManager fileManager = new FileManager();
-            FileStatusInfo config = new FileStatusInfo();
-            fileManager.ReadInfoOne(model.Path, ref config);
+            FileStatusInfo statusInfo = new FileStatusInfo();
+            fileManager.ReadInfoOne(model.Path, ref statusInfo);
 
-            model.Info = config;
+            model.Info = statusInfo;
             model.FileName = Path.GetFileName(model.Path);             // ファイル名
-            model.BoxNumber = config.file_info.sts_szBoxNo;     // ボックス番号
-            model.BoxName = config.file_info.sts_szBoxName;    // ボックス名
-            model.Title = config.file_info.sts_szTitle;     // タイトル
-            model.PartnerNumber = config.file_info.sts_szCalled_Num;   // 発信者通知番号
-            model.PartnerName = config.file_info.sts_szCalled_Name; // 発信者通知名
-            model.Memo = config.file_info.sts_szMemo;
-            model.VoiceData = config.file_info.sts_nDown.ToString();  // 音声データ内目安秒数
+            model.BoxNumber = statusInfo.file_info.sts_szBoxNo;     // ボックス番号
+            model.BoxName = statusInfo.file_info.sts_szBoxName;    // ボックス名
+            model.Title = statusInfo.file_info.sts_szTitle;     // タイトル
+            model.PartnerNumber = statusInfo.file_info.sts_szCalled_Num;   // 発信者通知番号
+            model.PartnerName = statusInfo.file_info.sts_szCalled_Name; // 発信者通知名
+            model.Memo = statusInfo.file_info.sts_szMemo;
+            model.VoiceData = statusInfo.file_info.sts_nDown.ToString();  // 音声データ内目安秒数
             // The date string is handed to DateTime.Parse, so a stored date it cannot parse throws
             // here and the form does not load.
-            model.RecordingDatetime = config.file_info.sts_szDate;  //録音日-時間
-            model.Length = config.file_info.sts_szRecTime;  // 録音時間秒数
+            model.RecordingDatetime = statusInfo.file_info.sts_szDate;  //録音日-時間
+            model.Length = statusInfo.file_info.sts_szRecTime;  // 録音時間秒数
             // Any nonzero byte counts as true. On save, a true value is written back as exactly 1.
-            model.Play = (config.file_info.sts_bPlay == 0) ? false : true;    //既読状態
-            model.Protection = (config.file_info.sts_bProtect == 0) ? false : true;  // プロテクト状態
-            model.Mark = (config.file_info.sts_bFlg == 0) ? false : true;  // マーク状態
+            model.Play = (statusInfo.file_info.sts_bPlay == 0) ? false : true;    //既読状態
+            model.Protection = (statusInfo.file_info.sts_bProtect == 0) ? false : true;  // プロテクト状態
+            model.Mark = (statusInfo.file_info.sts_bFlg == 0) ? false : true;  // マーク状態
             model.fFileName = false;
             model.fBoxNumber = false;
             model.fBoxName = false;

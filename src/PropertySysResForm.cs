@@ -152,18 +152,18 @@ namespace VMMAP
         public void SetInitialValue() {
 
             FileManager fileManager = new FileManager();
-            FileStatusInfo config = new FileStatusInfo();
-            fileManager.ReadInfoOne(model.Path, ref config);
+            FileStatusInfo statusInfo = new FileStatusInfo();
+            fileManager.ReadInfoOne(model.Path, ref statusInfo);
 
-            model.Info = config;
+            model.Info = statusInfo;
             model.FileName = Path.GetFileName(model.Path);             // ファイル名
-            model.BoxNumber = config.file_info.sts_szBoxNo;     // ボックス番号
-            model.MessageName = config.file_info.sts_szCalled_Name; // 発信者通知名
-            model.Length = config.file_info.sts_szRecTime;  // 録音時間秒数
-            model.Mark = (config.file_info.sts_bFlg == 0) ? false : true;  // マーク状態
+            model.BoxNumber = statusInfo.file_info.sts_szBoxNo;     // ボックス番号
+            model.MessageName = statusInfo.file_info.sts_szCalled_Name; // 発信者通知名
+            model.Length = statusInfo.file_info.sts_szRecTime;  // 録音時間秒数
+            model.Mark = (statusInfo.file_info.sts_bFlg == 0) ? false : true;  // マーク状態
             // The upload checkbox reads the same byte that PropertyForm treats as the played
             // state. It is displayed but disabled and never written back.
-            model.Upload = (config.file_info.sts_bPlay == 0) ? false : true;  // アップロード状態
+            model.Upload = (statusInfo.file_info.sts_bPlay == 0) ? false : true;  // アップロード状態
             model.fFileName = false;
             model.fBoxNumber = false;
             model.fLength = false;

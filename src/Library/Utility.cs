@@ -28,25 +28,25 @@ namespace VMMAP.Library
         /// ドライブ（フォルダ）の接続確認。path が空のときは現在のダウンロードフォルダ
         /// </summary>
         /// <param name="path">確認するフォルダ</param>
-        /// <param name="flag">確認する（常にtrue）</param>
+        /// <param name="check">確認する（常にtrue）</param>
         /// <param name="result">結果（0:接続 -1:未接続）</param>
         /// <param name="quiet">true:メッセージを表示しない</param>
-        public bool ChkDrive(string path, bool flag, ref int result, bool quiet = true)
+        public bool ChkDrive(string path, bool check, ref int result, bool quiet = true)
         {
             if (path == string.Empty)
             {
                 path = CommonData.Instance.CurrentFolder ?? string.Empty;
             }
-            return ChkDriveSetPath(path, flag, ref result, quiet);
+            return ChkDriveSetPath(path, check, ref result, quiet);
         }
 
         /// <summary>
         /// 指定フォルダのドライブ（フォルダ）の接続確認
         /// </summary>
-        public bool ChkDriveSetPath(string path, bool flag, ref int result, bool quiet = true)
+        public bool ChkDriveSetPath(string path, bool check, ref int result, bool quiet = true)
         {
             result = 0;
-            if (!flag)
+            if (!check)
             {
                 return true;
             }

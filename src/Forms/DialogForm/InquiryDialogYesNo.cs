@@ -154,8 +154,7 @@ namespace VMMAP.Forms.DialogForm
             }
             if(_settings.sizeAlignBtnExtend == true)
             {
-                Size BtnYesSize = this.BtnYes.Size;
-                this.BtnExtend.Size = BtnYesSize;
+                this.BtnExtend.Size = this.BtnYes.Size;
                 Point BtnYesPoint = this.BtnYes.Location;
                 Point BtnNoPoint = this.BtnNo.Location;
                 // Places the extra button one Yes-to-No step left of Yes. With designer positions,
