@@ -354,6 +354,8 @@ namespace VMMAP.Models
                         break;
                     }
 
+                    // A copy onto itself is refused as onto an existing file, which leaves the file as it is.
+                    bool ontoItself = Path.GetFullPath(src) == Path.GetFullPath(out_fil);
                     // result starts true each pass; any failed copy, move or delete below turns it
                     // false and raises the overwrite prompt.
                     result = true;
@@ -365,7 +367,7 @@ namespace VMMAP.Models
                         {
                             try
                             {
-                                File.Copy(src, out_fil, true);
+                                File.Copy(src, out_fil, !ontoItself);
                             }
                             catch
                             {
@@ -441,7 +443,7 @@ namespace VMMAP.Models
                                 // 複写
                                 try
                                 {
-                                    File.Copy(src, out_fil, true);
+                                    File.Copy(src, out_fil, !ontoItself);
                                 }
                                 catch
                                 {
@@ -483,7 +485,7 @@ namespace VMMAP.Models
                                 // 複写
                                 try
                                 {
-                                    File.Copy(src, out_fil, true);
+                                    File.Copy(src, out_fil, !ontoItself);
                                 }
                                 catch
                                 {
@@ -525,6 +527,7 @@ namespace VMMAP.Models
                         else
                         {
                             ovSelectCancel = true;
+                            this.CancelInstruction = true;
                             break;
                         }
                     }

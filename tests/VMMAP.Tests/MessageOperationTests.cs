@@ -290,6 +290,22 @@ public class MessageOperationTests
             Assert.DoesNotContain(CopyMessageData.ExecuteStatus.Complete, copy.ExecuteResultList);
         }
 
+        // Cancel in the overwrite dialog ends the run as a cancel does: no completion is reported.
+        using (var owner = new Form())
+        using (var copy = CopyTo(target, messages.ToList(), Answer.Cancel))
+        {
+            Assert.Empty(TestEnvironment.Answering(() => copy.ShowResultDisplay(owner, true)));
+        }
+
+        // A copy into the message's own box leaves its files as they were and is reported as not copied.
+        byte[] recordBefore = Record(messages[0]), voiceBefore = File.ReadAllBytes(messages[0]);
+        using (var copy = CopyTo(Path.GetDirectoryName(messages[0]), new List<string> { messages[0] }, Answer.Yes, Answer.No))
+        {
+            Assert.Equal(recordBefore, Record(messages[0]));
+            Assert.Equal(voiceBefore, File.ReadAllBytes(messages[0]));
+            Assert.Equal(CopyMessageData.ExecuteStatus.ErrorNotDownload, Assert.Single(copy.ExecuteResultList));
+        }
+
         // A voice file larger than the free space: the voice file already there stays.
         using (var voice = File.OpenWrite(messages[0]))
         {
