@@ -318,7 +318,13 @@ namespace VMMAP
             // Message boxes do not appear in OpenForms, so keystrokes are sent to close whatever
             // window is active. ESC dismisses the box, and the two N keys answer No to up to two
             // yes/no prompts.
-            SendKeys.SendWait("{ESC}");
+            // Mono's X11 SendKeys has no key code for ESC, and the X input method takes a key
+            // event without one for text it composed and may crash on it; there message boxes are
+            // forms in OpenForms and are closed above.
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+            {
+                SendKeys.SendWait("{ESC}");
+            }
             SendKeys.SendWait("N");
             SendKeys.SendWait("N");
         }
