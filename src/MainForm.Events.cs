@@ -1112,7 +1112,8 @@ namespace VMMAP
             // Wait for thread to close
             while (AlwaysDownload.Instance.GetRunStatus() != AlwaysDownload.RunningStatus.Stop)
             {
-                ;
+                // The thread may be waiting on Invoke to update this window, so messages are processed.
+                Application.DoEvents();
             }
             // Connection processing
             if (CommonData.Instance.LoginStatus)

@@ -862,7 +862,7 @@ namespace VMMAP.Comm
 					CommonData.Instance.CancelFlgAd = 0;
 					CommonData.Instance.SetExecFlgOh(false);
 					CommonData.Instance.logoutTimer.StartTimer();
-					return eCancel;
+					return eCancelAll;
 				}
 				if (CommonData.Instance.CancelFlg == 1)
 				{
@@ -1641,8 +1641,8 @@ namespace VMMAP.Comm
 			nRetryCnt = 0;
 
 			// Both loops share nRetryCnt, so the whole create, upload and download sequence gets
-			// at most retryMax relogins.
-			while (nRetryCnt < retryMax)
+			// at most retryMax relogins; after the last one downloadCoFile ends the loop with an error.
+			while (true)
 			{
 				while (nRetryCnt < retryMax)
 				{

@@ -151,6 +151,8 @@ namespace VMMAP.Library
             if (Directory.GetFiles(folder, "*" + ResourceString.VoiceFileExtension, SearchOption.AllDirectories).Length > limit)
             {
                 string dstPath = FolderDataMove.MakeDstFldName(true);
+                // ダウンロードは終わったので実行中を解除する（移動処理はこれが解除されるまで待つ）
+                CommonData.Instance.SetExecFlgTh(false);
                 mainForm.Invoke(new Action(() =>
                 {
                     if (mainForm.ShowConfirmMoveFolderAlwaysDownload(string.Format(ResourceString.FolderMove_MaxConfirmMsg, Path.GetFileName(dstPath)), ResourceString.AlwaysDownload_ConfirmTitle) == DialogResult.OK)

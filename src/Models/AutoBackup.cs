@@ -110,6 +110,12 @@ namespace VMMAP.Models
             {
                 FolderIniWriteTimeOfErr();
             }
+            else
+            {
+                // 新しいメッセージがなく結果が記録されなかった場合も、前回の失敗を残さない
+                backup.zenkaibi = GetNowDt();
+                backup.zenkaika = 0;
+            }
             SetYoteibi();
             form?.MainFormKidoucyuBakUp();
         }

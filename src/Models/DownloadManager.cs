@@ -168,6 +168,8 @@ namespace VMMAP.Models
         /// <returns>0:正常（新しいメッセージなしを含む） 1:通信エラー 2:容量不足 3:中断</returns>
         internal int DownloadAlways(string folder)
         {
+            // 画面のダウンロードをキャンセルしたときの中断指示を、この回に持ち越さない
+            CommonData.Instance.CancelFlg = 0;
             DownloadBoxes(folder, null, null, DownloadKind.VoiceInfo, true);
             if (Result == ResultType.Complete || Result == ResultType.Nothing)
             {

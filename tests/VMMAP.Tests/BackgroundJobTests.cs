@@ -1,3 +1,4 @@
+using System.Reflection;
 using VMMAP.Comm;
 using VMMAP.Library;
 using VMMAP.Models;
@@ -30,6 +31,12 @@ public class BackgroundJobTests
             Assert.Equal(0, ini.backup.zenkaika);
             Assert.Equal(DateTime.Now.Date.AddDays(1).AddHours(3), DateTime.Parse(ini.backup.yoteibi));
             Assert.False(CommonData.Instance.LoginStatus);
+
+            // The next one, after a failed one, finds nothing new and is reported as done.
+            ini.backup.zenkaika = 1;
+            ini.backup.yoteibi = DateTime.Now.AddMinutes(-1).ToString("yyyy/MM/dd HH:mm");
+            AutoBackup.Instance.RunAutoBackup(null);
+            Assert.Equal(0, ini.backup.zenkaika);
         }
         finally
         {
@@ -37,37 +44,99 @@ public class BackgroundJobTests
         }
     }
 
+    /// <summary>Logs in to a stand-in unit and sets the always-download folder (AlwaysBox) with the upper limit setting.</summary>
+    private static string AlwaysDownloadTo(int maxCount)
+    {
+        var ini = TestEnvironment.Ini();
+        string always = Path.Combine(TestEnvironment.NewFolder("always"), "AlwaysBox");
+        Directory.CreateDirectory(always);
+        ini.download.always = true;
+        ini.download.maxCount = maxCount;
+        ini.folder.folderAlways = Path.GetDirectoryName(always);
+        ini.disp.dsp_data.folderNameAlways = Path.GetFileName(always);
+        Assert.Equal(0, FtpManager.instance().FtpLogin());
+        CommonData.Instance.LoginStatus = true;
+        return always;
+    }
+
     [Fact]
     public void AlwaysDownloadFillsItsFolderAndStopsWhenTheWindowCloses()
     {
         using var unit = new StandInUnit();
         unit.UseForLogin();
-        var ini = TestEnvironment.Ini();
-        string current = TestEnvironment.NewFolder("current");
-        ini.disp.selFolder[0] = current;
-        string always = Path.Combine(TestEnvironment.NewFolder("always"), "AlwaysBox");
-        Directory.CreateDirectory(always);
-        ini.download.always = true;
-        ini.download.maxCount = 1;
-        ini.folder.folderAlways = Path.GetDirectoryName(always);
-        ini.disp.dsp_data.folderNameAlways = Path.GetFileName(always);
-        Assert.Equal(0, FtpManager.instance().FtpLogin());
-        CommonData.Instance.LoginStatus = true;
+        string always = AlwaysDownloadTo(1);
+        // The window shows the folder, so the pass ends by updating the window.
+        TestEnvironment.Ini().disp.selFolder[0] = always;
+        // As a download cancelled before leaves it.
+        CommonData.Instance.CancelFlg = 1;
+        // Lets the test fail instead of hang if the closing window never lets the pass end.
+        bool stuck = false;
+        using var watchdog = new System.Threading.Timer(_ =>
+        {
+            stuck = true;
+            typeof(AlwaysDownload).GetField("runStatus", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(AlwaysDownload.Instance, AlwaysDownload.RunningStatus.Stop);
+            CommonData.Instance.SetExecFlgTh(false);
+        }, null, 120000, Timeout.Infinite);
         try
         {
             using var form = new MainForm();
-            form.Show();
-            TestEnvironment.PumpUntil(() => Directory.Exists(Path.Combine(always, "outou")) && Directory.GetFiles(Path.Combine(always, "outou"), "*.aac").Length == 3, 60);
-            Assert.Equal(AlwaysDownload.RunningStatus.Run, AlwaysDownload.Instance.GetRunStatus());
+            // The window is closed while the first pass runs: it waits for the pass.
+            Assert.Empty(TestEnvironment.Answering(() =>
+            {
+                form.Show();
+                TestEnvironment.PumpUntil(() => CommonData.Instance.GetExecFlgTh(), 60);
+                form.Close();
+            }));
+            Assert.False(stuck);
+            Assert.Equal(3, Directory.GetFiles(Path.Combine(always, "outou"), "*.aac").Length);
             Assert.Equal(6, Directory.GetFiles(always, "*.vminf", SearchOption.AllDirectories).Length - 3);
-
-            form.Close();
             Assert.Equal(AlwaysDownload.RunningStatus.Stop, AlwaysDownload.Instance.GetRunStatus());
             Assert.False(CommonData.Instance.LoginStatus);
         }
         finally
         {
-            ini.download.always = false;
+            TestEnvironment.Ini().download.always = false;
+            CommonData.Instance.LoginStatus = false;
+            FtpManager.instance().FtpLogout(true);
+        }
+    }
+
+    [Fact]
+    public void AlwaysDownloadOverItsUpperLimitMovesItsDataAside()
+    {
+        using var unit = new StandInUnit();
+        unit.UseForLogin();
+        TestEnvironment.Ini().disp.selFolder[0] = TestEnvironment.NewFolder("current");
+        string always = AlwaysDownloadTo(3);
+        string earlier = Path.Combine(always, "rusuroku", "01");
+        Directory.CreateDirectory(earlier);
+        for (int i = 0; i < 5000; i++)
+        {
+            File.WriteAllBytes(Path.Combine(earlier, i + ".aac"), new byte[0]);
+        }
+        // Lets the test fail instead of hang if the move waits for the pass that asked for it.
+        bool stuck = false;
+        using var watchdog = new System.Threading.Timer(_ =>
+        {
+            stuck = CommonData.Instance.GetExecFlgTh();
+            CommonData.Instance.SetExecFlgTh(false);
+        }, null, 60000, Timeout.Infinite);
+        try
+        {
+            using var form = new MainForm();
+            form.Show();
+            var seen = TestEnvironment.Answering(() => TestEnvironment.PumpUntil(() => Directory.GetDirectories(Path.GetDirectoryName(always), "DL_*").Length == 1 && form.Enabled, 120),
+                TestEnvironment.Reply(DialogResult.OK), TestEnvironment.Reply(DialogResult.OK));
+            Assert.False(stuck);
+            Assert.Equal(2, seen.Count);
+            string moved = Directory.GetDirectories(Path.GetDirectoryName(always), "DL_*").Single();
+            Assert.True(Directory.GetFiles(moved, "*.aac", SearchOption.AllDirectories).Length > 5000);
+            Assert.Empty(Directory.GetFiles(earlier, "*.aac"));
+            form.Close();
+        }
+        finally
+        {
+            TestEnvironment.Ini().download.always = false;
             CommonData.Instance.LoginStatus = false;
             FtpManager.instance().FtpLogout(true);
         }

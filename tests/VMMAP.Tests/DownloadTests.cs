@@ -171,6 +171,7 @@ public class DownloadTests : IDisposable
 
     [Theory]
     [InlineData("--fail RETR", true)]                     // every relogin works, every response download fails
+    [InlineData("--fail RETR", false)]                    // the same for an information download
     [InlineData("--fail NLST --refuse-relogin", false)]   // the listing fails, every relogin is refused
     public void AUnitThatKeepsFailingEndsInACommunicationErrorAfterThreeRelogins(string options, bool voice)
     {
