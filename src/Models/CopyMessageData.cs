@@ -354,7 +354,8 @@ namespace VMMAP.Models
                         break;
                     }
 
-                    // A copy onto itself is refused as onto an existing file, which leaves the file as it is.
+                    // A copy onto itself is refused as onto an existing file, and a move onto itself
+                    // deletes nothing first, which leaves the file as it is.
                     bool ontoItself = Path.GetFullPath(src) == Path.GetFullPath(out_fil);
                     // result starts true each pass; any failed copy, move or delete below turns it
                     // false and raises the overwrite prompt.
@@ -390,7 +391,7 @@ namespace VMMAP.Models
                     {
                         //
                         // 移動
-                        if (allYes || suspendFlag)
+                        if ((allYes || suspendFlag) && !ontoItself)
                         {
                             try
                             {
@@ -456,7 +457,10 @@ namespace VMMAP.Models
                                 // 移動
                                 try
                                 {
-                                    File.Delete(out_fil);
+                                    if (!ontoItself)
+                                    {
+                                        File.Delete(out_fil);
+                                    }
                                 }
                                 catch
                                 {
@@ -498,7 +502,10 @@ namespace VMMAP.Models
                                 // 移動
                                 try
                                 {
-                                    File.Delete(out_fil);
+                                    if (!ontoItself)
+                                    {
+                                        File.Delete(out_fil);
+                                    }
                                 }
                                 catch
                                 {

@@ -170,7 +170,9 @@ namespace VMMAP.Models
                 }
                 try
                 {
-                    File.Copy(item, Path.Combine(saveFolder, Path.GetFileName(item)), true);
+                    string savePath = Path.Combine(saveFolder, Path.GetFileName(item));
+                    // A copy onto itself is refused as onto an existing file, which leaves the file as it is.
+                    File.Copy(item, savePath, Path.GetFullPath(item) != Path.GetFullPath(savePath));
                     saveFileCnt++;
                 }
                 catch

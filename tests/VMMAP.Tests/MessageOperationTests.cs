@@ -187,6 +187,16 @@ public class MessageOperationTests
             Assert.Equal(SaveSpecifiedFolder.ExecuteStatus.Complete, Assert.Single(save.ExecuteResultList));
         }
 
+        // Saving into the message's own box leaves its voice as it was.
+        byte[] voice = File.ReadAllBytes(messages[0]);
+        using (var save = new SaveSpecifiedFolder())
+        {
+            Assert.True(save.PreCheck(SaveSpecifiedFolder.MessageType.Voice, new List<string> { messages[0] }));
+            save.SaveFileToSpecifiedFolder(SaveSpecifiedFolder.MessageType.Voice, new List<string> { messages[0] }, Path.GetDirectoryName(messages[0]));
+            TestEnvironment.PumpUntil(() => !save.IsRunning);
+            Assert.Equal(voice, File.ReadAllBytes(messages[0]));
+        }
+
         string infoOnly = TestEnvironment.AddMessage(Path.GetDirectoryName(messages[0]), "20240117080000_Wed_01_00003", "01", "0229990000", "2024/01/17 08:00:00", down: 0);
         string empty = TestEnvironment.NewFolder("save");
         using (var save = new SaveSpecifiedFolder())
@@ -237,13 +247,13 @@ public class MessageOperationTests
         form.Close();
     }
 
-    /// <summary>Copies the messages into the folder as the main form does: each overwrite prompt gets the next answer (null: Cancel in the progress window).</summary>
-    private static CopyMessageData CopyTo(string target, List<string> messages, params Answer?[] answers)
+    /// <summary>Copies (or moves) the messages into the folder as the main form does: each overwrite prompt gets the next answer (null: Cancel in the progress window).</summary>
+    private static CopyMessageData CopyTo(bool copyFlag, string target, List<string> messages, params Answer?[] answers)
     {
         var copy = new CopyMessageData();
         var next = new Queue<Answer?>(answers);
-        Assert.True(copy.PreCheck(true, messages));
-        copy.CopyFileToSpecifiedFolder(true, messages, target);
+        Assert.True(copy.PreCheck(copyFlag, messages));
+        copy.CopyFileToSpecifiedFolder(copyFlag, messages, target);
         TestEnvironment.PumpUntil(() =>
         {
             if (copy.DisplayOverwrite && !copy.CancelInstruction)
@@ -267,7 +277,7 @@ public class MessageOperationTests
     [Fact]
     public void CopyOverEarlierCopiesOverwritesOnlyWhatItMayAndReportsWhatItCouldNot()
     {
-        CreateDownloadFolder(out string[] messages);
+        string folder = CreateDownloadFolder(out string[] messages);
         string target = TestEnvironment.NewFolder("copy");
         foreach (string message in messages)
         {
@@ -277,7 +287,7 @@ public class MessageOperationTests
         byte[] earlier = Record(copies[1]);
 
         // Yes for the first message, then Cancel in the progress window while the second one asks.
-        using (var copy = CopyTo(target, messages.ToList(), Answer.Yes, null))
+        using (var copy = CopyTo(true, target, messages.ToList(), Answer.Yes, null))
         {
             Assert.Equal(Record(messages[0]), Record(copies[0]));
             Assert.Equal(earlier, Record(copies[1]));
@@ -285,25 +295,34 @@ public class MessageOperationTests
 
         // Yes, but the record there is in use: the copy is not reported as complete.
         using (File.Open(Path.ChangeExtension(copies[1], ".vminf"), FileMode.Open, FileAccess.ReadWrite, FileShare.None))
-        using (var copy = CopyTo(target, new List<string> { messages[1] }, Answer.Yes))
+        using (var copy = CopyTo(true, target, new List<string> { messages[1] }, Answer.Yes))
         {
             Assert.DoesNotContain(CopyMessageData.ExecuteStatus.Complete, copy.ExecuteResultList);
         }
 
         // Cancel in the overwrite dialog ends the run as a cancel does: no completion is reported.
         using (var owner = new Form())
-        using (var copy = CopyTo(target, messages.ToList(), Answer.Cancel))
+        using (var copy = CopyTo(true, target, messages.ToList(), Answer.Cancel))
         {
             Assert.Empty(TestEnvironment.Answering(() => copy.ShowResultDisplay(owner, true)));
         }
 
         // A copy into the message's own box leaves its files as they were and is reported as not copied.
         byte[] recordBefore = Record(messages[0]), voiceBefore = File.ReadAllBytes(messages[0]);
-        using (var copy = CopyTo(Path.GetDirectoryName(messages[0]), new List<string> { messages[0] }, Answer.Yes, Answer.No))
+        using (var copy = CopyTo(true, Path.GetDirectoryName(messages[0]), new List<string> { messages[0] }, Answer.Yes, Answer.No))
         {
             Assert.Equal(recordBefore, Record(messages[0]));
             Assert.Equal(voiceBefore, File.ReadAllBytes(messages[0]));
             Assert.Equal(CopyMessageData.ExecuteStatus.ErrorNotDownload, Assert.Single(copy.ExecuteResultList));
+        }
+
+        // A move into R01 of a message that it already holds (すべて上書き) and of one of its own leaves the latter there.
+        string fromR02 = Path.Combine(folder, "rusuroku", "02", "20240201120000_Thu_02_00001.aac");
+        TestEnvironment.AddMessage(Path.GetDirectoryName(messages[0]), Path.GetFileNameWithoutExtension(fromR02), "01", "0999999999", "2023/12/01 08:00:00");
+        using (CopyTo(false, Path.GetDirectoryName(messages[0]), new List<string> { fromR02, messages[0] }, Answer.OverwriteAll, Answer.Yes))
+        {
+            Assert.Equal(recordBefore, Record(messages[0]));
+            Assert.Equal(voiceBefore, File.ReadAllBytes(messages[0]));
         }
 
         // A voice file larger than the free space: the voice file already there stays.
@@ -311,7 +330,7 @@ public class MessageOperationTests
         {
             voice.SetLength(1L << 43);
         }
-        using (var copy = CopyTo(target, new List<string> { messages[0] }, Answer.Yes))
+        using (var copy = CopyTo(true, target, new List<string> { messages[0] }, Answer.Yes))
         {
             Assert.Equal(CopyMessageData.ExecuteStatus.ErrorOutOfDiskSpace, Assert.Single(copy.ExecuteResultList));
             Assert.True(File.Exists(copies[0]));
