@@ -10,7 +10,8 @@ Built on Debian's python3-pyftpdlib, with what the unit does beyond plain FTP (s
     The request is removed, and the response once it has been fetched.
   * RETR and DELE take wildcards; deleting a message's .vminf deletes the message unless it is
     protected.  An upload of /outou/<name>.vmdat|.vminf replaces the older message of that slot.
-  * ABOR gets exactly one reply.
+  * ABOR is answered as the client reads it: an aborted download or upload gets exactly one reply,
+    a listing two in all, counting its own closing reply when that has already been sent.
 A message is a pair <base>.vminf (its record: KEY=value lines, Shift-JIS) and <base>.vmdat (voice).
 
 Answers a real unit can also give, for tests of the program's relogin:
@@ -105,6 +106,8 @@ class UnitHandler(FTPHandler):
         return True
 
     def pre_process_command(self, line, cmd, arg):
+        if cmd in ('NLST', 'RETR', 'STOR'):
+            self.last_transfer = cmd
         if self.authenticated and cmd in ('NLST', 'RETR', 'DELE'):
             self.logline('<- %s' % line)
             getattr(self, 'unit_' + cmd)(arg or '')
@@ -211,9 +214,12 @@ class UnitHandler(FTPHandler):
             f.write(b''.join(parts))
 
     def ftp_ABOR(self, line):
+        listing = getattr(self, 'last_transfer', None) == 'NLST'
         if self.data_channel is not None and self.data_channel.transfer_in_progress():
             self.data_channel.close()
             self.data_channel = None
+            if listing:
+                self.respond('426 Transfer aborted.')
             self.respond('226 ABOR command successful.')
         elif self.data_channel is not None or self._dtp_acceptor is not None:
             if self.data_channel is not None:
@@ -221,7 +227,12 @@ class UnitHandler(FTPHandler):
                 self.data_channel = None
             else:
                 self._shutdown_connecting_dtp()
+            if listing:
+                self.respond('426 Transfer aborted.')
             self.respond('225 ABOR command successful; data channel closed.')
+        elif listing:
+            # the listing has just ended and its 226 reply came first
+            self.respond('226 ABOR command successful.')
         # otherwise the transfer has just ended and its 226 reply answers the ABOR
 
 
