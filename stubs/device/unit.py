@@ -97,6 +97,7 @@ class UnitHandler(FTPHandler):
     auth_failed_timeout = 0.1
     fail_command = None
     fail_count = -1
+    last_transfer = None
 
     def _fail(self, cmd):
         if cmd != self.fail_command or UnitHandler.fail_count == 0:
@@ -214,7 +215,7 @@ class UnitHandler(FTPHandler):
             f.write(b''.join(parts))
 
     def ftp_ABOR(self, line):
-        listing = getattr(self, 'last_transfer', None) == 'NLST'
+        listing = self.last_transfer == 'NLST'
         if self.data_channel is not None and self.data_channel.transfer_in_progress():
             self.data_channel.close()
             self.data_channel = None
