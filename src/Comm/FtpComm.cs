@@ -48,14 +48,14 @@ namespace VMMAP.Comm
 
         private void ftpClientRequest(object sender, ProtocolMessageEventArgs e)
         {
-            string ss = "Request: " + e.RequestCommand;
+            string logLine = "Request: " + e.RequestCommand;
             bool isPassword = string.Equals(e.RequestCommand, "PASS", StringComparison.OrdinalIgnoreCase);
             foreach (string req in e.RequestParameters)
             {
-                ss += " " + (isPassword ? "****" : req);
+                logLine += " " + (isPassword ? "****" : req);
             }
-            ss += "\n";
-            Logger.TraceTextData(ss);
+            logLine += "\n";
+            Logger.TraceTextData(logLine);
             Request?.Invoke(this, e);
         }
 
@@ -326,9 +326,6 @@ namespace VMMAP.Comm
                 return result;
             }
 
-            /* 結果を一旦有効に */
-            result = true;
-
             try
             {
                 if (pathFtp == string.Empty)
@@ -374,13 +371,13 @@ namespace VMMAP.Comm
                 ftpSession.setFtpCommandParams(true, command, parameters);
 
                 /* 娘フォルダ情報取得処理 */
-                using (FtpStream response = this.ftpSession.OpenDataStream(false, TimeSpan.FromSeconds(10), TimeSpan.FromSeconds(10), FtpTransferMode.Passive, FtpStreamMode.Read))
+                using (FtpStream dataStream = this.ftpSession.OpenDataStream(false, TimeSpan.FromSeconds(10), TimeSpan.FromSeconds(10), FtpTransferMode.Passive, FtpStreamMode.Read))
                 {
                     ftpSession.disableFtpCommandParams();
                     FtpReply res = ftpSession.ftpReply;
                     // A null stream is reported as 550, which callers treat as "empty listing"
                     // rather than as a failure.
-                    if (response == null) return 550;
+                    if (dataStream == null) return 550;
                     /* コマンド実行結果正常判定処理 */
                     try
                     {
@@ -390,7 +387,7 @@ namespace VMMAP.Comm
                     {
                         Logger.TraceTextData(e.ToString());
                         int errCode = (int)res.Code;
-                        response.Dispose();
+                        dataStream.Dispose();
                         return errCode;
                     }
 
@@ -421,7 +418,7 @@ namespace VMMAP.Comm
                         }
 
                         /* データ受信処理 */
-                        size = response.Read(recvBuff, 0, recvBuff.Length);
+                        size = dataStream.Read(recvBuff, 0, recvBuff.Length);
                         if (size <= 0)
                         {
                             break;
@@ -432,7 +429,7 @@ namespace VMMAP.Comm
                         allSize += size;
                     }
 
-                    response.Dispose();
+                    dataStream.Dispose();
 
                     /* 娘フォルダ受信処理フローへ戻る */
                     res = ftpSession.ReadReply();
@@ -608,9 +605,9 @@ namespace VMMAP.Comm
         /// <param name="fileNameList">ファイル名リスト</param>
         /// <returns>戻り値（ 0 : ファイル情報取得成功
         ///                  -1 : システムエラー
-        ///                  -2 : フラグファイル無し
+        ///                  -2 : フォルダ無し
         ///                  上記以外 : 機器エラー）</returns>
-        private int GetRequestFileListCommon(string pathFtp, ref string fileNameList, FileKind kind, bool descList)
+        private int GetRequestFileListCommon(string pathFtp, ref string fileNameList, FileKind kind, bool detailed)
         {
             int result = -1;
             string commandString = string.Empty;
@@ -657,7 +654,7 @@ namespace VMMAP.Comm
                 }
             }
 
-            List<string> ftpCommand = new List<string>();
+            List<string> commandParams = new List<string>();
 
             // Every kind uses NLST; "-l" asks for a detailed listing and the pattern narrows it to
             // one extension, while FileKind.all lists everything.
@@ -665,31 +662,31 @@ namespace VMMAP.Comm
             {
                 case FileKind.vminf:
                     commandString = "NLST";
-                    if (descList)
+                    if (detailed)
                     {
-                        ftpCommand.Add("-l");
+                        commandParams.Add("-l");
                     }
-                    ftpCommand.Add("*.vminf");
+                    commandParams.Add("*.vminf");
                     break;
                 case FileKind.vmdat:
                     commandString = "NLST";
-                    if (descList)
+                    if (detailed)
                     {
-                        ftpCommand.Add("-l");
+                        commandParams.Add("-l");
                     }
-                    ftpCommand.Add("*.vmdat");
+                    commandParams.Add("*.vmdat");
                     break;
                 case FileKind.all:
                 default:
                     commandString = "NLST";
-                    if (descList)
+                    if (detailed)
                     {
-                        ftpCommand.Add("-l");
+                        commandParams.Add("-l");
                     }
                     break;
             }
 
-            result = GetAllFolderListSingleFolder(ref fileNameList, commandString, ftpCommand.ToArray());
+            result = GetAllFolderListSingleFolder(ref fileNameList, commandString, commandParams.ToArray());
             if (result != 0)
             {
                 // An empty match set answers 550, which is reported as success with fileNameList
@@ -709,7 +706,7 @@ namespace VMMAP.Comm
         /// <param name="fileNameList">ファイル名リスト</param>
         /// <returns>戻り値（ 0 : ファイル情報取得成功
         ///                  -1 : システムエラー
-        ///                  -2 : フラグファイル無し
+        ///                  -2 : フォルダ無し
         ///                  上記以外 : 機器エラー）</returns>
         public int GetRequestFileList(string pathFtp, ref string fileNameList, FileKind kind)
         {
@@ -723,7 +720,7 @@ namespace VMMAP.Comm
         /// <param name="fileNameList">ファイル名リスト</param>
         /// <returns>戻り値（ 0 : ファイル情報取得成功
         ///                  -1 : システムエラー
-        ///                  -2 : フラグファイル無し
+        ///                  -2 : フォルダ無し
         ///                  上記以外 : 機器エラー）</returns>
         public int GetRequestFileListDetail(string pathFtp, ref string fileNameList, FileKind kind)
         {
@@ -734,7 +731,7 @@ namespace VMMAP.Comm
         /// ファイル単位でダウンロード
         /// </summary>
         /// <param name="pathFtp">ファイルパス</param>
-        /// <param name="pathApp">カレントディレクトリパス</param>
+        /// <param name="pathApp">ローカルのファイル名（空ならpathFtp）</param>
         /// <returns>処理結果（ 0 : 受信処理成功
         ///                      -1 : システムエラー
         ///                      -2 : キャンセル
@@ -755,7 +752,7 @@ namespace VMMAP.Comm
                 bool bIsAbort = false;
                 // The passive data stream is opened before RETR is sent, so the connection is
                 // ready when the server starts the transfer.
-                using (FtpStream response = this.ftpSession.OpenDataStream(false, TimeSpan.FromSeconds(10), TimeSpan.FromSeconds(10), FtpTransferMode.Passive, FtpStreamMode.Read))
+                using (FtpStream dataStream = this.ftpSession.OpenDataStream(false, TimeSpan.FromSeconds(10), TimeSpan.FromSeconds(10), FtpTransferMode.Passive, FtpStreamMode.Read))
                 {
                     FtpReply res = ftpSession.SendCommand("RETR", pathFtp);
                     try
@@ -766,22 +763,22 @@ namespace VMMAP.Comm
                     {
                         Logger.TraceTextData(e.ToString());
                         result = (int)res.Code;
-                        response.Dispose();
+                        dataStream.Dispose();
                         return result;
                     }
 
                     /* ローカルのパスを作成 */
-                    string getFileFullPath;
+                    string localFilePath;
                     if (pathApp == string.Empty)
                     {
                         // With no local name given, the remote path is appended to the application
                         // directory as-is, so it must be a relative name valid on the local file
                         // system.
-                        getFileFullPath = this.appCurrentPath + "\\" + pathFtp;
+                        localFilePath = this.appCurrentPath + "\\" + pathFtp;
                     }
                     else
                     {
-                        getFileFullPath = this.appCurrentPath + "\\" + pathApp;
+                        localFilePath = this.appCurrentPath + "\\" + pathApp;
                     }
 
                     /* データ受信 */
@@ -792,7 +789,7 @@ namespace VMMAP.Comm
                     {
                         // FileMode.Create overwrites any existing local file; on cancel the partly
                         // written file is kept.
-                        using (FileStream getFile = new FileStream(getFileFullPath, FileMode.Create))
+                        using (FileStream localFile = new FileStream(localFilePath, FileMode.Create))
                         {
                             int cnt = 0;
                             while (true)
@@ -821,24 +818,24 @@ namespace VMMAP.Comm
                                     }
                                 }
                                 /* データ受信処理 */
-                                size = response.Read(recvBuff, 0, recvBuff.Length);
+                                size = dataStream.Read(recvBuff, 0, recvBuff.Length);
                                 if (size <= 0)
                                 {
                                     break;
                                 }
-                                getFile.Write(recvBuff, 0, size);
+                                localFile.Write(recvBuff, 0, size);
                             }
-                            getFile.Close();
+                            localFile.Close();
                         }
                     }
                     catch (Exception e)
                     {
                         Logger.TraceTextData(e.ToString());
                         result = -1;
-                        response.Dispose();
+                        dataStream.Dispose();
                         return result;
                     }
-                    response.Dispose();
+                    dataStream.Dispose();
                     /* キャンセル判定処理 */
                     if (CommonData.Instance.CancelFlg == 1)
                     {
@@ -993,7 +990,7 @@ namespace VMMAP.Comm
                 }
             }
 
-            /* ファイル情報取得処理 */
+            /* ファイル送信処理 */
             try
             {
 
@@ -1070,7 +1067,7 @@ namespace VMMAP.Comm
 
                     if (result != -1)
                     {
-                        /* ファイル受信処理フローへ戻る */
+                        /* 転送完了の応答を受信 */
                         response = this.ftpSession.ReadReply();
                         try
                         {
@@ -1108,7 +1105,7 @@ namespace VMMAP.Comm
                 /* FTP通信していない場合 */
                 return false;
             }
-            /* ファイル情報取得処理 */
+            /* 接続確認処理 */
             try
             {
                 // Opening and closing a data connection is used as a liveness probe; any failure

@@ -44,12 +44,12 @@ namespace VMMAP.Comm
 		/// -1 is Timeout.Infinite for SemaphoreSlim.Wait, so waits using this value never return
 		/// false.
 		/// </summary>
-		private const int smpWaitTime = -1;
+		private const int smpWaitTime = Timeout.Infinite;
 		/// <summary>
 		/// Used only by FtpCheckComm, so a connection check gives up after 3 seconds instead of
 		/// queuing behind a long transfer.
 		/// </summary>
-		private const int smpWaitTime2 = 3000;
+		private const int smpCheckWaitTime = 3000;
 		/// <summary>
 		/// Returned when the semaphore could not be taken. It is negative so callers can tell it
 		/// from file counts.
@@ -94,7 +94,7 @@ namespace VMMAP.Comm
 		/// <summary>
 		/// ログイン
 		/// </summary>
-		/// <returns>eH_LOGIN_SUCCESS：正常終了・eH_LIGIN_ERROR：異常終了</returns>
+		/// <returns>FtpComm.eFTP_RESULT.Success：正常終了・それ以外：異常終了</returns>
 		public int FtpLogin()
 		{
 			// INIファイル
@@ -145,7 +145,7 @@ namespace VMMAP.Comm
 					// Only the flag is cleared here; no logout or disconnect is sent.
 					this.stateConnect = false;
 					break;
-				default:    // TimeOut
+				default:
 					this.stateConnect = false;
 					// Any other result, timeouts included, is reported as PermitError.
 					ret = FtpComm.eFTP_RESULT.PermitError;
@@ -221,7 +221,7 @@ namespace VMMAP.Comm
 		/// </summary>
 		/// <param name="rootFolderList">ルート上のフォルダ一覧(改行：\r区切り)</param>
 		/// <param name="naisenFolderList">内線上のフォルダ一覧(改行：\r区切り)</param>
-		/// <param name="rusurokuFolderList">居室上のフォルダ一覧(改行：\r区切り)</param>
+		/// <param name="rusurokuFolderList">留守録上のフォルダ一覧(改行：\r区切り)</param>
 		/// <returns>0：正常終了 0以外：エラーコード FtpComm.eFTP_RESULTまたはFtpManager.SMP_TIMEOUT</returns>
 		public int FtpGetFolderList(ref string rootFolderList, ref string naisenFolderList, ref string rusurokuFolderList)
 		{
@@ -287,8 +287,7 @@ namespace VMMAP.Comm
 				// failure: the folder simply has no files to count.
 				if (ret == 550)
 				{
-					ret = FtpComm.eFTP_RESULT.Success;  // 取得件数が0件
-					return FtpComm.eFTP_RESULT.Success;
+					return FtpComm.eFTP_RESULT.Success;  // 取得件数が0件
 				}
 				else if (ret == FtpComm.eFTP_RESULT.StatusError_Timeout)
 				{
@@ -368,7 +367,7 @@ namespace VMMAP.Comm
 			// The listing lines below have every '.', '*', '\n' and '\x001' stripped before
 			// matching, and the key searched for is fileName without its character at index 27. A
 			// fileName shorter than 28 characters makes Remove throw ArgumentOutOfRangeException.
-			string str = fileName.Remove(27, 1);
+			string searchKey = fileName.Remove(27, 1);
 
 			CommonData.Instance.logoutTimer.StopTimer();
 			if (smp.Wait(smpWaitTime) == false)
@@ -410,7 +409,7 @@ namespace VMMAP.Comm
 					// 車票ファイルは改行を含まない
 					if (buff != string.Empty)
 					{
-						if ((buff.IndexOf(str)) >= 0)
+						if ((buff.IndexOf(searchKey)) >= 0)
 						{
 							// Characters 24 to 32 of the stripped line hold the size. Leading
 							// blanks are trimmed so int.Parse accepts it, and a non-numeric column
@@ -463,7 +462,7 @@ namespace VMMAP.Comm
 			}
 			// false here can mean the semaphore stayed busy for 3 seconds, not only that the link
 			// is down.
-			if (smp.Wait(smpWaitTime2) == false)
+			if (smp.Wait(smpCheckWaitTime) == false)
 			{
 				return false;
 			}
@@ -768,7 +767,7 @@ namespace VMMAP.Comm
 		/// <summary>
 		/// コパイファイルを作成する
 		/// </summary>
-		private int createCoFile(string pathApp, FileManager fmg, List<string> listDwnFiles, bool dat, ref string cofile, ref int fi_size, ref byte[] fi_data, ref int dstCount)
+		private int createCoFile(string pathApp, FileManager fmg, List<string> listDwnFiles, bool dat, ref string cofile, ref int cofileSize, ref byte[] cofileData, ref int dstCount)
 		{
 			// コバイファイル作成
 
@@ -782,8 +781,8 @@ namespace VMMAP.Comm
 			}
 
 			int retChk = 0;
-			// The drive is checked both before and after the read, so a drive that fills during
-			// the read is still reported as eDriveNoSpace.
+			// The download folder is checked both before and after the read; a folder that is no
+			// longer there (ChkDrive) is reported as eDriveNoSpace.
 			if (!Utility.Instance.ChkDrive(pathApp,true,ref retChk))
 			{
 				dstCount = 0;
@@ -799,11 +798,11 @@ namespace VMMAP.Comm
 				// file open for writing.
 				using (var fs = File.Open(cofile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
 				{
-					// The whole cofile is loaded into fi_data for the upload; its length must fit
+					// The whole cofile is loaded into cofileData for the upload; its length must fit
 					// in an int.
-					fi_size = (int)fs.Length;
-					fi_data = new byte[fi_size];
-					fs.Read(fi_data, 0, fi_size);
+					cofileSize = (int)fs.Length;
+					cofileData = new byte[cofileSize];
+					fs.Read(cofileData, 0, cofileSize);
 					fs.Close();
 				}
 			}
@@ -827,7 +826,7 @@ namespace VMMAP.Comm
 		/// <summary>
 		/// コパイファイルをアップする
 		/// </summary>
-		private int uploadCoFile(string pathApp, FileManager fmg, string filename, string cofile, int fi_size, byte[] fi_data, ref bool retryLogin, ref int dstCount, bool bAlways)
+		private int uploadCoFile(string pathApp, FileManager fmg, string ftpCofile, string cofile, int cofileSize, byte[] cofileData, ref bool retryLogin, ref int dstCount, bool bAlways)
 		{
 			// 処理結果
 			int ret = -1;
@@ -851,7 +850,7 @@ namespace VMMAP.Comm
 				return eDriveNoSpace;
 			}
 			// useSmp is false because every caller already holds smp.
-			ret = this.FtpUploadFile(filename, cofile, fi_data, fi_size, false);
+			ret = this.FtpUploadFile(ftpCofile, cofile, cofileData, cofileSize, false);
 			
 				// Cancels are checked after the upload, whatever its result. CancelFlgAd counts
 				// only when bAlways is set, CancelFlg always, and both delete the local cofile.
@@ -934,8 +933,8 @@ namespace VMMAP.Comm
 			ret = comm.DownloadFile(strAst, cofileName, bAlways);
 			if (ret != FtpComm.eFTP_RESULT.Success)
 			{
-				// A full drive takes precedence over the transfer error and is reported as
-				// eDriveNoSpace; the cofile is then left in place.
+				// A download folder that is no longer there takes precedence over the transfer error
+				// and is reported as eDriveNoSpace; the cofile is then left in place.
 				int retChk = 0;
 				if (!Utility.Instance.ChkDrive(pathApp,true,ref retChk))
 				{
@@ -1004,8 +1003,7 @@ namespace VMMAP.Comm
 			// Deletes every .vminf in pathFtp on the server with one wildcard request, without the
 			// semaphore because the caller holds it.
 			string strAst = pathFtp + "/*.vminf";
-			int ret = -1;
-			ret = this.FtpDeleteFile(strAst, pathApp, false);
+			int ret = this.FtpDeleteFile(strAst, pathApp, false);
 			if (ret == 550)
 			{
 				// A 550 reply, where nothing matched, becomes eFileNotExist so callers skip the
@@ -1075,13 +1073,13 @@ namespace VMMAP.Comm
 
 			bool flgDel = false;
 			FileStatusInfo fileInfo = new FileStatusInfo();
-			foreach (string s in before)
+			foreach (string vminfName in before)
 			{
 				flgDel = false;
 				// Every entry of the before list whose name no longer appears on the server is updated.
 				if (serverBefore.Count > 0)
 				{
-					if (serverBefore.IndexOf(s) < 0)
+					if (serverBefore.IndexOf(vminfName) < 0)
 						flgDel = true;
 				}
 				else flgDel = true;
@@ -1090,7 +1088,7 @@ namespace VMMAP.Comm
 					// bADel reports that at least one name qualified, even if its local file is
 					// missing.
 					bADel = true;
-					string vminfPath = pathApp + "\\" + s;
+					string vminfPath = pathApp + "\\" + vminfName;
 					if (fmg.FindFile(vminfPath))
 					{
 						if (!fmg.ReadInfoOne(vminfPath, ref fileInfo))
@@ -1198,7 +1196,6 @@ namespace VMMAP.Comm
 				// with bAlways, gives eCancelAll and is cleared.
 				if (CommonData.Instance.CancelFlg == 1)
 				{
-					//満タンで処理中断
 					smp.Release();
 					CommonData.Instance.logoutTimer.StartTimer();
 					dstCount = 0;
@@ -1207,7 +1204,6 @@ namespace VMMAP.Comm
 				}
 				if (bAlways && CommonData.Instance.CancelFlgAd == 1)
 				{
-					//満タンで処理中断
 					smp.Release();
 					CommonData.Instance.CancelFlgAd = 0;
 					CommonData.Instance.SetExecFlgOh(false);
@@ -1262,9 +1258,9 @@ namespace VMMAP.Comm
 				while (nRetryCnt < retryMax)
 				{
 					// コバイファイル作成
-					int fi_size = 0;
-					byte[] fi_data = new byte[1];
-					ret = createCoFile(pathApp, fmg, listDwnFiles, true, ref cofile, ref fi_size, ref fi_data, ref dstCount);
+					int cofileSize = 0;
+					byte[] cofileData = new byte[1];
+					ret = createCoFile(pathApp, fmg, listDwnFiles, true, ref cofile, ref cofileSize, ref cofileData, ref dstCount);
 					if (ret != 0)
 					{
 						dstCount = 0;
@@ -1278,7 +1274,7 @@ namespace VMMAP.Comm
 					// コパイファイル転送
 					string ftpCofile = pathFtp + "/" + cofileName;
 					retryLogin = false;
-					ret = uploadCoFile(pathApp, fmg, ftpCofile, cofile, fi_size, fi_data, ref retryLogin, ref dstCount, bAlways);
+					ret = uploadCoFile(pathApp, fmg, ftpCofile, cofile, cofileSize, cofileData, ref retryLogin, ref dstCount, bAlways);
 					if (ret != 0)
 					{
 						dstCount = 0;
@@ -1369,7 +1365,7 @@ namespace VMMAP.Comm
 				}
 			}
 
-			// ファイル自動削除処理（指示動画・運転士用DVD-R済み動画・車掌用DVD-R済み動画のみ）
+			// ファイル自動削除処理（自動削除が設定されたボックスのみ）
 			bool bADel = false;
 			// Auto delete runs only for non-outou folders accepted by FileManager.IsAutoDel, and
 			// only when something was read or any vmdat/vminf was listed.
@@ -1647,9 +1643,9 @@ namespace VMMAP.Comm
 				while (nRetryCnt < retryMax)
 				{
 					// コバイファイル作成
-					int fi_size = 0;
-					byte[] fi_data = new byte[1];
-					ret = createCoFile(pathApp, fmg, listDwnFiles, false, ref cofile, ref fi_size, ref fi_data, ref dstCount);
+					int cofileSize = 0;
+					byte[] cofileData = new byte[1];
+					ret = createCoFile(pathApp, fmg, listDwnFiles, false, ref cofile, ref cofileSize, ref cofileData, ref dstCount);
 					if (ret != 0)
 					{
 						dstCount = 0;
@@ -1663,7 +1659,7 @@ namespace VMMAP.Comm
 					// コパイファイル転送
 					string ftpCofile = pathFtp + "/" + cofileName;
 					retryLogin = false;
-					ret = uploadCoFile(pathApp, fmg, ftpCofile, cofile, fi_size, fi_data, ref retryLogin, ref dstCount, false);
+					ret = uploadCoFile(pathApp, fmg, ftpCofile, cofile, cofileSize, cofileData, ref retryLogin, ref dstCount, false);
 					if (ret != 0)
 					{
 						dstCount = 0;
@@ -1821,7 +1817,7 @@ namespace VMMAP.Comm
 			string fileDest = string.Empty;
 			string filePath = string.Empty;
 			string aacPath = string.Empty;
-			string fna = string.Empty;
+			string fileName = string.Empty;
 			List<string> listDwnFiles = new List<string>();
 			List<string> before = new List<string>();
 			ulong total_size = 0;
@@ -1852,15 +1848,15 @@ namespace VMMAP.Comm
 							buff = buff.Replace("vmdat", ".vmdat");
 							fExecDel = true;	//vmdatファイルあり
 
-							fna = Utility.Right(buff, 33);
-							fna = fna.TrimStart();
-							Logger.TraceTextData("filename:" + fna);
+							fileName = Utility.Right(buff, 33);
+							fileName = fileName.TrimStart();
+							Logger.TraceTextData("filename:" + fileName);
 							// The first 6 characters of the name, or 8 when backup.timing is 3,
 							// are compared as strings against HaniF and HaniT. Both bounds are
 							// inclusive, so names and bounds must share one fixed-width format for
 							// the ordering to hold.
-							string date = Utility.Mid(fna, 0, 6);
-							if (vmmap.backup.timing == 3) date = Utility.Mid(fna, 0, 8);
+							string date = Utility.Mid(fileName, 0, 6);
+							if (vmmap.backup.timing == 3) date = Utility.Mid(fileName, 0, 8);
 							Logger.TraceTextData($"From:{AutoBackup.Instance.HaniF}, To:{AutoBackup.Instance.HaniT}, cur:{date}");
 							if (AutoBackup.Instance.HaniF.CompareTo(date) > 0)
 							{
@@ -1874,7 +1870,7 @@ namespace VMMAP.Comm
 							}
 							else
 							{
-								Logger.TraceTextData("backup!:" + fna);
+								Logger.TraceTextData("backup!:" + fileName);
 								int retChk = 0;
 								// The backup root drive is checked for every file in range, before
 								// its folders are created.
@@ -1892,7 +1888,7 @@ namespace VMMAP.Comm
 								string fol_Zzn = Utility.Mid(AutoBackup.Instance.BakFolZzn, 3, 6);
 								string fol_Zen = Utility.Mid(AutoBackup.Instance.BakFolZen, 3, 6);
 								string fol_Tou = Utility.Mid(AutoBackup.Instance.BakFolTou, 3, 6);
-								string fol = Utility.Mid(fna, 0, 6);
+								string fol = Utility.Mid(fileName, 0, 6);
 								Logger.TraceTextData($"Zzn:{fol_Zzn}, Zen:{fol_Zen}, Tou:{fol_Tou}, CurDate:{fol}");
 
 								try
@@ -1957,7 +1953,7 @@ namespace VMMAP.Comm
 										//年次
 										//前年分は上書き保存
 										string folZen = Utility.Mid(AutoBackup.Instance.BakFolYearZen, 3, 4);
-										string file = Utility.Mid(fna, 0, 4);
+										string file = Utility.Mid(fileName, 0, 4);
 										if (folZen.CompareTo(file) == 0)
 										{
 											fileDest = GetBakUpFolFullPath(AutoBackup.Instance.BakFolYearZen);
@@ -1986,7 +1982,7 @@ namespace VMMAP.Comm
 										string fol_HiZzn = Utility.Mid(AutoBackup.Instance.BakFolHiZzn, 3, 8);
 										string fol_HiZen = Utility.Mid(AutoBackup.Instance.BakFolHiZen, 3, 8);
 										string fol_HiTou = Utility.Mid(AutoBackup.Instance.BakFolHiTou, 3, 8);
-										string fol_Hi = Utility.Mid(fna, 0, 8);
+										string fol_Hi = Utility.Mid(fileName, 0, 8);
 										Logger.TraceTextData($"Zzn:{fol_HiZzn}, Zen:{fol_HiZen}, Tou:{fol_HiTou}, CurDate:{fol_Hi}");
 										if (fol_HiZzn.CompareTo(fol_Hi) == 0)
 										{
@@ -2069,10 +2065,10 @@ namespace VMMAP.Comm
 									else if (fol_Tou.CompareTo(fol) == 0)
 										bakfolder = AutoBackup.Instance.BakFolTou;
 								}
-								filePath = fileDest + "\\" + fna;
+								filePath = fileDest + "\\" + fileName;
 								filePath = filePath.Replace(".vmdat", ".vminf");
 
-								aacPath = fileDest + "\\" + fna;
+								aacPath = fileDest + "\\" + fileName;
 								aacPath = aacPath.Replace(".vmdat", ".aac");
 								bool vminfFound = false;
 								bool aacFound = false;
@@ -2088,13 +2084,13 @@ namespace VMMAP.Comm
 									// 1) * 4096 + 256 = 20736.
 									int size = (int.Parse(Utility.Mid(buff, 24, 9).TrimStart()) / 4096 + 1) * 4096 + 256;     // ダウンロードサイズ(vmdat + vminf)
 									total_size += (ulong)size;
-									listDwnFiles.Add(fna);       // 未取得リストに追加
+									listDwnFiles.Add(fileName);       // 未取得リストに追加
 									cnt++;                             // 未取得カウント追加
-									bakList.Add(fna);
+									bakList.Add(fileName);
 									resultBakList.Add(fileDest);
 								}
-								fna = fna.Replace(".vmdat", ".vminf");
-								before.Add(fna);
+								fileName = fileName.Replace(".vmdat", ".vminf");
+								before.Add(fileName);
 								buff = string.Empty;
 							}
 						}
@@ -2137,10 +2133,10 @@ namespace VMMAP.Comm
 
 				//　コバイファイル作成
 				string cofileName = string.Empty;
-				int fi_size = 0;
-				byte[] fi_data = new byte[1];
+				int cofileSize = 0;
+				byte[] cofileData = new byte[1];
 				// filePath holds the cofile path from here on.
-				ret = createCoFile(fileDest, fmg, listDwnFiles, true, ref filePath, ref fi_size, ref fi_data, ref dstCount);
+				ret = createCoFile(fileDest, fmg, listDwnFiles, true, ref filePath, ref cofileSize, ref cofileData, ref dstCount);
 				if (ret != 0)
 				{
 					smp.Release();
@@ -2151,7 +2147,7 @@ namespace VMMAP.Comm
 
 				//　ファイル転送（Upload）
 				string ftpCofile = pathFtp + "/" + cofileName;
-				ret = FtpUploadFile(ftpCofile, filePath, fi_data, fi_size, false);
+				ret = FtpUploadFile(ftpCofile, filePath, cofileData, cofileSize, false);
 				if (ret != 0)
 				{
 					fmg.DeleteCoFile(filePath);
@@ -2237,7 +2233,7 @@ namespace VMMAP.Comm
 				}
 			}
 
-			// ファイル自動削除処理（指示動画のみ）
+			// ファイル自動削除処理（自動削除が設定されたボックスのみ）
 			bool bADel = false;
 			if (read_ret > 0 || fExecDel)
 			{   // ファイルが１つでも取得されたか or vmdatファイルが１件でも存在する
@@ -2331,7 +2327,7 @@ namespace VMMAP.Comm
 			string buff = string.Empty;
 			string fileDest = string.Empty;
 			string cofile = string.Empty;
-			string fna = string.Empty;
+			string fileName = string.Empty;
 			List<string> listDwnFiles = new List<string>();
 			ulong total_size = 0;
 			int cnt = 0;
@@ -2354,8 +2350,8 @@ namespace VMMAP.Comm
 						{
 							buff = buff.Replace("vmdat", ".vmdat");
 
-							fna = Utility.Right(buff, 32);
-							fna = fna.TrimStart();
+							fileName = Utility.Right(buff, 32);
+							fileName = fileName.TrimStart();
 							fileDest = string.Empty;
 							// 運転士用（←→)
 							if (vmmap.backup.timing == 0)
@@ -2404,7 +2400,7 @@ namespace VMMAP.Comm
 							string returnPath = string.Empty;
 							// -1 raises the global CancelFlg and aborts as eDriveNoSpace; non-zero
 							// means the file is not in fileDest yet.
-							int result = fmg.OutouFileSearch(fileDest, fna, ref returnPath);
+							int result = fmg.OutouFileSearch(fileDest, fileName, ref returnPath);
 							if (result == -1)
 							{
 								CommonData.Instance.CancelFlg = 1;
@@ -2414,7 +2410,7 @@ namespace VMMAP.Comm
 								ret = eDriveNoSpace;
 								return ret;
 							}
-							fileDest += "\\" + fna;
+							fileDest += "\\" + fileName;
 
 							if (result != 0)
 							{
@@ -2470,9 +2466,9 @@ namespace VMMAP.Comm
 
 			//　コバイファイル作成
 			string cofileName = string.Empty;
-			int fi_size = 0;
-			byte[] fi_data = new byte[1];
-			ret = createCoFile(bakfolder, fmg, listDwnFiles, true, ref cofile, ref fi_size, ref fi_data, ref dstCount);
+			int cofileSize = 0;
+			byte[] cofileData = new byte[1];
+			ret = createCoFile(bakfolder, fmg, listDwnFiles, true, ref cofile, ref cofileSize, ref cofileData, ref dstCount);
 			if (ret != 0)
 			{
 				smp.Release();
@@ -2483,7 +2479,7 @@ namespace VMMAP.Comm
 
 			//　ファイル転送（Upload）
 			string ftpCofile = pathFtp + cofileName;
-			ret = this.FtpUploadFile(ftpCofile, cofile, fi_data, fi_size,false);
+			ret = this.FtpUploadFile(ftpCofile, cofile, cofileData, cofileSize,false);
 			if (ret != 0)
 			{
 				fmg.DeleteCoFile(cofile);
@@ -2622,12 +2618,12 @@ namespace VMMAP.Comm
 					}
 				}
 
-				int fi_size = 0;
-				byte[] fi_data = new byte[1];
+				int cofileSize = 0;
+				byte[] cofileData = new byte[1];
 				// This dstCount only satisfies the helper signatures; its value is not used
 				// afterwards.
 				int dstCount = 0;
-				ret = createCoFile(pathApp, fmg, fileList, true, ref cofile, ref fi_size, ref fi_data, ref dstCount);
+				ret = createCoFile(pathApp, fmg, fileList, true, ref cofile, ref cofileSize, ref cofileData, ref dstCount);
 				if (ret != 0)
 				{
 					smp.Release();
@@ -2640,7 +2636,7 @@ namespace VMMAP.Comm
 				// コパイファイル転送
 				string ftpCofile = pathFtp + "/" + cofileName;
 				retryLogin = false;
-				ret = uploadCoFile(pathApp, fmg, ftpCofile, cofile, fi_size, fi_data, ref retryLogin, ref dstCount, false);
+				ret = uploadCoFile(pathApp, fmg, ftpCofile, cofile, cofileSize, cofileData, ref retryLogin, ref dstCount, false);
 				if (ret != 0)
 				{
 					smp.Release();

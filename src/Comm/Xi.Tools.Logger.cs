@@ -16,7 +16,7 @@ namespace VMMAP.Comm
         /// <summary>
         /// This value is in DateTime ticks of 100 ns, so 10,000,000 ticks is 1 second.
         /// </summary>
-        private const int _loggingInterval = 10000000; //　出力間隔(1秒)
+        private const long _loggingInterval = TimeSpan.TicksPerSecond; //　出力間隔(1秒)
         private static string _filePath = "";  //　出力ファイル
         private static long _loggingTime = DateTime.Now.Ticks; //　最終出力時間
         private static int _loggingIndex = 0;  //　出力済み行数
@@ -138,7 +138,7 @@ namespace VMMAP.Comm
                         }
 
                         // ログファイルにStreamWriterを使って出力
-                        logSw = new StreamWriter(_filePath, true, Encoding.Default); // UTF-8
+                        logSw = new StreamWriter(_filePath, true, Encoding.Default);
 
 
                         // ロギングしたインデックスからロギングする
