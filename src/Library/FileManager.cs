@@ -349,11 +349,11 @@ namespace VMMAP.Library
             try
             {
                 string tail = Utility.Right(Path.GetFileNameWithoutExtension(fileName), 10);
-                foreach (string info in Directory.GetFiles(pathApp, "*" + tail + InfoExtension))
+                foreach (string infoPath in Directory.GetFiles(pathApp, "*" + tail + InfoExtension))
                 {
-                    if (File.Exists(Path.ChangeExtension(info, VoiceExtension)))
+                    if (File.Exists(Path.ChangeExtension(infoPath, VoiceExtension)))
                     {
-                        returnPath = Path.ChangeExtension(info, VoiceExtension);
+                        returnPath = Path.ChangeExtension(infoPath, VoiceExtension);
                         return 0;
                     }
                 }

@@ -191,8 +191,8 @@ namespace VMMAP.Library
 
         private static bool IsSectionLine(string line)
         {
-            string t = line.Trim();
-            return t.StartsWith("[") && t.EndsWith("]");
+            string trimmed = line.Trim();
+            return trimmed.StartsWith("[") && trimmed.EndsWith("]");
         }
 
         private static string KeyOf(string line)

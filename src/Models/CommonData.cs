@@ -134,12 +134,12 @@ namespace VMMAP.Models
         /// <summary>
         /// Exec呼出サスペンド処理
         /// </summary>
-        /// <param name="cancelFlg">true=キャンセル可,false=キャンセル不可</param>
-        public void WaitSuspend(bool cancelFlg = true)
+        /// <param name="cancelable">true=キャンセル可,false=キャンセル不可</param>
+        public void WaitSuspend(bool cancelable = true)
         {
             // CancelFlgAd becomes 1 when cancelling is allowed and 0 otherwise; ExecuteTask resets
             // it to 0 when it finishes.
-            if (cancelFlg)
+            if (cancelable)
             {
                 //
                 // キャンセル可

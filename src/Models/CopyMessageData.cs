@@ -338,8 +338,8 @@ namespace VMMAP.Models
                     }
                     // Rounds up to whole 4096-byte blocks plus one extra block. Example: 5000
                     // bytes gives (1 + 1) * 4096 = 8192; exactly 4096 bytes gives 8192.
-                    ulong chLen = (ulong)(fl / 4096 + 1) * 4096;
-                    if (VMMAP.Library.Utility.CheckDiskFreeSpace(savePath, chLen) == false)
+                    ulong requiredBytes = (ulong)(fl / 4096 + 1) * 4096;
+                    if (VMMAP.Library.Utility.CheckDiskFreeSpace(savePath, requiredBytes) == false)
                     {
                         outOfDiskSpace = true;
                         // This file is not written, so the rollback must leave the target as it is.

@@ -95,10 +95,10 @@ namespace VMMAP.Models
         /// </summary>
         public int RunFolderMove(string dstName, bool bComm = false)
         {
-            string srcFullName = ""; //Original folder
-            string dstFullName = ""; //Destination folder
-            int wStockSize = 0; //Remaining disk size
-            ulong dirSize = 0;  //Total folder size
+            string srcFullName; //Original folder
+            string dstFullName; //Destination folder
+            int driveResult = 0; //Drive check result
+            ulong dirSize;  //Total folder size
             List<string> dirlist = new();
             List<string> inflist = new();
 
@@ -136,7 +136,7 @@ namespace VMMAP.Models
             {
                 if (ParentForm != null)
                 {
-                    // Display catastrophic error
+                    // Display the out-of-disk-space warning
                     ParentForm.Invoke(ParentForm.ShowErrorAlwaysDownload, new object[]
                             {
                             //Out of disk space
@@ -157,15 +157,15 @@ namespace VMMAP.Models
             // Progress is reported on a scale where FolderMoveTotalCount is 100.
             FolderMoveCurrentCount = 30;
 
-            // Disk Free Capacity Acquisition
-            if (Utility.Instance.ChkDrive(srcFullName, true, ref wStockSize, false) == false)
+            // Check that the source folder is still there
+            if (Utility.Instance.ChkDrive(srcFullName, true, ref driveResult, false) == false)
             {
                 return (-2);
             }
 
             try
             {
-                // HDD copy
+                // Move the folder
                 MoveDirectory(srcFullName, dstFullName);
             }
             catch
@@ -180,7 +180,7 @@ namespace VMMAP.Models
             {
                 Directory.CreateDirectory(srcFullName);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 return (-3);
             }
@@ -197,7 +197,7 @@ namespace VMMAP.Models
                     }
                 }
             }
-            catch(Exception ex)
+            catch(Exception)
             {
                 return (-3);
             }
@@ -334,23 +334,23 @@ namespace VMMAP.Models
         {
             // Builds a name of the form DL_yyyyMMddHHmm under the common or normal root folder.
             // The name is only returned; no folder is created.
-            string dDate = "";      //File name containing date
-            string dstFullName = "";    //Destination folder full path
+            string dstName;      //Destination folder name
+            string dstFullName;    //Destination folder full path
 
             // Storage day acquisition
             DateTime dt = DateTime.Now;
             // The name has minute resolution, so two moves in the same minute would get the same
             // name. The loop below tells them apart.
-            dDate = "DL_" + dt.ToString("yyyyMMddHHmm");
+            dstName = "DL_" + dt.ToString("yyyyMMddHHmm");
 
             //Destination full path creation
             if (bComm)
             {
-                dstFullName = Path.Combine(VmmApIniFileData.instance().folder.folderAlways, dDate);
+                dstFullName = Path.Combine(VmmApIniFileData.instance().folder.folderAlways, dstName);
             }
             else
             {
-                dstFullName = Path.Combine(VmmApIniFileData.instance().folder.folder, dDate);
+                dstFullName = Path.Combine(VmmApIniFileData.instance().folder.folder, dstName);
             }
 
             // If there is a folder with the same name, add a serial number with ()
@@ -364,20 +364,20 @@ namespace VMMAP.Models
 
                 // The suffix counts up from (1), so the names run DL_…, DL_…(1), DL_…(2) until a
                 // free name is found.
-                dDate = "DL_" + dt.ToString("yyyyMMddHHmm") + "(" + i.ToString() + ")";
+                dstName = "DL_" + dt.ToString("yyyyMMddHHmm") + "(" + i.ToString() + ")";
                 i++;
 
                 //Destination full path creation
                 if (bComm)
                 {
-                    dstFullName = Path.Combine(VmmApIniFileData.instance().folder.folderAlways, dDate);
+                    dstFullName = Path.Combine(VmmApIniFileData.instance().folder.folderAlways, dstName);
                 }
                 else
                 {
-                    dstFullName = Path.Combine(VmmApIniFileData.instance().folder.folder, dDate);
+                    dstFullName = Path.Combine(VmmApIniFileData.instance().folder.folder, dstName);
                 }
             }
-            return dDate;
+            return dstName;
         }
     }
 }

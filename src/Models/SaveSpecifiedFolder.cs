@@ -162,8 +162,8 @@ namespace VMMAP.Models
                 }
                 //
                 // ディスク空き容量の確認（4096バイト単位に切り上げ）
-                ulong chLen = (ulong)(new FileInfo(item).Length / 4096 + 1) * 4096;
-                if (Utility.CheckDiskFreeSpace(saveFolder, chLen) == false)
+                ulong requiredBytes = (ulong)(new FileInfo(item).Length / 4096 + 1) * 4096;
+                if (Utility.CheckDiskFreeSpace(saveFolder, requiredBytes) == false)
                 {
                     outOfDiskSpace = true;
                     break;
