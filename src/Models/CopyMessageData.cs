@@ -141,8 +141,8 @@ namespace VMMAP.Models
             string? folder = System.IO.Path.GetDirectoryName(copyList[0]);
             if (folder != null)
             {
-                int msg = 0;
-                if (!Library.Utility.Instance.ChkDriveSetPath(folder, true, ref msg, false))
+                int driveResult = 0;
+                if (!Library.Utility.Instance.ChkDriveSetPath(folder, true, ref driveResult, false))
                 {
                     return false;
                 }
@@ -224,7 +224,6 @@ namespace VMMAP.Models
         private bool CopyData(bool copyFlag, List<string> copyList, string savePath)
         {
             string src = "";
-            string fname = "";
             string out_fil = "";
             string src_inf = "";
             string out_inf = "";
@@ -237,17 +236,17 @@ namespace VMMAP.Models
             bool dispNotCopy = false;
             bool ovSelectCancel = false;
             bool outOfDiskSpace = false;
-            bool suspendFlag = false;
+            bool overwriteThisItem = false;
             int copyFileCnt = 0;
 
             // Each item is a voice file path; its info file is the same path with the info
             // extension, and both files are handled together.
             foreach (string item in copyList)
             {
-                suspendFlag = false;
+                overwriteThisItem = false;
 
                 //
-                // 対象が音声ファイル(wav/tel)でない場合は読み飛ばし
+                // 対象が音声ファイル(aac)でない場合は読み飛ばし
                 if (Path.GetExtension(item).ToLower().Equals(ResourceString.VoiceFileExtension) == false)
                 {
                     dispNotCopy = true;
@@ -265,7 +264,7 @@ namespace VMMAP.Models
                     continue;
                 }
                 //
-                // 対象が情報ファイル(ini)が存在しない場合
+                // 対象が情報ファイル(vminf)が存在しない場合
                 if (File.Exists(Path.ChangeExtension(item, ResourceString.VminfoFileExtension)) == false)
                 {
                     dispNotCopy = true;
@@ -275,8 +274,7 @@ namespace VMMAP.Models
                 //
                 // 複写先ファイルパスを組み立て
                 src = item;
-                fname = Path.GetFileName(item);
-                out_fil = Path.Combine(savePath, fname);
+                out_fil = Path.Combine(savePath, Path.GetFileName(item));
                 src_inf = "";
                 out_inf = "";
                 src_dat = "";
@@ -285,7 +283,7 @@ namespace VMMAP.Models
                 out_wav = "";
 
                 //
-                // 情報ファイル(;dat)と音声ファイル(wav/tel)をコピーする
+                // 情報ファイル(vminf)と音声ファイル(aac)をコピーする
                 //  (1)情報ファイル情報を作業
                 //  (2)音声ファイル情報を作業
                 for (int i = 0; i < 2; i++)
@@ -293,15 +291,14 @@ namespace VMMAP.Models
                     CopyCurrentCount++;
                     if (i == 0)
                     {
-                        src = Path.ChangeExtension(src, ResourceString.VminfoFileExtension); // 情報ファイルの為; datに変換
-                        out_fil = Path.ChangeExtension(out_fil, ResourceString.VminfoFileExtension); // 情報ファイルの為; datに変換
-                        fname = Path.ChangeExtension(fname, ResourceString.VminfoFileExtension); // 情報ファイルの為; datに変換
+                        src = Path.ChangeExtension(src, ResourceString.VminfoFileExtension); // 情報ファイルの為; vminfに変換
+                        out_fil = Path.ChangeExtension(out_fil, ResourceString.VminfoFileExtension); // 情報ファイルの為; vminfに変換
                         if (File.Exists(src) == false)
                         {
                             continue;
                         }
                                                 
-                        // The out_/dst_ pairs record what was written for this item so
+                        // The out_/src_ pairs record what was written for this item so
                         // ProcRemainingFiles can undo it on cancel or disk full.
                         out_inf = out_fil;
                         src_inf = src;
@@ -310,7 +307,6 @@ namespace VMMAP.Models
                     {
                         src = Path.ChangeExtension(src, ResourceString.VoiceFileExtension);// 次は音声ファイル
                         out_fil = Path.ChangeExtension(out_fil, ResourceString.VoiceFileExtension);// 次は音声ファイル
-                        fname = Path.ChangeExtension(fname, ResourceString.VoiceFileExtension);// 次は音声ファイル
                         if (File.Exists(src) == false)
                         {
                             continue;
@@ -318,14 +314,14 @@ namespace VMMAP.Models
                         out_wav = out_fil;
                         src_wav = src;
                     }
-                    long fl = 0;
+                    long fileLength = 0;
                     try
                     {
                         // FileShare.ReadWrite lets the size be read even while another process has
                         // the file open for writing.
                         using (FileStream fs = File.Open(src, System.IO.FileMode.Open,FileAccess.Read,FileShare.ReadWrite))
                         {
-                            fl = fs.Length;
+                            fileLength = fs.Length;
                             fs.Close();
                         }
                     }
@@ -338,7 +334,7 @@ namespace VMMAP.Models
                     }
                     // Rounds up to whole 4096-byte blocks plus one extra block. Example: 5000
                     // bytes gives (1 + 1) * 4096 = 8192; exactly 4096 bytes gives 8192.
-                    ulong requiredBytes = (ulong)(fl / 4096 + 1) * 4096;
+                    ulong requiredBytes = (ulong)(fileLength / 4096 + 1) * 4096;
                     if (VMMAP.Library.Utility.CheckDiskFreeSpace(savePath, requiredBytes) == false)
                     {
                         outOfDiskSpace = true;
@@ -364,7 +360,7 @@ namespace VMMAP.Models
                     {
                         //
                         // 複写
-                        if (allYes || suspendFlag)
+                        if (allYes || overwriteThisItem)
                         {
                             try
                             {
@@ -391,7 +387,7 @@ namespace VMMAP.Models
                     {
                         //
                         // 移動
-                        if ((allYes || suspendFlag) && !ontoItself)
+                        if ((allYes || overwriteThisItem) && !ontoItself)
                         {
                             try
                             {
@@ -474,9 +470,9 @@ namespace VMMAP.Models
                                     dispNotCopy = true;
                                 }
                             }
-                            // suspendFlag lets the voice file of the same item overwrite without
+                            // overwriteThisItem lets the voice file of the same item overwrite without
                             // asking again; it is reset for each new item.
-                            suspendFlag = true;
+                            overwriteThisItem = true;
                         }
                         //
                         // 全てに上書き
@@ -651,7 +647,6 @@ namespace VMMAP.Models
                 }
             }
             //
-            // UIのスレッドに終了を通知し、
 		    // 型（戻り値）をブール値をtrueにする。
 		    return true;
         }

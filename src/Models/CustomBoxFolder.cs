@@ -82,12 +82,12 @@ namespace VMMAP.Models
 
                 //
                 // 使用可能フォルダのパスを取得する（既存チェック用）
-                string chkFile1 = Path.Combine(Path.Combine(CommonData.Instance.CurrentFolder, ResourceString.NaisenFolderName), newFolderName);
-                string chkFile2 = Path.Combine(Path.Combine(CommonData.Instance.CurrentFolder, ResourceString.RusurokuFolderName), newFolderName);
+                string naisenBoxPath = Path.Combine(Path.Combine(CommonData.Instance.CurrentFolder, ResourceString.NaisenFolderName), newFolderName);
+                string rusurokuBoxPath = Path.Combine(Path.Combine(CommonData.Instance.CurrentFolder, ResourceString.RusurokuFolderName), newFolderName);
 
                 //
                 // フォルダの存在チェック
-                if (Utility.PathIsDirectory(chkFile1) || Utility.PathIsDirectory(chkFile2))
+                if (Utility.PathIsDirectory(naisenBoxPath) || Utility.PathIsDirectory(rusurokuBoxPath))
                 {
                     folderExists = true;
                 }
@@ -146,8 +146,8 @@ namespace VMMAP.Models
 
             //
             // 使用可能フォルダのパスを取得する（既存チェック用）
-            string chkFile1 = Path.Combine(Path.Combine(CommonData.Instance.CurrentFolder, ResourceString.NaisenFolderName), boxName);
-            string chkFile2 = Path.Combine(Path.Combine(CommonData.Instance.CurrentFolder, ResourceString.RusurokuFolderName), boxName);
+            string naisenBoxPath = Path.Combine(Path.Combine(CommonData.Instance.CurrentFolder, ResourceString.NaisenFolderName), boxName);
+            string rusurokuBoxPath = Path.Combine(Path.Combine(CommonData.Instance.CurrentFolder, ResourceString.RusurokuFolderName), boxName);
 
             //
             // フォルダの重複チェック
@@ -155,7 +155,7 @@ namespace VMMAP.Models
             Result = ResultType.ErrorAlreadyExists;
             // Creation is refused if the name exists under either parent folder, whichever type
             // was asked for.
-            if (Utility.PathIsDirectory(chkFile1) || Utility.PathIsDirectory(chkFile2))
+            if (Utility.PathIsDirectory(naisenBoxPath) || Utility.PathIsDirectory(rusurokuBoxPath))
             {
                 return Result;
             }
@@ -167,11 +167,11 @@ namespace VMMAP.Models
 
                 if (fldType == FolderType.Ext)
                 {
-                    dir = chkFile1;
+                    dir = naisenBoxPath;
                 }
                 else
                 {
-                    dir = chkFile2;
+                    dir = rusurokuBoxPath;
                 }
 
                 // 指定したフォルダを作成する。

@@ -73,11 +73,11 @@ namespace VMMAP.Models
             public string id;
             public string name;
             public string label;
-            public ItemFormat(string i, string n, string l)
+            public ItemFormat(string id, string name, string label)
             {
-                id = i;
-                name = n;
-                label = l;
+                this.id = id;
+                this.name = name;
+                this.label = label;
             }
         }
 
@@ -259,7 +259,7 @@ namespace VMMAP.Models
             var fileManager = new FileManager();
 
             var currentFolder = CommonData.Instance.CurrentFolder;
-            string buff;
+            string boxParentFolder;
             bool[] isParentNodeExpanded = new bool[TreeItemCount];
 
             int parentNodeCount = treeV.Nodes.Count;
@@ -307,9 +307,9 @@ namespace VMMAP.Models
             }
 
             NaisenItems.Clear();
-            buff = Path.Combine(currentFolder, ResourceString.NaisenFolderName);
+            boxParentFolder = Path.Combine(currentFolder, ResourceString.NaisenFolderName);
             var FolderNaisenList = new List<string>();
-            Utility.Instance.GetAllFolderFromFolder(ref FolderNaisenList, buff);
+            Utility.Instance.GetAllFolderFromFolder(ref FolderNaisenList, boxParentFolder);
             foreach (var folder in FolderNaisenList)
             {
                 // Folders for which IsPcMakeFolder returns 1, and folders with no .vminf file, are
@@ -344,9 +344,9 @@ namespace VMMAP.Models
             }
 
             RusuItems.Clear();
-            buff = Path.Combine(currentFolder, ResourceString.RusurokuFolderName);
+            boxParentFolder = Path.Combine(currentFolder, ResourceString.RusurokuFolderName);
             var FolderRusuList = new List<string>();
-            Utility.Instance.GetAllFolderFromFolder(ref FolderRusuList, buff);
+            Utility.Instance.GetAllFolderFromFolder(ref FolderRusuList, boxParentFolder);
             foreach (var folder in FolderRusuList)
             {
                 if (fileManager.IsPcMakeFolder(folder) == 1)
@@ -515,103 +515,103 @@ namespace VMMAP.Models
                     var extStr = new List<string>();
                     // Custom view numbers 1–4 index disp slots 0–3; any other node text gives 0
                     // and an empty definition.
-                    var dispIdx = GetDispNo(nText);
-                    var ans = "";
-                    if (dispIdx > 0)
+                    var dispNo = GetDispNo(nText);
+                    var dispDefinition = "";
+                    if (dispNo > 0)
                     {
-                        ans = VmmApIniFileData.instance().disp.disp[dispIdx - 1];
+                        dispDefinition = VmmApIniFileData.instance().disp.disp[dispNo - 1];
                     }
-                    DisassemblyDispFolder(ref ansStr, ref extStr, ans);
+                    DisassemblyDispFolder(ref ansStr, ref extStr, dispDefinition);
 
-                    var defaultBox = "";
+                    var ansBox = "";
                     var extBox = "";
 
-                    double w = 0;
-                    int m_length = textB.ClientSize.Width;
+                    double lineWidth = 0;
+                    int clientWidth = textB.ClientSize.Width;
 
                     var boxname = string.Empty;
 
-                    var Pad = false;
-                    // Wrapping estimate: w adds up a value per name from getStrWidth, and once it
+                    var wrapNext = false;
+                    // Wrapping estimate: lineWidth adds up a value per name from getStrWidth, and once it
                     // reaches the text box client width, a line break goes after the next comma.
                     // The starting offsets make room for the "box type:" prefix.
-                    w = getStrWidth(ResourceString.AnsweringMachineBox + ":", labelSize) - 25;// 回転光が文字列の一部と重なって表示される場合があるのでマージンをとる
-                    Pad = false;
+                    lineWidth = getStrWidth(ResourceString.AnsweringMachineBox + ":", labelSize) - 25;// 回転光が文字列の一部と重なって表示される場合があるのでマージンをとる
+                    wrapNext = false;
                     foreach (var ansFolder in ansStr)
                     {
-                        if (defaultBox != string.Empty)
+                        if (ansBox != string.Empty)
                         {
-                            defaultBox += ",";
-                            if (Pad)
+                            ansBox += ",";
+                            if (wrapNext)
                             {
-                                defaultBox += "\r\n";
-                                Pad = false;
+                                ansBox += "\r\n";
+                                wrapNext = false;
                             }
                         }
 
                         boxname = Path.GetFileName(ansFolder);
-                        defaultBox += boxname;
+                        ansBox += boxname;
 
-                        w = w + getStrWidth(boxname + ",", labelSize);
-                        if (m_length <= w)
+                        lineWidth = lineWidth + getStrWidth(boxname + ",", labelSize);
+                        if (clientWidth <= lineWidth)
                         {
-                            Pad = true;
-                            w = 0;
+                            wrapNext = true;
+                            lineWidth = 0;
                         }
                     }
-                    w = getStrWidth(ResourceString.ExtensionBox + ":", labelSize) - 5;
-                    Pad = false;
+                    lineWidth = getStrWidth(ResourceString.ExtensionBox + ":", labelSize) - 5;
+                    wrapNext = false;
                     foreach (var extFolder in extStr)
                     {
                         if (extBox != string.Empty)
                         {
                             extBox += ",";
-                            if (Pad)
+                            if (wrapNext)
                             {
                                 extBox += "\r\n";
-                                Pad = false;
+                                wrapNext = false;
                             }
                         }
 
                         boxname = Path.GetFileName(extFolder);
                         extBox += Path.GetFileName(extFolder);
 
-                        w = w + getStrWidth(boxname + ",", labelSize);
-                        if (m_length <= w)
+                        lineWidth = lineWidth + getStrWidth(boxname + ",", labelSize);
+                        if (clientWidth <= lineWidth)
                         {
-                            Pad = true;
-                            w = 0;
+                            wrapNext = true;
+                            lineWidth = 0;
                         }
                     }
-                    var buff = "";
-                    if (defaultBox.Trim().Length > 0)
+                    var selectBoxText = "";
+                    if (ansBox.Trim().Length > 0)
                     {
-                        buff += ResourceString.AnsweringMachineBox + ":" + defaultBox;
+                        selectBoxText += ResourceString.AnsweringMachineBox + ":" + ansBox;
                     }
-                    if (defaultBox.Trim().Length > 0 && extBox.Trim().Length > 0)
+                    if (ansBox.Trim().Length > 0 && extBox.Trim().Length > 0)
                     {
-                        buff += "\r\n";
+                        selectBoxText += "\r\n";
                     }
                     if (extBox.Trim().Length > 0)
                     {
-                        buff += ResourceString.ExtensionBox + ":" + extBox;
+                        selectBoxText += ResourceString.ExtensionBox + ":" + extBox;
                     }
 
                     if (nText.Contains(ResourceString.Custom1))
                     {
-                        textB.Text = buff;
+                        textB.Text = selectBoxText;
                     }
                     else if (nText.Contains(ResourceString.Custom2))
                     {
-                        textB.Text = buff;
+                        textB.Text = selectBoxText;
                     }
                     else if (nText.Contains(ResourceString.Custom3))
                     {
-                        textB.Text = buff;
+                        textB.Text = selectBoxText;
                     }
                     else if (nText.Contains(ResourceString.Custom4))
                     {
-                        textB.Text = buff;
+                        textB.Text = selectBoxText;
                     }
                     retBoxID = "";
                     break;
@@ -919,19 +919,19 @@ namespace VMMAP.Models
 
         public void SetGridStatus(ref DataGridView gridV)
         {
-            Font newFont = new("MS PGothic", 9, FontStyle.Bold, GraphicsUnit.Point);
-            Font oldFont = new("MS PGothic", 9, FontStyle.Regular, GraphicsUnit.Point);
+            Font boldFont = new("MS PGothic", 9, FontStyle.Bold, GraphicsUnit.Point);
+            Font regularFont = new("MS PGothic", 9, FontStyle.Regular, GraphicsUnit.Point);
 
             for (int i = 0; i < gridV.Rows.Count; i++)
             {
                 gridV.Rows[i].DefaultCellStyle.ForeColor = Color.Black;
-                gridV.Rows[i].DefaultCellStyle.Font = oldFont;
+                gridV.Rows[i].DefaultCellStyle.Font = regularFont;
                 gridV.Rows[i].DefaultCellStyle.BackColor = Color.FromArgb(255, 255, 255);
 
                 if (gridV.Rows[i].Cells["Play"].Value == DBNull.Value)
                 {
                     gridV.Rows[i].DefaultCellStyle.ForeColor = Color.Blue;
-                    gridV.Rows[i].DefaultCellStyle.Font = newFont;
+                    gridV.Rows[i].DefaultCellStyle.Font = boldFont;
                 }
                 else
                 {
@@ -952,7 +952,6 @@ namespace VMMAP.Models
 
         public void SetGridStatusS(ref DataGridView gridV)
         {
-            Font newFont = new("MS PGothic", 9, FontStyle.Bold, GraphicsUnit.Point);
 
             for (int i = 0; i < gridV.Rows.Count; i++)
             {
@@ -988,12 +987,12 @@ namespace VMMAP.Models
             // at once. The wait loop still runs either way.
             if (id == "")
             {
-                var ans = "";
+                var dispDefinition = "";
                 if (dispNo > 0)
                 {
-                    ans = VmmApIniFileData.instance().disp.disp[dispNo - 1];
+                    dispDefinition = VmmApIniFileData.instance().disp.disp[dispNo - 1];
                 }
-                if (ans != "")
+                if (dispDefinition != "")
                 {
                     progressBarForm.Show(ParentForm);
                 }
@@ -1214,17 +1213,17 @@ namespace VMMAP.Models
 
             if (id == "")
             {
-                var ans = "";
+                var dispDefinition = "";
                 if (dispNo > 0)
                 {
-                    ans = VmmApIniFileData.instance().disp.disp[dispNo - 1];
+                    dispDefinition = VmmApIniFileData.instance().disp.disp[dispNo - 1];
                 }
-                if (ans == "")
+                if (dispDefinition == "")
                 {
                     RecordingSysResData = data;
                     return;
                 }
-                DisplayMessage.DisassemblyDispFolder(ref BoxAns, ref BoxExt, ans);
+                DisplayMessage.DisassemblyDispFolder(ref BoxAns, ref BoxExt, dispDefinition);
 
                 BoxDirs.AddRange(BoxAns);
                 BoxDirs.AddRange(BoxExt);
@@ -1581,16 +1580,16 @@ namespace VMMAP.Models
 
                 if (!matched)
                 {
-                    var dt = data.NewRow();
-                    dt[0] = i.ToString("000");
-                    dt[1] = "";
-                    dt[2] = null;
-                    dt[3] = "--:--:--";
-                    dt[4] = "";
-                    dt[5] = "";
-                    dt[6] = "";
-                    dt[7] = null;
-                    data.Rows.Add(dt);
+                    var placeholderRow = data.NewRow();
+                    placeholderRow[0] = i.ToString("000");
+                    placeholderRow[1] = "";
+                    placeholderRow[2] = null;
+                    placeholderRow[3] = "--:--:--";
+                    placeholderRow[4] = "";
+                    placeholderRow[5] = "";
+                    placeholderRow[6] = "";
+                    placeholderRow[7] = null;
+                    data.Rows.Add(placeholderRow);
                 }
 
             }
@@ -1658,18 +1657,18 @@ namespace VMMAP.Models
             return ConvHeaderText(strcol, 1, 0);
         }
 
-        private static string ConvHeaderText(string strcol, int r1, int r2)
+        private static string ConvHeaderText(string strcol, int fromForm, int toForm)
         {
             string ret = "";
 
             // The table is scanned in full and the last match wins. A value with no match,
             // including the empty third entry of the first row when read in context form, yields
             // an empty string.
-            for (var i = 0; i <= 12; i++)
+            for (var i = 0; i < VmmApIniFileData.DISP_INFO.COLUM_NUM_MAX; i++)
             {
-                if (srcColumnConv[i][r1] == strcol)
+                if (srcColumnConv[i][fromForm] == strcol)
                 {
-                    ret = srcColumnConv[i][r2];
+                    ret = srcColumnConv[i][toForm];
                 }
             }
 

@@ -161,14 +161,14 @@ namespace VMMAP.Models
             {
                 int length = dst_length > 0 ? dst_length : dst.Length;
 
-                byte[] _dst = new System.Text.UnicodeEncoding().GetBytes(src);
-                if (_dst.Length < length)
+                byte[] srcBytes = new System.Text.UnicodeEncoding().GetBytes(src);
+                if (srcBytes.Length < length)
                 {
                     // Padding to `length` lets the copy below always read a full field, and it
                     // clears anything left from an earlier string.
-                    Array.Resize(ref _dst, length);
+                    Array.Resize(ref srcBytes, length);
                 }
-                Array.Copy(_dst, 0, dst, 0, length);
+                Array.Copy(srcBytes, 0, dst, 0, length);
             }
 
             private string getWideBytesToStr(byte[] src)

@@ -240,7 +240,7 @@ namespace VMMAP.Models
             public const int DISP_NUM_MAX = 4;
             public const int COLUM_NUM_MAX = 13;
             public const int SEL_FOLDER_MAX = 11;
-            const string strDelete = "ﾌﾗｸﾞ";
+            const string strFlagColumn = "ﾌﾗｸﾞ";
 
             public int num;
             public List<string> folder;
@@ -298,12 +298,12 @@ namespace VMMAP.Models
                     work = ini.GetIniValue(szDispSection, key, string.Empty);
                     delColum.Add(work);
                 }
-                int checkSpaceCol = colum.IndexOf(strDelete);
-                int checkSpaceDelCol = delColum.IndexOf(strDelete);
+                int checkSpaceCol = colum.IndexOf(strFlagColumn);
+                int checkSpaceDelCol = delColum.IndexOf(strFlagColumn);
                 if ( checkSpaceCol < 0 && checkSpaceDelCol < 0 )
                 {
                     // ｽﾍﾟｰｽの列以外は、全て＋１してる列が戻ってきてるので戻す。このままだとマニュアル画面表示が合わない
-                    colum.Insert(0, strDelete);
+                    colum.Insert(0, strFlagColumn);
                     colum.RemoveAt(colum.Count - 1);
                 }
 
@@ -614,7 +614,7 @@ namespace VMMAP.Models
                 timing = (int)ini.GetIniValue(szBakUpSection, szTimingEntry, 0);
                 timing = (timing < 0) ? 0 : timing;
 
-				// 起動日,起動日一定周期は、起動中のみが選択できないのでクリアする
+				// 毎週・毎月では日ごとのフォルダは選べないので月ごとに戻す
                 if ( hindo == 2 || hindo == 3 )
                 {
                     if ( timing == 3 )
@@ -654,14 +654,14 @@ namespace VMMAP.Models
             }
             public void readIniFile()
             {
-                int i = (int)ini.GetIniValue(szDownloadSection, szAlwaysEntry, 0);
-                always = (i == 1);
-                i = (int)ini.GetIniValue(szDownloadSection, szMaxCountEntry, 1);
-                if (i < 1 || i > 3)
+                int value = (int)ini.GetIniValue(szDownloadSection, szAlwaysEntry, 0);
+                always = (value == 1);
+                value = (int)ini.GetIniValue(szDownloadSection, szMaxCountEntry, 1);
+                if (value < 1 || value > 3)
                 {
-                    i = 1;
+                    value = 1;
                 }
-                maxCount = i;
+                maxCount = value;
             }
             public void writeIniFile()
             {
@@ -686,10 +686,10 @@ namespace VMMAP.Models
             }
             public void readIniFile()
             {
-                int i = (int)ini.GetIniValue(szVolumeSection, szVolSetEntry, 0);
-                change = (i == 1);
-                i = (int)ini.GetIniValue(szVolumeSection, szVolMuteEntry, 0);
-                mute = (i == 1);
+                int value = (int)ini.GetIniValue(szVolumeSection, szVolSetEntry, 0);
+                change = (value == 1);
+                value = (int)ini.GetIniValue(szVolumeSection, szVolMuteEntry, 0);
+                mute = (value == 1);
                 volume = (int)ini.GetIniValue(szVolumeSection, szVolValEntry, 50);
                 volume = (volume < 0) ? 50 : volume;
             }
@@ -720,10 +720,10 @@ namespace VMMAP.Models
                 for ( int i = RUSUROKU_BOX_MIN ; i <= RUSUROKU_BOX_MAX ; i++ )
                 {
                     string key = i.ToString("00");
-                    uint work = ini.GetIniValue(szRusurokuSection, key, 1000 );
-                    if ( work == 0 || work == 1)
+                    uint value = ini.GetIniValue(szRusurokuSection, key, 1000 );
+                    if ( value == 0 || value == 1)
                     {
-                        this.boxes.Add( key, work == 1 );
+                        this.boxes.Add( key, value == 1 );
                     }
                 }
             }
@@ -757,10 +757,10 @@ namespace VMMAP.Models
                 for (int i = NAISEN_BOX_MIN; i <= NAISEN_BOX_MAX; i++)
                 {
                     string key = i.ToString("000");
-                    uint work = ini.GetIniValue(szNaisenSection, key, 1000);
-                    if (work == 0 || work == 1)
+                    uint value = ini.GetIniValue(szNaisenSection, key, 1000);
+                    if (value == 0 || value == 1)
                     {
-                        this.boxes.Add(key, work == 1);
+                        this.boxes.Add(key, value == 1);
                     }
                 }
             }
@@ -790,8 +790,8 @@ namespace VMMAP.Models
             }
             public void readIniFile()
             {
-                int work = (int)ini.GetIniValue(szWavSaveSection, szWsEnable, 0);
-                wsEnable = (work == 1);
+                int enable = (int)ini.GetIniValue(szWavSaveSection, szWsEnable, 0);
+                wsEnable = (enable == 1);
                 wsPath = ini.GetIniValue(szWavSaveSection, szWsPath, string.Empty);
             }
             public void writeIniFile()
