@@ -298,7 +298,7 @@ namespace VMMAP
         private void DlgAllClose()
         {
             //メイン画面以外に開いているダイアログを全て閉じる
-            List<Form> lfm = new List<Form>();
+            List<Form> formsToClose = new List<Form>();
             // Forms are collected first because closing a form while enumerating
             // Application.OpenForms changes the collection. The main form is recognised by its
             // Name.
@@ -306,11 +306,11 @@ namespace VMMAP
             {
                 if (fm.Name != nameof(MainForm))
                 {
-                    lfm.Add(fm);
+                    formsToClose.Add(fm);
                 }
             }
 
-            foreach (Form fm in lfm)
+            foreach (Form fm in formsToClose)
             {
                 fm.DialogResult = DialogResult.Cancel;
                 fm.Close();
@@ -431,11 +431,11 @@ namespace VMMAP
             List<string> currentRows = new List<string>();
             // Selected rows are remembered by FullPath because their row indexes change after
             // sorting. Hidden rows are skipped.
-            foreach (DataGridViewRow currentSltRow in DataGridViewVoiceDataList.SelectedRows)
+            foreach (DataGridViewRow selectedRow in DataGridViewVoiceDataList.SelectedRows)
             {
-                if (currentSltRow.Visible == true)
+                if (selectedRow.Visible == true)
                 {
-                    currentRows.Add((string)currentSltRow.Cells["FullPath"].Value);
+                    currentRows.Add((string)selectedRow.Cells["FullPath"].Value);
                 }
             }
 
@@ -461,12 +461,12 @@ namespace VMMAP
             //行の再選択処理
             DataGridViewVoiceDataList.ClearSelection();
             currentRows.Reverse();
-            foreach (string setvalue in currentRows)
+            foreach (string selectedPath in currentRows)
             {
                 // Only the first visible row with a matching path is selected for each saved path.
                 foreach (DataGridViewRow accessRow in DataGridViewVoiceDataList.Rows)
                 {
-                    if (accessRow.Visible == true && (string)accessRow.Cells["FullPath"].Value == setvalue)
+                    if (accessRow.Visible == true && (string)accessRow.Cells["FullPath"].Value == selectedPath)
                     {
                         accessRow.Selected = true;
                         break;

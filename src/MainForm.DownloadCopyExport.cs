@@ -294,7 +294,7 @@ namespace VMMAP
         /// <param name="e">EventArgs e</param>
         /// <remarks>
         /// If it selects correctly, read files and folders 
-        /// under the folder _request / talk / talk and display the name in the left pane or display the list on the right pane.
+        /// under the naisen and rusuroku folders and display the name in the left pane or display the list on the right pane.
         /// </remarks>
         private void ComboBoxDownloadFolder_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -311,16 +311,16 @@ namespace VMMAP
                 CommonData.Instance.CancelFlgAd = 0;
 
                 // Gets the selected download folder.
-                string download_cb = (string)ComboBoxDownloadFolder.SelectedItem;
+                string downloadFolder = (string)ComboBoxDownloadFolder.SelectedItem;
                 // The pushpin prefix belongs to the display text only; it is stripped to get the
                 // real path.
-                download_cb = download_cb.Replace(ResourceString.Pushpin + " ", string.Empty);
+                downloadFolder = downloadFolder.Replace(ResourceString.Pushpin + " ", string.Empty);
 
                 // A missing folder is handled only after the first load, so a folder missing at
                 // startup does not raise this message.
-                if (!Directory.Exists(download_cb) && ComboBoxDownloadFolderInitial == false)
+                if (!Directory.Exists(downloadFolder) && ComboBoxDownloadFolderInitial == false)
                 {
-                    // delete retired combobox items. (not found download_cb)
+                    // delete retired combobox items. (not found downloadFolder)
 
                     // Error Message, Not exist download target folder.
                     MessageBox.Show(ResourceString.Download_NotExist, ResourceString.Error, MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -335,7 +335,7 @@ namespace VMMAP
                     {
                         foreach (string s in folderHistory)
                         {
-                            if (s == download_cb)
+                            if (s == downloadFolder)
                             {
                                 // Removing while looping over selFolder is avoided by looping over
                                 // a copy taken with ToList and leaving straight after the removal.
@@ -348,34 +348,34 @@ namespace VMMAP
                         // loaded.
                         if (ComboBoxDownloadFolder.Items.Count < 1)
                         {
-                            download_cb = string.Empty;
-                            VmmApIniFileData.instance().folder.folder = download_cb;
-                            CommonData.Instance.CurrentFolder = download_cb;
+                            downloadFolder = string.Empty;
+                            VmmApIniFileData.instance().folder.folder = downloadFolder;
+                            CommonData.Instance.CurrentFolder = downloadFolder;
                             break;
                         }
                         else
                         {
-                            download_cb = (string)ComboBoxDownloadFolder.Items[0];
-                            download_cb = download_cb.Replace(ResourceString.Pushpin + " ", string.Empty);
+                            downloadFolder = (string)ComboBoxDownloadFolder.Items[0];
+                            downloadFolder = downloadFolder.Replace(ResourceString.Pushpin + " ", string.Empty);
                             // The combo box is rebuilt from the updated list before the exists
                             // check runs again.
                             SetFolderCombo(ref ComboBoxDownloadFolder);
                         }
-                    } while (Directory.Exists(download_cb) == false);
+                    } while (Directory.Exists(downloadFolder) == false);
                 }
 
                 //update combo items,
-                if (download_cb != string.Empty && ComboBoxDownloadFolderInitial == false)
+                if (downloadFolder != string.Empty && ComboBoxDownloadFolderInitial == false)
                 {
                     // The folder is put into the combo list before the automatic download so the
                     // list reflects the folder in use.
-                    AddFolderCombo(ref ComboBoxDownloadFolder, download_cb);
+                    AddFolderCombo(ref ComboBoxDownloadFolder, downloadFolder);
 
-                    // automatic dwonload if access to server.
-                    if (CommonData.Instance.LoginStatus && DownloadManager.Instance.CheckDownloadTargetFolder(download_cb))
+                    // automatic download if access to server.
+                    if (CommonData.Instance.LoginStatus && DownloadManager.Instance.CheckDownloadTargetFolder(downloadFolder))
                     {
                         //download file.
-                        DownloadFolder(download_cb);
+                        DownloadFolder(downloadFolder);
                         // A result display is shown only when a download was started here.
                         DownloadManager.Instance.ShowResultDisplay(this);
                     }
@@ -395,7 +395,7 @@ namespace VMMAP
                 {
                     // The four stored display selections are reset when the user changes folder,
                     // but kept on the first load so the saved view comes back.
-                    for (int i = 0; i < 4; i++)
+                    for (int i = 0; i < VmmApIniFileData.DISP_INFO.DISP_NUM_MAX; i++)
                     {
                         VmmApIniFileData.instance().disp.disp[i] = string.Empty;
                     }
@@ -490,7 +490,7 @@ namespace VMMAP
         /// <summary>
         /// Run download.
         /// </summary>
-        /// <param name="kind">Yes/no</param>
+        /// <param name="kind">Kind of download</param>
         private void RunDownload(RunDownloadKind kind)
         {
             // The form is disabled before a login can happen, so no second download can be started
@@ -530,7 +530,7 @@ namespace VMMAP
                         // A SortedList keyed by row index puts the files in grid order instead of
                         // the order they were selected; each index is unique, so Add does not hit
                         // a duplicate.
-                        SortedList<int, string> data = new SortedList<int, string>();
+                        SortedList<int, string> pathByRowIndex = new SortedList<int, string>();
                         foreach (DataGridViewRow row in DataGridViewVoiceDataList.SelectedRows)
                         {
                             // omit hide row (filtered).
@@ -538,10 +538,10 @@ namespace VMMAP
                             {
                                 // Hidden filtered rows are skipped even when they are selected, so
                                 // only the files on screen are downloaded.
-                                data.Add(row.Index, (string)row.Cells["FullPath"].Value);
+                                pathByRowIndex.Add(row.Index, (string)row.Cells["FullPath"].Value);
                             }
                         }
-                        List<string> downloadFileList = data.Values.ToList();
+                        List<string> downloadFileList = pathByRowIndex.Values.ToList();
 
                         // download from server, display window.
                         var form = new ProgressBarForm(ProgressBarFormPresenter.DisplayType.WithCancel, ResourceString.Download_DownloadingTitle, ResourceString.Download_DownloadingMsgFile, true)
@@ -849,7 +849,7 @@ namespace VMMAP
                     };
 
                     // get target files.
-                    var data = new SortedList<int, string>();
+                    var pathByRowIndex = new SortedList<int, string>();
                     // The files are collected the same way as for downloads: grid order, and
                     // visible rows only.
                     foreach (DataGridViewRow row in DataGridViewVoiceDataList.SelectedRows)
@@ -857,10 +857,10 @@ namespace VMMAP
                         // omit hide row (filtered).
                         if(row.Visible == true)
                         {
-                            data.Add(row.Index, (string)row.Cells["FullPath"].Value);
+                            pathByRowIndex.Add(row.Index, (string)row.Cells["FullPath"].Value);
                         }
                     }
-                    var targetFiles = data.Values.ToList();
+                    var targetFiles = pathByRowIndex.Values.ToList();
 
                     // When PreCheck fails nothing is copied or moved, but the result display and
                     // the refresh still run.

@@ -273,8 +273,8 @@ namespace VMMAP
             bool mchBoxNumber = false;
             bool mchPartnerName = false;
             bool mchPartnerNumber = false;
-            bool mcMemo = false;
-            bool mcTitle = false;
+            bool mchMemo = false;
+            bool mchTitle = false;
 
             if (model.fDate == false)
             {
@@ -412,34 +412,34 @@ namespace VMMAP
 
             if (model.fMemo == false)
             {
-                mcMemo = true;
+                mchMemo = true;
             }
             else
             {
                 String FilterText = model.sMemo;
                 if (Utility.FindWithWildCard((string)item.Cells["Memo"].Value, FilterText))
                 {
-                    mcMemo = true;
+                    mchMemo = true;
                 }
             }
 
             if (model.fTitle == false)
             {
-                mcTitle = true;
+                mchTitle = true;
             }
             else
             {
                 String FilterText = model.sBoxTitle;
                 if (Utility.FindWithWildCard((string)item.Cells["Title"].Value, FilterText))
                 {
-                    mcTitle = true;
+                    mchTitle = true;
                 }
             }
 
             // Judgment per filter data item
             if (mchFromTo == false || mchMark == false || mchPlayMain == false || mchPlayPc == false || mchVoiceData == false
                 || mchProtect == false || mchBoxName == false || mchBoxNumber == false
-                || mchPartnerName == false || mchPartnerNumber == false || mcMemo == false || mcTitle == false)
+                || mchPartnerName == false || mchPartnerNumber == false || mchMemo == false || mchTitle == false)
             {
                 // Filtered
                 ret = false;
@@ -584,11 +584,11 @@ namespace VMMAP
         /// </summary>
         private void SelectedItemPlay()
         {
-            // Attach with aac application
-            bool assoc = AudioCtrl.Instance.AssocAacIsWindowsMediaPlayer();
+            // Whether .aac files open in Windows Media Player
+            bool aacOpensInMediaPlayer = AudioCtrl.Instance.AssocAacIsWindowsMediaPlayer();
 
             // Get selected rows
-            SortedList<int, string> sortKeyList = new SortedList<int, string>();
+            SortedList<int, string> pathByRowIndex = new SortedList<int, string>();
 
             // Check all active voice data files for playback
             foreach (DataGridViewRow item in this.DataGridViewVoiceDataList.SelectedRows)
@@ -596,8 +596,6 @@ namespace VMMAP
                 // Only visible targets
                 if (item.Visible)
                 {
-                    //-----
-                    // ① Drive connection check
                     bool playable = false;
                     String fullpath = (string)item.Cells["FullPath"].Value;
 
@@ -614,8 +612,7 @@ namespace VMMAP
                             return;
                         }
                     }
-                    //-----
-                    // ② Play only when above conditions are met
+                    // Play only when above conditions are met
                     if (RecordingInformationListFlag == RecordingInformationType.RecordingMessage)
                     {
                         // Voice data file selected
@@ -638,12 +635,12 @@ namespace VMMAP
                     }
                     if (playable)
                     {
-                        sortKeyList.Add(item.Index, fullpath);
+                        pathByRowIndex.Add(item.Index, fullpath);
                     }
                 }
             }
 
-            if (sortKeyList.Values.Count > 0)
+            if (pathByRowIndex.Values.Count > 0)
             {
                 // Recording message
                 if (RecordingInformationListFlag == RecordingInformationType.RecordingMessage)
@@ -654,9 +651,9 @@ namespace VMMAP
                     // Unless the .aac association is Windows Media Player, only the first file is
                     // flagged as played, even though all the collected files are still handed to
                     // the player.
-                    foreach (String fullpath in sortKeyList.Values)
+                    foreach (String fullpath in pathByRowIndex.Values)
                     {
-                        if (assoc || singleRun)
+                        if (aacOpensInMediaPlayer || singleRun)
                         {
                             singleRun = false;
                             //  Get file status information
@@ -690,7 +687,7 @@ namespace VMMAP
                     }
                 }
                 // Execute association
-                AudioCtrl.Instance.PlayAacFile(sortKeyList.Values);
+                AudioCtrl.Instance.PlayAacFile(pathByRowIndex.Values);
 
                 // Recording message
                 if (RecordingInformationListFlag == RecordingInformationType.RecordingMessage)
@@ -772,13 +769,13 @@ namespace VMMAP
 
             // Get registered list
             var regList = new List<String>();
-            var pinIndex = 0;
+            var folderCount = 0;
             // Entry 0 is always kept, even if it is empty. After that, entries are taken until the
             // first empty string, so any entries after a gap are ignored.
             foreach (var item in (VmmApIniFileData.instance().disp.selFolder))
             {
                 // Check from the top of the folder history
-                if (pinIndex == 0)
+                if (folderCount == 0)
                 {
                     // Number 0 is registered as is
                     regList.Add(item);
@@ -792,12 +789,12 @@ namespace VMMAP
                     }
                     regList.Add(item);
                 }
-                pinIndex++;
+                folderCount++;
             }
-            // Maximum folder history size: 11
-            if (pinIndex > 11)
+            // Maximum folder history size
+            if (folderCount > VmmApIniFileData.DISP_INFO.SEL_FOLDER_MAX)
             {
-                regList.RemoveRange(11, pinIndex - 11);
+                regList.RemoveRange(VmmApIniFileData.DISP_INFO.SEL_FOLDER_MAX, folderCount - VmmApIniFileData.DISP_INFO.SEL_FOLDER_MAX);
             }
 
             // List again
@@ -846,13 +843,13 @@ namespace VMMAP
                     {
                         if (index == 0)
                         {
-                            // Change display to "titled"
+                            // Show the pinned state
                             ToolStripButtonPinned.Image = ResourceImage.Pin;
                             ToolStripButtonPinned.ToolTipText = ResourceString.ClearFolderDefaults;
                             ContextDownloadFolder.Items[0].Visible = false;
                             ContextDownloadFolder.Items[1].Visible = true;
                         }
-                        // Title
+                        // Mark the entry as pinned
                         ComboBoxDownloadFolder.Items[index] = ResourceString.Pushpin + " " + pinPath;
                     }
                 }
@@ -1107,7 +1104,7 @@ namespace VMMAP
         /// </summary>
         private void FormClosedProcess()
         {
-            // Always storage terminate thread
+            // Stop the always-download thread
             AlwaysDownload.Instance.Stop();
             // Wait for thread to close
             while (AlwaysDownload.Instance.GetRunStatus() != AlwaysDownload.RunningStatus.Stop)

@@ -287,7 +287,7 @@ namespace VMMAP
             else
             {
                 //記録関連を全クリアする
-                for (int i = 0; i < 4; i++)
+                for (int i = 0; i < VmmApIniFileData.DISP_INFO.DISP_NUM_MAX; i++)
                 {
                     VmmApIniFileData.instance().disp.disp[i] = "";
                 }
@@ -385,7 +385,7 @@ namespace VMMAP
                     this.TreeViewSelectBox.SelectedNode = null;
                     ParentText = "";
                     NodeText = "";
-                    for (int i = 0; i < 4; i++)
+                    for (int i = 0; i < VmmApIniFileData.DISP_INFO.DISP_NUM_MAX; i++)
                     {
                         VmmApIniFileData.instance().disp.disp[i] = "";
                     }
@@ -409,7 +409,7 @@ namespace VMMAP
                 this.TreeViewSelectBox.SelectedNode = null;
                 ParentText = "";
                 NodeText = "";
-                for (int i = 0; i < 4; i++)
+                for (int i = 0; i < VmmApIniFileData.DISP_INFO.DISP_NUM_MAX; i++)
                 {
                     VmmApIniFileData.instance().disp.disp[i] = "";
                 }
@@ -486,7 +486,7 @@ namespace VMMAP
         }
 
         /// <summary>
-        /// 指定のフォルダにコピー軍は移動
+        /// 指定のフォルダに保存
         /// </summary>
         private void SaveSpecifiedFolder()
         {

@@ -18,7 +18,7 @@ namespace VMMAP
         /// <summary>
         /// メニューをステータスに従って使用制限をかける
         /// </summary>
-        /// <param name="status">メインデバイスのステータスを渡します</param>
+        /// <param name="status">SetMenuEnabledで決めた一覧の状態(1～8)を渡します</param>
         private void SetMenuEnabledByStatus(int status)
         {
             //一旦、有効にする
@@ -161,7 +161,7 @@ namespace VMMAP
             //ステータスごとの使用制限をかける（以下は各メニュー）
             if (status == 1)
             {
-                //停止中のコントロールの状態
+                //ダウンロードフォルダ未選択時のコントロールの状態
 
                 ToolStripMenuItemVoiceMessage.Enabled = false;  //メインメニュー音声メッセージメニュー
 
@@ -222,20 +222,20 @@ namespace VMMAP
                 }
 
                 //詳細情報画像のコンテキストメニュー
-                ContextRecordingInformationRc.Items[0].Enabled = false;  //ベル
-                ContextRecordingInformationRc.Items[2].Enabled = false;  //操作
-                ContextRecordingInformationRc.Items[3].Enabled = false; //削除
-                // The delete submenu at Items[3] has its children disabled as well, so re-enabling
+                ContextRecordingInformationRc.Items[0].Enabled = false;  //マーク
+                ContextRecordingInformationRc.Items[2].Enabled = false;  //再生
+                ContextRecordingInformationRc.Items[3].Enabled = false; //操作
+                // The operation submenu at Items[3] has its children disabled as well, so re-enabling
                 // only the parent later would still leave its entries off until the next reset
                 // pass.
                 foreach (ToolStripItem item in (ContextRecordingInformationRc.Items[3] as ToolStripMenuItem)!.DropDownItems)
                 {
                     SetEnabledToolStripMenuItem(item, false);
                 }
-                ContextRecordingInformationRc.Items[5].Enabled = false;  //転送
+                ContextRecordingInformationRc.Items[5].Enabled = false;  //保存
                 ContextRecordingInformationRc.Items[7].Enabled = false; //プロパティ
                 ContextRecordingInformationRc.Items[9].Enabled = false; //エクスポート
-                ContextRecordingInformationRc.Items[11].Enabled = false;    //デバイス操作以下削除
+                ContextRecordingInformationRc.Items[11].Enabled = false;    //音声ダウンロード
 
                 //音声情報画像のコンテキストメニュー
                 ContextRecordingInformationSr.Enabled = false;
@@ -251,7 +251,7 @@ namespace VMMAP
             }
             else if (status == 2)
             {
-                //再生中のコントロールの状態
+                //一覧に行がない時のコントロールの状態
 
                 ToolStripMenuItemVoiceMessage.Enabled = false;  //メインメニュー音声メッセージメニュー
 
@@ -294,17 +294,17 @@ namespace VMMAP
                 ToolStripMenuItemFilterUnplayedOnlyDsp.Enabled = false; //未再生のみ
 
                 //詳細情報画像のコンテキストメニュー
-                ContextRecordingInformationRc.Items[0].Enabled = false;  //ベル
-                ContextRecordingInformationRc.Items[2].Enabled = false;  //操作
-                ContextRecordingInformationRc.Items[3].Enabled = false; //削除
+                ContextRecordingInformationRc.Items[0].Enabled = false;  //マーク
+                ContextRecordingInformationRc.Items[2].Enabled = false;  //再生
+                ContextRecordingInformationRc.Items[3].Enabled = false; //操作
                 foreach (ToolStripItem item in (ContextRecordingInformationRc.Items[3] as ToolStripMenuItem)!.DropDownItems)
                 {
                     SetEnabledToolStripMenuItem(item, false);
                 }
-                ContextRecordingInformationRc.Items[5].Enabled = false;  //転送
+                ContextRecordingInformationRc.Items[5].Enabled = false;  //保存
                 ContextRecordingInformationRc.Items[7].Enabled = false; //プロパティ
                 ContextRecordingInformationRc.Items[9].Enabled = false; //エクスポート
-                ContextRecordingInformationRc.Items[11].Enabled = false;    //デバイス操作以下削除
+                ContextRecordingInformationRc.Items[11].Enabled = false;    //音声ダウンロード
 
                 //音声情報画像のコンテキストメニュー
                 ContextRecordingInformationSr.Enabled = false;
@@ -315,7 +315,7 @@ namespace VMMAP
             }
             else if (status == 3)
             {
-                //再生一時停止中のコントロールの状態
+                //留守録・内線メッセージ未選択時のコントロールの状態
 
                 ToolStripMenuItemVoiceMessage.Enabled = false;  //メインメニュー音声メッセージメニュー
 
@@ -345,20 +345,20 @@ namespace VMMAP
                 ToolStripButtonPropertyOp.Enabled = false;  //プロパティ
 
                 //詳細情報画像のコンテキストメニュー
-                ContextRecordingInformationRc.Items[0].Enabled = false;  //ベル
-                ContextRecordingInformationRc.Items[2].Enabled = false;  //操作
-                ContextRecordingInformationRc.Items[3].Enabled = false; //削除
+                ContextRecordingInformationRc.Items[0].Enabled = false;  //マーク
+                ContextRecordingInformationRc.Items[2].Enabled = false;  //再生
+                ContextRecordingInformationRc.Items[3].Enabled = false; //操作
                 foreach (ToolStripItem item in (ContextRecordingInformationRc.Items[3] as ToolStripMenuItem)!.DropDownItems)
                 {
                     SetEnabledToolStripMenuItem(item, false);
                 }
-                ContextRecordingInformationRc.Items[5].Enabled = false;  //転送
+                ContextRecordingInformationRc.Items[5].Enabled = false;  //保存
                 ContextRecordingInformationRc.Items[7].Enabled = false; //プロパティ
                 ContextRecordingInformationRc.Items[9].Enabled = false; //エクスポート
             }
             else if (status == 4)
             {
-                //ダウンロード中のコントロールの状態
+                //応答メッセージ未選択時のコントロールの状態
 
                 ToolStripMenuItemVoiceMessage.Enabled = false;  //メインメニュー音声メッセージメニュー
 
@@ -406,7 +406,7 @@ namespace VMMAP
             }
             else if (status == 5)
             {
-                //転送中のコントロールの状態
+                //音声のある留守録・内線メッセージ選択時のコントロールの状態
 
                 if (TreeViewSelectBox.SelectedNode != null && TreeViewSelectBox.SelectedNode.Parent != null)
                 {
@@ -435,7 +435,7 @@ namespace VMMAP
             }
             else if (status == 6)
             {
-                //転送一時停止中のコントロールの状態
+                //音声のない留守録・内線メッセージ選択時のコントロールの状態
 
                 if (TreeViewSelectBox.SelectedNode != null && TreeViewSelectBox.SelectedNode.Parent != null)
                 {
@@ -472,7 +472,7 @@ namespace VMMAP
                 ToolStripButtonUploadOp.Enabled = false;  //転送
 
                 //詳細情報画像のコンテキストメニュー
-                ContextRecordingInformationRc.Items[2].Enabled = false;  //操作
+                ContextRecordingInformationRc.Items[2].Enabled = false;  //再生
                 // Only the first two entries of the operation submenu (copy and move) are disabled
                 // here; any further entries keep the enabled state set by the reset.
                 var operationMenu = ContextRecordingInformationRc.Items[3] as ToolStripMenuItem;
@@ -480,7 +480,7 @@ namespace VMMAP
                 SetEnabledToolStripMenuItem(copyMenu, false);
                 var moveMenu = operationMenu!.DropDownItems[1] as ToolStripMenuItem;
                 SetEnabledToolStripMenuItem(moveMenu, false);
-                ContextRecordingInformationRc.Items[5].Enabled = false;  //転送
+                ContextRecordingInformationRc.Items[5].Enabled = false;  //保存
                 if (TreeViewSelectBox.SelectedNode != null && TreeViewSelectBox.SelectedNode.Parent != null)
                 {
                     if (TreeViewSelectBox.SelectedNode.Parent.Text == ResourceString.CustomBox)
@@ -491,7 +491,7 @@ namespace VMMAP
             }
             else if (status == 7)
             {
-                //転送完了中のコントロールの状態
+                //音声のある応答メッセージ選択時のコントロールの状態
 
                 ToolStripMenuItemVoiceMessage.Enabled = false;  //メインメニュー音声メッセージメニュー
 
@@ -545,7 +545,7 @@ namespace VMMAP
             }
             else if (status == 8)
             {
-                //転送エラー中のコントロールの状態
+                //音声のない応答メッセージ選択時のコントロールの状態
 
                 ToolStripMenuItemVoiceMessage.Enabled = false;  //メインメニュー音声メッセージメニュー
 
@@ -610,13 +610,13 @@ namespace VMMAP
                 ToolStripButtonPropertyOp.Enabled = false;  //プロパティ
 
                 //音声情報画像のコンテキストメニュー
-                ContextRecordingInformationSr.Items[0].Enabled = false;  //ベル
-                ContextRecordingInformationSr.Items[2].Enabled = false; //操作
-                ContextRecordingInformationSr.Items[3].Enabled = false;    //音声情報
+                ContextRecordingInformationSr.Items[0].Enabled = false;  //マーク
+                ContextRecordingInformationSr.Items[2].Enabled = false; //再生
+                ContextRecordingInformationSr.Items[3].Enabled = false;    //削除
                 (ContextRecordingInformationSr.Items[3] as ToolStripMenuItem)!.DropDownItems[0].Enabled = false;
                 (ContextRecordingInformationSr.Items[3] as ToolStripMenuItem)!.DropDownItems[1].Enabled = false;
                 (ContextRecordingInformationSr.Items[3] as ToolStripMenuItem)!.DropDownItems[2].Enabled = false;
-                ContextRecordingInformationSr.Items[5].Enabled = false;  //転送
+                ContextRecordingInformationSr.Items[5].Enabled = false;  //本体へアップロード
 
                 if (DataGridViewVoiceDataList.SelectedRows.Count > 1)
                 {
@@ -624,11 +624,10 @@ namespace VMMAP
                     ContextRecordingInformationSr.Items[7].Enabled = false;    //プロパティ
                 }
 
-                // Index 8 of this menu is commented as download while status 4 re-enables index 12
-                // under the same label; both indexes are fixed positions and must match the
-                // designer layout.
-                ContextRecordingInformationSr.Items[8].Enabled = false;    //ダウンロード
-                ContextRecordingInformationSr.Items[10].Enabled = false;   //デバイス操作以下削除
+                // Index 8 here and index 12, which status 4 re-enables, are fixed positions and
+                // must match the designer layout.
+                ContextRecordingInformationSr.Items[8].Enabled = false;    //保存
+                ContextRecordingInformationSr.Items[10].Enabled = false;   //エクスポート
             }
 
         }

@@ -246,13 +246,13 @@ namespace VMMAP
         /// <summary>
         /// カスタムビューの設定を削除
         /// </summary>
-        private void ClearCustomViewSetting(int n)
+        private void ClearCustomViewSetting(int customViewNumber)
         {
             // 削除の確認
             if (MessageBox.Show(ResourceString.ClearConfirmText, ResourceString.ClearConfirmTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 //カスタムビューの設定を削除
-                VmmApIniFileData.instance().disp.disp[n - 1] = "";
+                VmmApIniFileData.instance().disp.disp[customViewNumber - 1] = "";
 
                 DeleteFilterEdit();
 
@@ -284,10 +284,10 @@ namespace VMMAP
         /// <summary>
         /// カスタムビュー設定処理
         /// </summary>
-        private void CustomViewSetting(int n)
+        private void CustomViewSetting(int customViewNumber)
         {
             //カスタムビュー設定画面
-            using (CustomViewForm customViewForm = new CustomViewForm(n))
+            using (CustomViewForm customViewForm = new CustomViewForm(customViewNumber))
             {
                 //OKボタンが押された場合
                 if (customViewForm.ShowDialog() == DialogResult.OK)
@@ -304,7 +304,7 @@ namespace VMMAP
                     // 内線BOX：100,201".
                     if (ansName.Count > 0)
                     {
-                        //留守録BOX:001.82
+                        //留守録BOX:001,082
                         disp = "留守録BOX：" + string.Join(",", ansName);
                         if (extName.Count > 0)
                         {
@@ -317,11 +317,11 @@ namespace VMMAP
                         disp = disp + "内線BOX：" + string.Join(",", extName);
                     }
 
-                    // The n > 0 check keeps n - 1 from going negative. The handlers above only
-                    // ever pass 1 to 4.
-                    if (n > 0)
+                    // The customViewNumber > 0 check keeps customViewNumber - 1 from going negative.
+                    // The handlers above only ever pass 1 to 4.
+                    if (customViewNumber > 0)
                     {
-                        VmmApIniFileData.instance().disp.disp[n - 1] = disp;        //ファイルには保存していない（ini設定保存時に保存する）
+                        VmmApIniFileData.instance().disp.disp[customViewNumber - 1] = disp;        //ファイルには保存していない（ini設定保存時に保存する）
                     }
 
                     //選択BOXの更新
