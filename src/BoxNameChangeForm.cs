@@ -77,18 +77,18 @@ namespace VMMAP
 
         private void ButtonOK_Click(object sender, EventArgs e)
         {
-            List<ListViewItem> ansWays = new List<ListViewItem>();
-            List<ListViewItem> extWays = new List<ListViewItem>();
+            List<ListViewItem> ansRows = new List<ListViewItem>();
+            List<ListViewItem> extRows = new List<ListViewItem>();
             foreach (ListViewItem item in ListViewAnsweringMachineBox.Items)
             {
-                ansWays.Add(item);
+                ansRows.Add(item);
             }
             foreach (ListViewItem item in ListViewExtensionBox.Items)
             {
-                extWays.Add(item);
+                extRows.Add(item);
             }
 
-            if (!CheckEditBoxName(ansWays, extWays))
+            if (!CheckEditBoxName(ansRows, extRows))
             {
                 MessageBox.Show(VMMAP.Properties.ResourceString.BoxNameChange_InputError,
                     VMMAP.Properties.ResourceString.Error,
@@ -113,7 +113,7 @@ namespace VMMAP
             progressBar.StartPosition = FormStartPosition.CenterParent;
             progressBar.Show(this);
 
-            EditBoxName(ansWays, extWays);
+            EditBoxName(ansRows, extRows);
 
             // Busy-waits on the UI thread while the background task runs, pumping messages with
             // DoEvents so the progress form repaints; the loop ends only when

@@ -47,9 +47,9 @@ namespace VMMAP
                 // Folders without inf.ini are skipped, so only configured boxes get a row.
                 if (File.Exists(Path.Combine(folder, "inf.ini")))
                 {
-                    string _boxName = "";
+                    string boxName = "";
 
-                    fileManager.ReadBoxName(folder, ref _boxName);
+                    fileManager.ReadBoxName(folder, ref boxName);
                     string folderName = Path.GetFileName(folder);
 
                     ListViewItem item = new ListViewItem();
@@ -60,7 +60,7 @@ namespace VMMAP
                     item.UseItemStyleForSubItems = false;
                     item.BackColor = Color.Gainsboro;
                     // The sub-item holds the box name; the item text holds the folder name.
-                    item.SubItems.Add(_boxName);
+                    item.SubItems.Add(boxName);
                     model.itemAns.Add(item);
                 }
             }
@@ -73,9 +73,9 @@ namespace VMMAP
             {
                 if (File.Exists(Path.Combine(folder, "inf.ini")))
                 {
-                    string _boxName = "";
+                    string boxName = "";
 
-                    fileManager.ReadBoxName(folder, ref _boxName);
+                    fileManager.ReadBoxName(folder, ref boxName);
                     string folderName = Path.GetFileName(folder);
 
                     ListViewItem item = new ListViewItem();
@@ -83,7 +83,7 @@ namespace VMMAP
                     item.Checked = false;
                     item.UseItemStyleForSubItems = false;
                     item.BackColor = Color.Gainsboro;
-                    item.SubItems.Add(_boxName);
+                    item.SubItems.Add(boxName);
                     model.itemExt.Add(item);
                 }
             }

@@ -154,26 +154,26 @@ namespace VMMAP
 
         public List<string> GetAnsStringList()
         {
-            List<string> getAnsStringList = new List<string>();
+            List<string> ansNames = new List<string>();
             foreach (ListViewItem item in ListViewAnsweringMachineBox.CheckedItems)
             {
                 // SubItems[1] is the folder name the presenter adds; rows without that sub-item
                 // would throw here.
-                getAnsStringList.Add(item.SubItems[1].Text);
+                ansNames.Add(item.SubItems[1].Text);
             }
 
-            return getAnsStringList;
+            return ansNames;
         }
 
         public List<string> GetExtStringList()
         {
-            List<string> getExtStringList = new List<string>();
+            List<string> extNames = new List<string>();
             foreach (ListViewItem item in ListViewExtensionBox.CheckedItems)
             {
-                getExtStringList.Add(item.SubItems[1].Text);
+                extNames.Add(item.SubItems[1].Text);
             }
 
-            return getExtStringList;
+            return extNames;
         }
 
         private void ListView_MouseDown(object? sender, MouseEventArgs e)

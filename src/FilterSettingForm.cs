@@ -33,7 +33,7 @@ namespace VMMAP
 
         private void FilterSettingForm_Load(object sender, EventArgs e)
         {
-            //イベント登録前に初期化する（初期値の設定でPresenterを呼び返さないため）
+            //テキストをクリアしてからイベントを登録し、Presenterで初期値を設定する
             Initialize();
 
             //Presenterで行いたいデータ受信イベント
@@ -251,7 +251,7 @@ namespace VMMAP
             //日時・文字列（同じ値の代入では変更イベントは起きない）
             DateTimePickerFrom.Value = model.dateTimeFrom;
             DateTimePickerTo.Value = model.dateTimeTo;
-            TextBoxTitle.Text = model.sBoxTitle;
+            TextBoxTitle.Text = model.sTitle;
             TextBoxBoxNumber.Text = model.sBoxNumber;
             TextBoxBoxName.Text = model.sBoxName;
             TextBoxPartnerNumber.Text = model.sPartnerNumber;

@@ -59,7 +59,7 @@ namespace VMMAP
         public bool fPlayPc { get; set; }
 
         /// <summary>
-        /// 防犯制御チェック
+        /// 保護チェック
         /// </summary>
         public bool fProtection { get; set; }
 
@@ -81,7 +81,7 @@ namespace VMMAP
         /// <summary>
         /// タイトル文字列準備
         /// </summary>
-        public string sBoxTitle { get; set; }
+        public string sTitle { get; set; }
 
         /// <summary>
         /// 番号文字列
@@ -114,7 +114,7 @@ namespace VMMAP
         public bool fPlayPcPlayed { get; set; }
 
         /// <summary>
-        /// 防犯制御Yes/No
+        /// 保護Yes/No
         /// </summary>
         public bool fProtectionYes { get; set; }
 
@@ -156,7 +156,7 @@ namespace VMMAP
             fMemo = false;
             // Strings start empty rather than null because the presenter measures them with
             // GetByteCount and Count(), which would throw on null.
-            sBoxTitle = "";
+            sTitle = "";
             sBoxNumber = "";
             sBoxName = "";
             sPartnerNumber = "";

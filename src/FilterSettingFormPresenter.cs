@@ -23,7 +23,7 @@ namespace VMMAP
             this.view = view;
             this.model = model;
 
-            // The handler is empty, so the view's Load event currently triggers no presenter work.
+            // The handler is empty, so the view's dataChanged event currently has no effect here.
             this.view.dataChanged += viewDataChanged;
 
             // The view is filled before the form's Load handler runs. Initialize then clears the
@@ -130,7 +130,7 @@ namespace VMMAP
         }
 
         /// <summary>
-        /// 防犯制御有効設定
+        /// 保護有効設定
         /// </summary>
         /// <param name="enable"></param>
         public void SetProtectionEnable(bool enable)
@@ -197,7 +197,7 @@ namespace VMMAP
         /// <param name="text"></param>
         public void SetTitle(string text)
         {
-            model.sBoxTitle = text;
+            model.sTitle = text;
             view.Update(model);
         }
 
@@ -262,7 +262,7 @@ namespace VMMAP
         }
 
         /// <summary>
-        /// 防犯制御設定
+        /// 保護設定
         /// </summary>
         /// <param name="value"></param>
         public void SetProtection(bool value)
@@ -381,7 +381,7 @@ namespace VMMAP
         public bool CheckOver()
         {
             //タイトルは40バイト以下
-            if (model.fTitle && System.Text.Encoding.GetEncoding(932).GetByteCount(model.sBoxTitle) > 40)
+            if (model.fTitle && System.Text.Encoding.GetEncoding(932).GetByteCount(model.sTitle) > 40)
             {
                 return false;
             }
@@ -476,7 +476,7 @@ namespace VMMAP
 
             if (!model.fTitle)
             {
-                model.sBoxTitle = "";
+                model.sTitle = "";
             }
 
             if (!model.fBoxNumber)

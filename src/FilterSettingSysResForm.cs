@@ -34,9 +34,8 @@ namespace VMMAP
 
         private void FilterSettingSysResForm_Load(object sender, EventArgs e)
         {
-            // Initialize must run before handlers are attached. Otherwise clearing the text and
-            // the presenter's Update calls would fire TextChanged and CheckedChanged handlers back
-            // into the presenter.
+            // Initialize clears the text before it attaches the handlers, and then fills the
+            // controls through the presenter.
             Initialize();
 
             //Presenterで行いたいデータ受信イベント

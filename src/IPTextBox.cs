@@ -25,9 +25,9 @@ namespace VMMAP
         {
             get
             {
-                CreateParams params_ = base.CreateParams;
-                params_.ClassName = "SysIPAddress32";
-                return params_;
+                CreateParams createParams = base.CreateParams;
+                createParams.ClassName = "SysIPAddress32";
+                return createParams;
             }
         }
 

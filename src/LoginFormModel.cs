@@ -140,7 +140,7 @@ namespace VMMAP
                 {
                     for (int i = 0; i < IpFieldCnt; i++)
                     {
-                        int ipFieldValue = byte.TryParse(ipSplit[i], out byte _iVal) ? _iVal : 0;
+                        int ipFieldValue = byte.TryParse(ipSplit[i], out byte fieldByte) ? fieldByte : 0;
 
                         if (i < IpFieldCnt - 1)
                         {

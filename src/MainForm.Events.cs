@@ -429,7 +429,7 @@ namespace VMMAP
             }
             else
             {
-                String FilterText = model.sBoxTitle;
+                String FilterText = model.sTitle;
                 if (Utility.FindWithWildCard((string)item.Cells["Title"].Value, FilterText))
                 {
                     mchTitle = true;

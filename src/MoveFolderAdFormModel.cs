@@ -75,18 +75,18 @@ namespace VMMAP
         {
             try
             {
-                var icon = new Icon[2];
+                var icons = new Icon[2];
                 var largeIconHandle = IntPtr.Zero;
                 var smallIconHandle = IntPtr.Zero;
 
                 ExtractIconEx(path, iconIndex, out largeIconHandle, out smallIconHandle, 1);
-                icon[0] = (Icon)Icon.FromHandle(largeIconHandle).Clone();
-                icon[1] = (Icon)Icon.FromHandle(smallIconHandle).Clone();
+                icons[0] = (Icon)Icon.FromHandle(largeIconHandle).Clone();
+                icons[1] = (Icon)Icon.FromHandle(smallIconHandle).Clone();
                 DestroyIcon(largeIconHandle);
                 DestroyIcon(smallIconHandle);
 
-                (isLarge ? icon[1] : icon[0]).Dispose();
-                return isLarge ? icon[0] : icon[1];
+                (isLarge ? icons[1] : icons[0]).Dispose();
+                return isLarge ? icons[0] : icons[1];
             }
             catch (Exception)
             {

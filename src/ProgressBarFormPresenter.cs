@@ -248,12 +248,12 @@ namespace VMMAP
         /// <summary>
         /// キャンセルフラグ更新
         /// </summary>
-        /// <param name="flag">キャンセルフラグのboolean</param>
-        public void SetCancel(bool flag)
+        /// <param name="isCanceled">キャンセルフラグのboolean</param>
+        public void SetCancel(bool isCanceled)
         {
             // Only records the flag and updates the display. The running work must poll GetCancel
             // and stop by itself.
-            model.IsCanceled = flag;
+            model.IsCanceled = isCanceled;
             view.Update(model);
         }
 

@@ -57,7 +57,7 @@ namespace VMMAP
             model.PartnerNumber = statusInfo.file_info.sts_szCalled_Num;   // 発信者通知番号
             model.PartnerName = statusInfo.file_info.sts_szCalled_Name; // 発信者通知名
             model.Memo = statusInfo.file_info.sts_szMemo;
-            model.VoiceData = statusInfo.file_info.sts_nDown.ToString();  // 音声データ内目安秒数
+            model.VoiceData = statusInfo.file_info.sts_nDown.ToString();  // 音声データのダウンロード状態
             // The date string is handed to DateTime.Parse, so a stored date it cannot parse throws
             // here and the form does not load.
             model.RecordingDatetime = statusInfo.file_info.sts_szDate;  //録音日-時間

@@ -182,7 +182,7 @@ public partial class SelectBoxForm : Form
 	}
 
 	/// <summary>
-	/// ７. 全て選択を押した時
+	/// 全て選択を押した時
 	/// </summary>
 	private void ButtonSelectAll_Click(object? sender, EventArgs e)
 	{
@@ -194,7 +194,7 @@ public partial class SelectBoxForm : Form
 	}
 
 	/// <summary>
-	/// ８. 全て解除を押した時
+	/// 全て解除を押した時
 	/// </summary>
 	private void ButtonDeselectAll_Click(object? sender, EventArgs e)
 	{

@@ -13,9 +13,9 @@ public class SelectBoxFormPresenter
 	{
 		this.view = view;
 		this.model = model;
-		// 1. viewに定義した dataChanged に対して viewDataChanged というメソッドを結びつける
+		// viewに定義した dataChanged に対して viewDataChanged というメソッドを結びつける
 		this.view.dataChanged += new EventHandler(viewDataChanged);
-		// 2. viewを更新する
+		// viewを更新する
 		view.Update(model);
 	}
 
@@ -30,7 +30,7 @@ public class SelectBoxFormPresenter
 	{
 		string rusurokuFolder;
 		string naisenFolder;
-		var cur = CommonData.Instance.CurrentFolder;
+		var currentFolder = CommonData.Instance.CurrentFolder;
 		var fileManager = new FileManager();
 
 		// Clear
@@ -38,25 +38,25 @@ public class SelectBoxFormPresenter
 		model.itemExt.Clear();
 
 		// 留守録のボックス番号から取得
-		rusurokuFolder = Path.Combine(cur, ResourceString.RusurokuFolderName);
+		rusurokuFolder = Path.Combine(currentFolder, ResourceString.RusurokuFolderName);
 		List<string> ansFolderList = [];
 		Utility.Instance.GetAllFolderFromFolder(ref ansFolderList, rusurokuFolder);
-		foreach (var item in ansFolderList)
+		foreach (var folder in ansFolderList)
 		{
 			// A folder counts as a box only if it contains inf.ini. Folders without it are skipped
 			// silently.
-			var infoPath = Path.Combine(item, "inf.ini");
+			var infoPath = Path.Combine(folder, "inf.ini");
 			if (!File.Exists(infoPath))
 			{
 				continue;
 			}
 			// Folders for which IsPcMakeFolder returns 1 are left out of the list.
-			if (fileManager.IsPcMakeFolder(item) == 1)
+			if (fileManager.IsPcMakeFolder(folder) == 1)
 			{
 				continue;
 			}
 			// The folder name is what later gets passed to the download as the box number.
-			var folderName = Path.GetFileName(item);
+			var folderName = Path.GetFileName(folder);
 			ListViewItem addItem = new()
 			{
 				Text = "",
@@ -69,21 +69,21 @@ public class SelectBoxFormPresenter
 		}
 
 		// 内線のボックス番号から取得
-		naisenFolder = Path.Combine(cur, ResourceString.NaisenFolderName);
+		naisenFolder = Path.Combine(currentFolder, ResourceString.NaisenFolderName);
 		List<string> extFolderList = [];
 		Utility.Instance.GetAllFolderFromFolder(ref extFolderList, naisenFolder);
-		foreach (var item in extFolderList)
+		foreach (var folder in extFolderList)
 		{
-			string infoPath = Path.Combine(item, "inf.ini");
+			string infoPath = Path.Combine(folder, "inf.ini");
 			if (!File.Exists(infoPath))
 			{
 				continue;
 			}
-			if (fileManager.IsPcMakeFolder(item) == 1)
+			if (fileManager.IsPcMakeFolder(folder) == 1)
 			{
 				continue;
 			}
-			var folderName = Path.GetFileName(item);
+			var folderName = Path.GetFileName(folder);
 			ListViewItem addItem = new()
 			{
 				Text = "",

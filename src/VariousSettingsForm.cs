@@ -182,9 +182,9 @@ namespace VMMAP
 			// folderAlways "D:\Data\" and folderNameAlways "Always". A root such as "C:\" has no
 			// parent, so both values are cleared.
 			// net48's GetDirectoryName throws on "", so an empty path is not split.
-			string? path = this.AlwaysDownloadPath == "" ? null : Path.GetDirectoryName(this.AlwaysDownloadPath);
-			string? folder = Path.GetFileName(this.AlwaysDownloadPath);
-			if (this.AlwaysDownloadPath == "" || path == null || folder == null)
+			string? parentFolder = this.AlwaysDownloadPath == "" ? null : Path.GetDirectoryName(this.AlwaysDownloadPath);
+			string? folderName = Path.GetFileName(this.AlwaysDownloadPath);
+			if (this.AlwaysDownloadPath == "" || parentFolder == null || folderName == null)
 			{
 				VmmApIniFileData.instance().folder.folderAlways = "";
 				VmmApIniFileData.instance().disp.dsp_data.folderNameAlways = "";
@@ -193,8 +193,8 @@ namespace VMMAP
 			{
 				// The parent always ends in a single backslash, so Path.Combine in
 				// SetAlwaysDownloadInit rebuilds the same path.
-				VmmApIniFileData.instance().folder.folderAlways = path.TrimEnd('\\') + "\\";
-				VmmApIniFileData.instance().disp.dsp_data.folderNameAlways = folder;
+				VmmApIniFileData.instance().folder.folderAlways = parentFolder.TrimEnd('\\') + "\\";
+				VmmApIniFileData.instance().disp.dsp_data.folderNameAlways = folderName;
 			}
 		}
 
@@ -618,7 +618,6 @@ namespace VMMAP
 				}
 			}
 
-			// 判定OK
 			return newPath;
 		}
 
@@ -702,10 +701,10 @@ namespace VMMAP
 					lastPath.StartsWith( ResourceString.BackupFolderHeaderText )
 				)
 				{
-					string text = $"「{ResourceString.DownloadFolderHeaderText}」「{ResourceString.BackupFolderHeaderText}」";
+					string forbiddenPrefixes = $"「{ResourceString.DownloadFolderHeaderText}」「{ResourceString.BackupFolderHeaderText}」";
 					string message = string.Format(
 						ResourceString.VariousSettingsForm_ErrorForbiddenFolderName,
-						text
+						forbiddenPrefixes
 					);
 					_ = this.view.ShowMessageBox(
 						message,
@@ -749,8 +748,8 @@ namespace VMMAP
 				if ( VmmApIniFileData.instance().folder.folder != string.Empty )
 				{
 					// The drive check runs only when a main folder is already set.
-					int present = 0;
-					if ( !Utility.Instance.ChkDrive( string.Empty, true, ref present, false ) )
+					int driveResult = 0;
+					if ( !Utility.Instance.ChkDrive( string.Empty, true, ref driveResult, false ) )
 					{
 						return false;
 					}
@@ -842,24 +841,24 @@ namespace VMMAP
 		/// <param name="downloadPath">ファイルのダウンロード先 - インストールフォルダーを使用する以外の場合</param>
 		private bool MakeFolderForAlwaysDownload( string downloadPath )
 		{
-			var fm = new FileManager();
-			int rt = fm.IsFolderDLOnly( downloadPath );
+			var fileManager = new FileManager();
+			int folderState = fileManager.IsFolderDLOnly( downloadPath );
 			// A negative result means failure and 1 means there is nothing to download. Any other
 			// value goes on to login and download.
-			if ( rt < 0 )
+			if ( folderState < 0 )
 			{
 				return false;
 			}
-			else if ( rt == 1 )
+			else if ( folderState == 1 )
 			{
 				return true;
 			}
 
 			if (!CommonData.Instance.LoginStatus )
 			{
-				using LoginForm InputLogin = new();
+				using LoginForm loginForm = new();
 				// The download needs a login, and cancelling the login dialog fails the whole run.
-				if ( InputLogin.ShowDialog() == DialogResult.OK )
+				if ( loginForm.ShowDialog() == DialogResult.OK )
 				{
 					CommonData.Instance.LoginStatus = true;
 				}
@@ -1044,7 +1043,7 @@ namespace VMMAP
 	}
 	#endregion
 
-	#region VariousSettingsForm
+	#region MessageBoxEx, Program
 	static class MessageBoxEx
 	{
 		#region Win32API用構造体
@@ -1288,16 +1287,16 @@ namespace VMMAP
 			if ( nCode == Win32Native.HCBT_ACTIVATE )
 			{
 				// 親ウィンドウを対象としたRECT構造体取得
-				var parentWindow = Win32Native.GetWindowRect( hOwner );
+				var parentRect = Win32Native.GetWindowRect( hOwner );
 				// ダイアログを対象としたRECT構造体取得
-				var dialog = Win32Native.GetWindowRect( wParam );
+				var dialogRect = Win32Native.GetWindowRect( wParam );
 
 				// 真ん中に置くWindowの位置を定義
-				int x = parentWindow.Left + ( parentWindow.Width - dialog.Width ) / 2;
+				int x = parentRect.Left + ( parentRect.Width - dialogRect.Width ) / 2;
 				// Centres the box on the owner's window rectangle. For example, an owner spanning
 				// 100 to 900 (800 wide) and a box 300 wide give x = 100 + (800 - 300) / 2 = 350. y
 				// is worked out the same way from the heights.
-				int y = parentWindow.Top + ( parentWindow.Height - dialog.Height ) / 2;
+				int y = parentRect.Top + ( parentRect.Height - dialogRect.Height ) / 2;
 
 				// ダイアログの位置を定義した位置へ変更
 				_ = Win32Native.SetWindowPos( wParam, x, y );
@@ -1334,7 +1333,7 @@ namespace VMMAP
 			// The named mutex is created already owned. createdNew is false when another process holds
 			// it, and a second copy then shows the message and exits. The first copy keeps the
 			// mutex until ReleaseMutex at the end of Main.
-			System.Threading.Mutex mt = new( true, "ET-VMMAP-Xi", out createdNew );
+			System.Threading.Mutex mutex = new( true, "ET-VMMAP-Xi", out createdNew );
 			if (createdNew == false)
 			{
 				//別のプロセスが立っているときの処理
@@ -1401,7 +1400,7 @@ namespace VMMAP
 			VmmApIniFileData.instance().SetIniFileWriteAll();
 
 			// Mutexを解放する
-			mt.ReleaseMutex();
+			mutex.ReleaseMutex();
 		}
 	}
 

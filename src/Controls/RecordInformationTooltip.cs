@@ -117,14 +117,14 @@ namespace VMMAP.Controls
                 int posStrX = (_DEF_MARGIN);
 
                 // 該当項目構造体
-                TooltipLineElement ele = TooltipLineList[i];
+                TooltipLineElement line = TooltipLineList[i];
 
                 // ヘッダ画像の処理
-                if (ele.HeaderImage != null)
+                if (line.HeaderImage != null)
                 {
                     // Image rows step 18 px, text rows 16 px. For row 1 the image top is 22 and
                     // the text top is Bounds.Y + 24.
-                    g.DrawImage(ele.HeaderImage, _DEF_MARGIN, _DEF_MARGIN + i * (18), 16, 16);// ヘッダ画像を描画
+                    g.DrawImage(line.HeaderImage, _DEF_MARGIN, _DEF_MARGIN + i * (18), 16, 16);// ヘッダ画像を描画
                     // With a marker the text starts at X 18; without one it starts at the 4-px
                     // margin.
                     posStrX = (18);
@@ -132,7 +132,7 @@ namespace VMMAP.Controls
 
                 // 文字列を描画
                 Font font = new Font(DisplayFont, FontStyle.Regular);
-                g.DrawString(ele.LineString,
+                g.DrawString(line.LineString,
                              font,
                              Brushes.Black,
                              new PointF(e.Bounds.X + posStrX, e.Bounds.Y + _DEF_MARGIN + i * (16) + _DEF_MARGIN));
