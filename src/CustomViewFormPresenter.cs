@@ -39,16 +39,16 @@ namespace VMMAP
             //ディスプレイ先のBOX属性を取得
             List<string> listRusurokuFolder = new List<string>();
             List<string> listNaisenFolder = new List<string>();
-            string viewBoxes = "";
-            // Ids start at 1 and index disp from 0; an id of 0 or less leaves the path empty, so
+            string dispDefinition = "";
+            // Ids start at 1 and index disp from 0; an id of 0 or less leaves dispDefinition empty, so
             // no box is checked.
             if (0 < this.view.CustomViewId)
             {
-                viewBoxes = VmmApIniFileData.instance().disp.disp[this.view.CustomViewId - 1];
+                dispDefinition = VmmApIniFileData.instance().disp.disp[this.view.CustomViewId - 1];
             }
             // Splits the stored setting into answering-machine and extension folder lists used for
             // the checked state.
-            DisplayMessage.DisassemblyDispFolder(ref listRusurokuFolder, ref listNaisenFolder, viewBoxes);
+            DisplayMessage.DisassemblyDispFolder(ref listRusurokuFolder, ref listNaisenFolder, dispDefinition);
 
             //留守録
             boxRootFolder = Path.Combine(currentFolder, ResourceString.RusurokuFolderName);

@@ -294,7 +294,8 @@ namespace VMMAP
         /// <param name="e">EventArgs e</param>
         /// <remarks>
         /// If it selects correctly, read files and folders 
-        /// under the naisen and rusuroku folders and display the name in the left pane or display the list on the right pane.
+        /// under the naisen and rusuroku folders and display the name in the left pane or
+        /// display the list on the right pane.
         /// </remarks>
         private void ComboBoxDownloadFolder_SelectedIndexChanged(object sender, EventArgs e)
         {

@@ -18,7 +18,7 @@ namespace VMMAP
         /// <summary>
         /// メニューをステータスに従って使用制限をかける
         /// </summary>
-        /// <param name="status">SetMenuEnabledで決めた一覧の状態(1～8)を渡します</param>
+        /// <param name="status">SetMenuEnabledで決めた一覧の状態(0～8、0は制限なし)を渡します</param>
         private void SetMenuEnabledByStatus(int status)
         {
             //一旦、有効にする
@@ -225,9 +225,9 @@ namespace VMMAP
                 ContextRecordingInformationRc.Items[0].Enabled = false;  //マーク
                 ContextRecordingInformationRc.Items[2].Enabled = false;  //再生
                 ContextRecordingInformationRc.Items[3].Enabled = false; //操作
-                // The operation submenu at Items[3] has its children disabled as well, so re-enabling
-                // only the parent later would still leave its entries off until the next reset
-                // pass.
+                // The operation submenu at Items[3] has its children disabled as well, so
+                // re-enabling only the parent later would still leave its entries off until the
+                // next reset pass.
                 foreach (ToolStripItem item in (ContextRecordingInformationRc.Items[3] as ToolStripMenuItem)!.DropDownItems)
                 {
                     SetEnabledToolStripMenuItem(item, false);

@@ -1043,7 +1043,7 @@ namespace VMMAP
 	}
 	#endregion
 
-	#region MessageBoxEx, Program
+	#region MessageBoxEx, Program, ApplicationConfiguration
 	static class MessageBoxEx
 	{
 		#region Win32API用構造体

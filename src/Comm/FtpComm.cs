@@ -746,7 +746,7 @@ namespace VMMAP.Comm
                 return result;
             }
 
-            /* ファイル情報取得処理 */
+            /* ファイル受信処理 */
             try
             {
                 bool bIsAbort = false;

@@ -41,8 +41,7 @@ namespace VMMAP.Comm
 		/// </summary>
 		private SemaphoreSlim smp;
 		/// <summary>
-		/// -1 is Timeout.Infinite for SemaphoreSlim.Wait, so waits using this value never return
-		/// false.
+		/// With Timeout.Infinite, SemaphoreSlim.Wait never returns false.
 		/// </summary>
 		private const int smpWaitTime = Timeout.Infinite;
 		/// <summary>
@@ -217,7 +216,7 @@ namespace VMMAP.Comm
 		#region []
 		#region public FtpGetFolderList()
 		/// <summary>
-		/// フォルダリスト取得(ルート、内線、居室)
+		/// フォルダリスト取得(ルート、内線、留守録)
 		/// </summary>
 		/// <param name="rootFolderList">ルート上のフォルダ一覧(改行：\r区切り)</param>
 		/// <param name="naisenFolderList">内線上のフォルダ一覧(改行：\r区切り)</param>
@@ -781,8 +780,8 @@ namespace VMMAP.Comm
 			}
 
 			int retChk = 0;
-			// The download folder is checked both before and after the read; a folder that is no
-			// longer there (ChkDrive) is reported as eDriveNoSpace.
+			// pathApp is checked before and after the read; if that folder is gone (ChkDrive
+			// fails), the result is eDriveNoSpace.
 			if (!Utility.Instance.ChkDrive(pathApp,true,ref retChk))
 			{
 				dstCount = 0;
@@ -798,8 +797,8 @@ namespace VMMAP.Comm
 				// file open for writing.
 				using (var fs = File.Open(cofile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
 				{
-					// The whole cofile is loaded into cofileData for the upload; its length must fit
-					// in an int.
+					// The whole cofile is loaded into cofileData for the upload; its length must
+					// fit in an int.
 					cofileSize = (int)fs.Length;
 					cofileData = new byte[cofileSize];
 					fs.Read(cofileData, 0, cofileSize);
@@ -933,8 +932,8 @@ namespace VMMAP.Comm
 			ret = comm.DownloadFile(strAst, cofileName, bAlways);
 			if (ret != FtpComm.eFTP_RESULT.Success)
 			{
-				// A download folder that is no longer there takes precedence over the transfer error
-				// and is reported as eDriveNoSpace; the cofile is then left in place.
+				// A pathApp folder that is no longer there takes precedence over the transfer
+				// error and is reported as eDriveNoSpace; the cofile is then left in place.
 				int retChk = 0;
 				if (!Utility.Instance.ChkDrive(pathApp,true,ref retChk))
 				{

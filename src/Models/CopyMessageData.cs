@@ -470,8 +470,8 @@ namespace VMMAP.Models
                                     dispNotCopy = true;
                                 }
                             }
-                            // overwriteThisItem lets the voice file of the same item overwrite without
-                            // asking again; it is reset for each new item.
+                            // overwriteThisItem lets the voice file of the same item overwrite
+                            // without asking again; it is reset for each new item.
                             overwriteThisItem = true;
                         }
                         //

@@ -532,8 +532,8 @@ namespace VMMAP.Models
                     var boxname = string.Empty;
 
                     var wrapNext = false;
-                    // Wrapping estimate: lineWidth adds up a value per name from getStrWidth, and once it
-                    // reaches the text box client width, a line break goes after the next comma.
+                    // Wrapping estimate: lineWidth adds up a value per name from getStrWidth, and once
+                    // it reaches the text box client width, a line break goes after the next comma.
                     // The starting offsets make room for the "box type:" prefix.
                     lineWidth = getStrWidth(ResourceString.AnsweringMachineBox + ":", labelSize) - 25;// 回転光が文字列の一部と重なって表示される場合があるのでマージンをとる
                     wrapNext = false;
@@ -952,7 +952,6 @@ namespace VMMAP.Models
 
         public void SetGridStatusS(ref DataGridView gridV)
         {
-
             for (int i = 0; i < gridV.Rows.Count; i++)
             {
                 if ((string)gridV.Rows[i].Cells["Mark"].Value != "")
