@@ -29,7 +29,9 @@ public class BackgroundJobTests
             Assert.True(File.Exists(Path.Combine(backup, "naisen", "101", "20240117083000_Wed_101_0002.vminf")));
             Assert.Equal(3, Directory.GetFiles(Path.Combine(backup, "outou"), "*.aac").Length);
             Assert.Equal(0, ini.backup.zenkaika);
-            Assert.Equal(DateTime.Now.Date.AddDays(1).AddHours(3), DateTime.Parse(ini.backup.yoteibi));
+            // The next daily run is the first 03:00 after now: today before 03:00, else tomorrow.
+            DateTime next = DateTime.Parse(ini.backup.yoteibi);
+            Assert.True(next > DateTime.Now && next <= DateTime.Now.AddDays(1) && next.TimeOfDay == TimeSpan.FromHours(3), ini.backup.yoteibi);
             Assert.False(CommonData.Instance.LoginStatus);
 
             // The next one, after a failed one, finds nothing new and is reported as done.
