@@ -97,6 +97,9 @@ namespace VMMAP
                 nodeTextLocal = ParentTextLocal;
             }
 
+            // The old rows are deselected while the list type still matches them: the rebind
+            // below deselects them one by one, and each deselection updates the menus.
+            DataGridViewVoiceDataList.ClearSelection();
             if (ParentTextLocal == ResourceString.SystemResponseMessage)
             {
                 DataGridViewVoiceDataList.ContextMenuStrip = ContextRecordingInformationSr;

@@ -54,13 +54,21 @@ public class StartupTests
         click.Invoke(form, new object[] { grid, new DataGridViewCellMouseEventArgs(column, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
         Assert.Equal(new[] { "0229990000", "0312345678", "0451112222" }, Numbers());
 
-        // Choosing the extension box lists its message; closing keeps the box and the window.
+        // Choosing the extension box, also from the system responses with several rows selected,
+        // lists its message; closing keeps the box and the window.
         var changing = form.GetType().GetField("TreeViewSelectBoxChanging", BindingFlags.NonPublic | BindingFlags.Instance);
-        changing.SetValue(form, true);
-        tree.SelectedNode = tree.Nodes["内線ボックス"].Nodes["101"];
-        changing.SetValue(form, false);
-        form.GetType().GetMethod("TreeViewSelectBox_AfterSelect", BindingFlags.NonPublic | BindingFlags.Instance)
-            .Invoke(form, new object[] { tree, new TreeViewEventArgs(tree.SelectedNode, TreeViewAction.ByMouse) });
+        void Choose(TreeNode node)
+        {
+            changing.SetValue(form, true);
+            tree.SelectedNode = node;
+            changing.SetValue(form, false);
+            form.GetType().GetMethod("TreeViewSelectBox_AfterSelect", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(form, new object[] { tree, new TreeViewEventArgs(node, TreeViewAction.ByMouse) });
+        }
+        Choose(tree.Nodes["システム応答メッセージ"]);
+        grid.Rows[1].Selected = true;
+        grid.Rows[2].Selected = true;
+        Choose(tree.Nodes["内線ボックス"].Nodes["101"]);
         Assert.Equal("201", (string)grid.Rows.Cast<DataGridViewRow>().Single().Cells["PartnerNumber"].Value);
         form.Close();
         Assert.Equal("101", ini.disp.boxName);
