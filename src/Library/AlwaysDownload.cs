@@ -133,7 +133,8 @@ namespace VMMAP.Library
             SortedDictionary<string, int> after = CountBoxMessages(folder);
             if (Path.GetFullPath(folder) == Path.GetFullPath(CommonData.Instance.CurrentFolder == string.Empty ? "." : CommonData.Instance.CurrentFolder))
             {
-                if (!after.Keys.SequenceEqual(before.Keys))
+                // ツリーには録音情報のあるボックスだけが載るので、ボックスが空になった・空でなくなった場合もツリーを作り直す
+                if (!after.Keys.SequenceEqual(before.Keys) || after.Any(box => (box.Value == 0) != (before[box.Key] == 0)))
                 {
                     mainForm.Invoke(new Action(mainForm.UpdateCurrentViewByAd));
                 }

@@ -106,7 +106,9 @@ namespace VMMAP.Models
             // Obtain full original path
             if (bComm)
             {
-                srcFullName = Path.Combine(VmmApIniFileData.instance().folder.folderAlways, VmmApIniFileData.instance().disp.dsp_data.folderNameAlways);
+                // The settings keep the parent folder with a trailing backslash. GetFullPath gives the
+                // path in the form in which the listing below gives the inf.ini paths it replaces in.
+                srcFullName = Path.GetFullPath(Path.Combine(VmmApIniFileData.instance().folder.folderAlways, VmmApIniFileData.instance().disp.dsp_data.folderNameAlways));
             }
             else
             {

@@ -110,8 +110,11 @@ public class BackgroundJobTests
         unit.UseForLogin();
         TestEnvironment.Ini().disp.selFolder[0] = TestEnvironment.NewFolder("current");
         string always = AlwaysDownloadTo(3);
+        // As 各種設定 stores the folder.
+        TestEnvironment.Ini().folder.folderAlways += "\\";
         string earlier = Path.Combine(always, "rusuroku", "01");
         Directory.CreateDirectory(earlier);
+        new FileManager().WriteBoxName(earlier, "営業");
         for (int i = 0; i < 5000; i++)
         {
             File.WriteAllBytes(Path.Combine(earlier, i + ".aac"), new byte[0]);
@@ -131,9 +134,46 @@ public class BackgroundJobTests
                 TestEnvironment.Reply(DialogResult.OK), TestEnvironment.Reply(DialogResult.OK));
             Assert.False(stuck);
             Assert.Equal(2, seen.Count);
+            Assert.StartsWith("移動完了|", seen[1]);
+            // The folder keeps its box names and system responses.
+            Assert.True(File.Exists(Path.Combine(earlier, "inf.ini")));
+            Assert.Equal(3, Directory.GetFiles(Path.Combine(always, "outou"), "*.aac").Length);
             string moved = Directory.GetDirectories(Path.GetDirectoryName(always), "DL_*").Single();
             Assert.True(Directory.GetFiles(moved, "*.aac", SearchOption.AllDirectories).Length > 5000);
             Assert.Empty(Directory.GetFiles(earlier, "*.aac"));
+            form.Close();
+        }
+        finally
+        {
+            TestEnvironment.Ini().download.always = false;
+            CommonData.Instance.LoginStatus = false;
+            FtpManager.instance().FtpLogout(true);
+        }
+    }
+
+    [Fact]
+    public void APassThatBringsAnEmptyBoxItsFirstMessageShowsTheBox()
+    {
+        using var unit = new StandInUnit();
+        unit.UseForLogin();
+        string always = AlwaysDownloadTo(1);
+        // Every box folder is there already, empty, as a pass leaves a box without messages.
+        foreach (string type in new[] { "rusuroku", "naisen" })
+        {
+            foreach (string box in Directory.GetDirectories(Path.Combine(unit.Data, type)))
+            {
+                Directory.CreateDirectory(Path.Combine(always, type, Path.GetFileName(box)));
+            }
+        }
+        TestEnvironment.Ini().disp.selFolder[0] = always;
+        try
+        {
+            using var form = new MainForm();
+            form.Show();
+            var tree = TestEnvironment.Field<TreeView>(form, "TreeViewSelectBox");
+            Assert.Empty(tree.Nodes["留守録ボックス"].Nodes);
+            TestEnvironment.PumpUntil(() => Directory.GetFiles(always, "*.vminf", SearchOption.AllDirectories).Length == 9 && !CommonData.Instance.GetExecFlgTh(), 60);
+            Assert.Equal(new[] { "R01", "R02" }, tree.Nodes["留守録ボックス"].Nodes.Cast<TreeNode>().Select(n => n.Text));
             form.Close();
         }
         finally
